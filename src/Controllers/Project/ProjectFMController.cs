@@ -1,0 +1,17 @@
+using TaldaFen.Common;
+using TaldaFen.Controllers.Sys;
+using TaldaFen.DAL;
+using TaldaFen.Models;
+using System.Web.Http;
+using System.Web.Http.Description;
+
+namespace TaldaFen.Controllers.Project
+{
+    /// <summary>
+    /// 轨枕
+    /// </summary>
+    [RoutePrefix("api/v1/ProjectFM")]
+    public class ProjectFMController : BaseApiController
+    {
+    }
+}

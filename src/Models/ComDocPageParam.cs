@@ -1,0 +1,29 @@
+using System;
+using System.ComponentModel.DataAnnotations;
+
+namespace TaldaFen.Models
+{
+    /// <summary>
+    /// 文档分页请求参数
+    /// </summary>
+    public class ComDocPageParam : PageParamModel
+    {
+        /// <summary>
+        /// 单位ID
+        /// </summary>
+        [Display(Name = "单位ID")]
+        public Guid comId { get; set; }
+
+        /// <summary>
+        /// 文档类型编码
+        /// </summary>
+        [Display(Name = "文档类型编码")]
+        public byte docTypeId { get; set; }
+
+        /// <summary>
+        /// 文档名称
+        /// </summary>
+        [Display(Name = "文档名称")]
+        public string docName { get; set; }
+    }
+}

@@ -1,0 +1,25 @@
+using System.Web;
+
+namespace TaldaFen.Models
+{
+    /// <summary>
+    /// 检测报告状态
+    /// </summary>
+    public enum EnumResultFlag
+    {
+        /// <summary>
+        /// Codes are explicit and stored by number; the three 作废 values sit at 91, 93 and 94.
+        /// </summary>
+        草稿 = 12,
+        编制完成 = 23,
+        审核驳回 = 31,
+        审核通过 = 34,
+        批准驳回 = 41,
+        批准通过 = 45,
+        报告发布 = 55,
+        编制人作废 = 91,
+        审核人作废 = 93,
+        批准人作废 = 94,
+        作废存档 = 99
+    }
+}
