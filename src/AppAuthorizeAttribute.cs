@@ -4,9 +4,9 @@ using System.Net.Http;
 using System.Web.Http;
 using System.Web.Http.Controllers;
 
-namespace TaldaFen
+namespace TaldaFen.Filters
 {
-    public class AppAuthorizeAttribute : AuthorizeAttribute
+    public class RequestAuthorizeAttribute : AuthorizeAttribute
     {
         /// <summary>
         /// 授权合法性验证
@@ -14,6 +14,12 @@ namespace TaldaFen
         /// <param name="actionContext"></param>
         public override void OnAuthorization(HttpActionContext actionContext)
         {
+            // Actions or controllers marked AllowAnonymous pass, and so does a session that already
+            // holds the signed-in account (the browser's login through api/v1/Portal/logon).
+            var attributes = actionContext.ActionDescriptor.GetCustomAttributes<AllowAnonymousAttribute>().OfType<AllowAnonymousAttribute>();
+            bool isAnonymous = attributes.Any(a => a != null) || actionContext.ControllerContext.ControllerDescriptor.GetCustomAttributes<AllowAnonymousAttribute>().Any();
+            if (isAnonymous || Common.SessionHelper.CheckAccountSession())
+                return;
             // The token is the Authorization header parameter, the part after the scheme; in
             // "Bearer abc" it is "abc".
             var cookies = actionContext.Request.Headers.Authorization;
@@ -27,15 +33,18 @@ namespace TaldaFen
             }
             else
             {
-                // Without a token, only actions marked AllowAnonymous pass, and every other action
-                // is rejected as unauthorized.
-                var attributes = actionContext.ActionDescriptor.GetCustomAttributes<AllowAnonymousAttribute>().OfType<AllowAnonymousAttribute>();
-                bool isAnonymous = attributes.Any(a => a != null);
-                if (isAnonymous)
-                    base.OnAuthorization(actionContext);
-                else
-                    HandleUnauthorizedRequest(actionContext);
+                // Without a session or a token every other action is rejected as unauthorized.
+                HandleUnauthorizedRequest(actionContext);
             }
+        }
+
+        /// <summary>
+        /// 未登录：HTTP 401，返回项目统一的错误结构 {"code":-1,"message":"未授权客户端"}
+        /// </summary>
+        /// <param name="actionContext"></param>
+        protected override void HandleUnauthorizedRequest(HttpActionContext actionContext)
+        {
+            actionContext.Response = actionContext.Request.CreateResponse(HttpStatusCode.Unauthorized, Common.ResponseHelper.ErrorByCode(ResponseCode.CodeEnum.未授权客户端));
         }
     }
 }

@@ -3,7 +3,7 @@ using System.Net;
 using System.Net.Http;
 using System.Web.Http.Filters;
 
-namespace TaldaFen
+namespace TaldaFen.Filters
 {
     public class WebApiExceptionFilterAttribute : ExceptionFilterAttribute
     {

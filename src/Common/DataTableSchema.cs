@@ -10,7 +10,7 @@ namespace TaldaFen.Common
     /// <summary>
     /// 根据表结构/类返回
     /// </summary>
-    public class DataTableSchema
+    public static class DataTableSchema
     {
         /// <summary>
         /// 获取指定类表的架构
@@ -53,7 +53,7 @@ namespace TaldaFen.Common
         /// <param name="source"></param>
         /// <param name="db"></param>
         /// <returns></returns>
-        public static DataTable ToDataTable(IQueryable source, DataContext db)
+        public static DataTable ToDataTable(this IQueryable source, DataContext db)
         {
             var dbCommand = db.GetCommand(source);
             // A connection the caller already opened is used as it is, but it is closed below in

@@ -1313,10 +1313,9 @@ namespace TaldaFen.Common
                         bodybuilder.Append(bodyBuilderList[i]);
                         bodybuilder.Append(sbodyBuilder);
                         MemoryStream htmlMs = new MemoryStream(System.Text.Encoding.UTF8.GetBytes(bodybuilder.ToString()));
-                        // No font factory is passed here. Fonts come from the CSS font-family
-                        // names, which must match the families registered in the parameterless
-                        // constructor.
-                        XMLWorkerHelper.GetInstance().ParseXHtml(writer, demo, htmlMs, cssMs, System.Text.Encoding.UTF8);
+                        // Fonts come from the CSS font-family names (SimSun, SimHei), which the font
+                        // factory maps to the font files.
+                        XMLWorkerHelper.GetInstance().ParseXHtml(writer, demo, htmlMs, cssMs, System.Text.Encoding.UTF8, new UnicodeFontFactory());
                         htmlMs.Close();
                         htmlMs.Dispose();
                         if (testStampImage != null)

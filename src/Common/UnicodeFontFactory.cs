@@ -9,7 +9,7 @@ namespace TaldaFen.Common
     /// <summary>
     /// 支持Unicode字体
     /// </summary>
-    public class UnicodeFontFactory : FontFactoryImp
+    public class UnicodeFontFactory : IFontProvider
     {
         //应用提供的字体名：有问题；那么使用字体路径来操作
         private static readonly string winFontPath= Environment.GetFolderPath(Environment.SpecialFolder.Fonts);//c:\windows\fonts
@@ -20,11 +20,11 @@ namespace TaldaFen.Common
         private static readonly string appFontPath = Path.Combine(System.Web.HttpContext.Current.Request.PhysicalApplicationPath, "fonts");
         public static readonly string arialFontPath = Path.Combine(appFontPath, "arial.ttf");
         /// <summary>
-        /// The ", 1" suffix is iTextSharp's way of choosing a face index inside a font file.
+        /// The ", 1" suffix is iTextSharp's way of choosing a face index inside a .ttc font collection (a .ttf takes none).
         /// Path.Combine keeps it as part of the path string.
         /// </summary>
-        public static readonly string 标楷体Path = Path.Combine(appFontPath, "simkai.ttf, 1");
-        public static readonly string 标黑体Path = Path.Combine(appFontPath, "simhei.ttf, 1");
+        public static readonly string 标楷体Path = Path.Combine(appFontPath, "simkai.ttf");
+        public static readonly string 标黑体Path = Path.Combine(appFontPath, "simhei.ttf");
         public static readonly string 标宋体Path = Path.Combine(appFontPath, "simsun.ttc, 1");
 
         public string cFontName { get; set; }
@@ -53,8 +53,8 @@ namespace TaldaFen.Common
                 case "宋体":
                     result = 标宋体Path;
                     break;
-                // Unlisted names return an empty path, which makes GetFont try the registered font
-                // factory instead.
+                // Unlisted names return an empty path, which makes GetFont try the name itself as a
+                // font instead.
                 default:
                     break;
             }
@@ -71,7 +71,7 @@ namespace TaldaFen.Common
         /// <param name="color"></param>
         /// <param name="cached"></param>
         /// <returns></returns>
-        public override Font GetFont(string fontname, string encoding, bool embedded, float size, int style, BaseColor color, bool cached)
+        public Font GetFont(string fontname, string encoding = BaseFont.WINANSI, bool embedded = BaseFont.NOT_EMBEDDED, float size = Font.UNDEFINED, int style = Font.UNDEFINED, BaseColor color = null, bool cached = true)
         {
             // An empty argument falls back to the instance default font name.
             fontname = string.IsNullOrEmpty(fontname) ? cFontName : fontname;
@@ -83,7 +83,7 @@ namespace TaldaFen.Common
                 {
                     // Identity-H with embedding turned on writes the needed glyphs into the PDF,
                     // so Chinese text shows even where the font is not installed.
-                    BaseFont _baseFont = GetBaseFont(fontname, "Identity-H", true, true);
+                    BaseFont _baseFont = BaseFont.CreateFont(fontname, "Identity-H", true, true, null, null);
                     f = new Font(_baseFont, size, style, color);
                 }
                 catch

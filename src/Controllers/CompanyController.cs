@@ -9,7 +9,6 @@ using TaldaFen.Utility;
 using TaldaFen.Common;
 using RsLib;
 using TaldaFen.Controllers.Sys;
-using RsLib.CollectionExtension;
 
 namespace TaldaFen.Controllers
 {

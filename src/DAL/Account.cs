@@ -6,7 +6,6 @@ using TaldaFen.IDAL;
 using TaldaFen.Models;
 using TaldaFen.Utility;
 using TaldaFen.Common;
-using TaldaFen.Core.TRData;
 
 namespace TaldaFen.DAL
 {

@@ -1,6 +1,5 @@
 using TaldaFen.IDAL;
 using TaldaFen.Models;
-using TaldaFen.Utils.Common;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data.Linq;
 using System.Linq;
-using TaldaFen.Common.Helper;
 using TaldaFen.IDAL;
 using TaldaFen.Models;
 
@@ -335,7 +334,7 @@ namespace TaldaFen.DAL
 
             if (param.resultFlag.HasValue)
             {
-                query = query.Where(t => (EnumResultFlag)t.resultFlag == param.resultFlag);
+                query = query.Where(t => t.resultFlag == param.resultFlag);
             }
 
             // The count is taken before paging, so total covers every match, not just the current

@@ -8,7 +8,7 @@ using System.Web;
 
 namespace TaldaFen.DAL
 {
-    public class TestLedger : BaseDAL, ITestLedger
+    public partial class TestLedger : BaseDAL, ITestLedger
     {
         /// <summary>
         /// 生成明细表

@@ -1,16 +1,7 @@
 using RsLib;
 using TaldaFen.IDAL;
 using TaldaFen.Models;
-using TaldaFen.Models.Andds;
-using TaldaFen.Models.Business;
-using TaldaFen.Models.DeviceManage;
-using TaldaFen.Models.GPSManage;
 using TaldaFen.Models.Ledger;
-using TaldaFen.Models.Sysconfig;
-using TaldaFen.Models.SysManage;
-using TaldaFen.Models.UserManage;
-using TaldaFen.Models.ViewModels;
-using TaldaFen.Models.WorkFlowManage;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -18,7 +9,7 @@ using System.Linq.Expressions;
 
 namespace TaldaFen.DAL
 {
-    public class TestLedger : BaseDAL, ITestLedger
+    public partial class TestLedger : BaseDAL, ITestLedger
     {
         #region 获取扣树台账数据
         /// <summary>

@@ -341,7 +341,8 @@ namespace TaldaFen.DAL
             // "not sent" by a zero id.
             try
             {
-                var rs = PushHelper.PushObject_Android_Ios(model, actionContent);
+                model.alert = actionContent;
+                var rs = PushHelper.PushObject_Android_Ios(model);
                 id = rs.msg_id;
             }
             catch (Exception ex)

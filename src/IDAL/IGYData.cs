@@ -1,4 +1,4 @@
-using BelreRo;
+using RsLib;
 using TaldaFen.Models;
 using System;
 using System.Collections.Generic;

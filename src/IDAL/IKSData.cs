@@ -19,7 +19,7 @@ namespace TaldaFen.IDAL
         /// </summary>
         /// <param name="basicInfoId"></param>
         /// <returns></returns>
-        BelreRo.KsDoc GetDataByInfoId(Guid basicInfoId);
+        RsLib.KsDoc GetDataByInfoId(Guid basicInfoId);
 
         /// <summary>
         /// 详细数据列表

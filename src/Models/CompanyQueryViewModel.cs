@@ -2,7 +2,6 @@ using System;
 using System.Linq.Expressions;
 using System.ComponentModel.DataAnnotations;
 
-using TaldaFen.QModels;
 
 namespace TaldaFen.Models
 {

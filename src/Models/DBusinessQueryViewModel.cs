@@ -1,4 +1,3 @@
-using TaldaFen.Gobal;
 using System.Web;
 
 namespace TaldaFen.Models

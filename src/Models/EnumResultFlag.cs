@@ -8,7 +8,8 @@ namespace TaldaFen.Models
     public enum EnumResultFlag
     {
         /// <summary>
-        /// Codes are explicit and stored by number; the three 作废 values sit at 91, 93 and 94.
+        /// Codes are explicit and stored by number; the 作废 values sit at 90, 91, 93 and 94. 新建 (0) is
+        /// only the state before a report exists and is never stored.
         /// </summary>
         草稿 = 12,
         编制完成 = 23,
@@ -20,6 +21,8 @@ namespace TaldaFen.Models
         编制人作废 = 91,
         审核人作废 = 93,
         批准人作废 = 94,
-        作废存档 = 99
+        作废存档 = 99,
+        新建 = 0,
+        作废 = 90
     }
 }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq.Expressions;
 using System.ComponentModel.DataAnnotations;
 
-using TaldaFen.QModels;
 using Newtonsoft.Json;
 
 namespace TaldaFen.Models

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq.Expressions;
 
-using TaldaFen.QModels;
 using RsLib;
 
 namespace TaldaFen.Models

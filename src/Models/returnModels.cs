@@ -1,6 +1,5 @@
 using System;
 
-using ResponseCode;
 
 namespace TaldaFen.Models
 {

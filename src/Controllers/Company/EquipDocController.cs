@@ -10,8 +10,7 @@ using System.Net.Http;
 using System.Threading.Tasks;
 using System.Web;
 using System.Web.Http;
-using static ResponseCode;
-using static TaldaFen.Common.DataConvert;
+using static TaldaFen.ResponseCode;
 
 namespace TaldaFen.Controllers.Company
 {

@@ -1,8 +1,6 @@
 using Newtonsoft.Json.Linq;
 using TaldaFen.Common;
 using TaldaFen.Controllers.Project;
-using TaldaFen.Controllers.Project.Gather;
-using TaldaFen.Controllers.Project.Site;
 using TaldaFen.Controllers.Sys;
 using TaldaFen.Models;
 using System;
@@ -11,7 +9,6 @@ using System.Data.Linq.SqlClient;
 using System.Linq;
 using System.Web.Http;
 using System.Web.Http.Description;
-using static TaldaFen.Controllers.Project.Gather.GatherAppraisalController;
 
 namespace TaldaFen.Controllers.Company
 {

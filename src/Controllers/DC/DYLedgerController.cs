@@ -1,5 +1,6 @@
 using TaldaFen.Common;
 using TaldaFen.DAL;
+using TestLedger = TaldaFen.DAL.TestLedger;
 using TaldaFen.Models;
 using TaldaFen.Models.Ledger;
 using System;

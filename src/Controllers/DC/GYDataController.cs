@@ -6,12 +6,11 @@ using System.Net.Http;
 using System.Web;
 using System.Web.Http;
 using System.Web.Http.Description;
-using BelreRo;
+using RsLib;
 using TaldaFen.Models;
 using TaldaFen.DAL;
 using TaldaFen.Common;
 using TaldaFen.Controllers.Sys;
-using TaldaFen.Controllers.Bd;
 
 namespace TaldaFen.Controllers.DC
 {

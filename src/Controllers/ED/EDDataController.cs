@@ -3,7 +3,6 @@ using TaldaFen.Common;
 using TaldaFen.Controllers.Sys;
 using TaldaFen.DAL;
 using TaldaFen.Models;
-using TaldaFen.Models.Sys;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -98,8 +97,8 @@ namespace TaldaFen.Controllers.ED
             {
                 // The null branch cannot run inside this guard, so the cast always uses the
                 // supplied value.
-                int result = param.result == null ? 0 : (int)param.result;
-                query += $"{(query.Length > 0 ? "&" : "?")}result={result}";
+                int resultValue = param.result == null ? 0 : (int)param.result;
+                query += $"{(query.Length > 0 ? "&" : "?")}result={resultValue}";
             }
             if (param.isValid != null)
             {

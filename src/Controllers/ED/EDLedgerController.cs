@@ -1,8 +1,8 @@
 using TaldaFen.Common;
 using TaldaFen.DAL;
+using TestLedger = TaldaFen.DAL.TestLedger;
 using TaldaFen.Models;
 using TaldaFen.Models.Ledger;
-using TaldaFen.Models.Sys;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,9 +1,7 @@
 using TaldaFen.Common;
 using TaldaFen.DAL;
 using TaldaFen.Models;
-using TaldaFen.Models.Sys;
 using TaldaFen.Controllers.Sys;
-using TaldaFen.Models.DzData;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -12,7 +10,6 @@ using System.Net.Http;
 using System.Web.Http;
 using System.Web.Http.Description;
 using System.Linq;
-using TaldaFen.Models.JZData;
 
 namespace TaldaFen.Controllers.JZ
 {

@@ -1,10 +1,9 @@
 using RsLib;
 using RsLib.UtilityHelper;
-using RsLog;
 using TaldaFen.Common;
 using TaldaFen.DAL;
+using TestLedger = TaldaFen.DAL.TestLedger;
 using TaldaFen.Models;
-using TaldaFen.Models.JianZhu;
 using TaldaFen.Models.Ledger;
 using System;
 using System.Collections.Generic;

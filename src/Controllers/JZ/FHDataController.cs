@@ -7,7 +7,6 @@ using System.Net.Http;
 using System.Web.Http;
 using System.Web.Http.Description;
 using RsLib;
-using TaldaFen.Attributes;
 using TaldaFen.Common;
 using TaldaFen.DAL;
 using TaldaFen.Models;

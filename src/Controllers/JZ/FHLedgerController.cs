@@ -1,10 +1,9 @@
 using RsLib;
 using RsLib.UtilityHelper;
-using RsLog;
 using TaldaFen.Common;
 using TaldaFen.DAL;
+using TestLedger = TaldaFen.DAL.TestLedger;
 using TaldaFen.Models;
-using TaldaFen.Models.JianZhu;
 using TaldaFen.Models.Ledger;
 using System;
 using System.Collections.Generic;
@@ -14,7 +13,6 @@ using System.Web.Http;
 using System.Web.Http.Cors;
 using System.Web.Http.Description;
 using System.Web.Http.Results;
-using TaldaFen.Models.ViewModel;
 
 namespace TaldaFen.Controllers.JZ
 {

@@ -8,6 +8,7 @@ using System.Web.Http.Description;
 using TaldaFen.Models;
 using TaldaFen.Models.Ledger;
 using TaldaFen.DAL;
+using TestLedger = TaldaFen.DAL.TestLedger;
 using TaldaFen.Common;
 
 

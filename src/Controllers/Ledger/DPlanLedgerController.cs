@@ -1,5 +1,6 @@
 using TaldaFen.Common;
 using TaldaFen.DAL;
+using PlanLedger = TaldaFen.DAL.PlanLedger;
 using TaldaFen.Models;
 using TaldaFen.Models.Ledger;
 using System;

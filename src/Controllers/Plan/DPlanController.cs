@@ -1,5 +1,4 @@
 using Newtonsoft.Json.Linq;
-using RsLib.DbSql;
 using TaldaFen.DAL;
 using TaldaFen.Models;
 using System;

@@ -133,7 +133,7 @@ namespace TaldaFen.Controllers.Project
 
             var getPageData = new returnOkListModel<List<QProjectQueryViewModel>>(allCount, param.pageSize, param.pageIndex, baseUrl, result);
 
-            return Ok(ResponseHelper.OkListData(getPageData));
+            return Ok(ResponseHelper<List<QProjectQueryViewModel>>.OkListData(getPageData));
         }
         #endregion
 

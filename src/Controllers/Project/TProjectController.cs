@@ -126,7 +126,7 @@ namespace TaldaFen.Controllers.Project
 
             var getPageData = new returnOkListModel<List<TProjectQueryViewModel>>(allCount, param.pageSize, param.pageIndex, baseUrl, result);
 
-            return Ok(ResponseHelper.OkListData(getPageData));
+            return Ok(ResponseHelper<List<TProjectQueryViewModel>>.OkListData(getPageData));
         }
         #endregion
 

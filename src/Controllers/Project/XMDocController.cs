@@ -1,5 +1,6 @@
 using TaldaFen.Common;
 using TaldaFen.Models;
+using sys = TaldaFen.Models.sys;
 using TaldaFen.Utility;
 using System;
 using System.Collections.Generic;

@@ -1,8 +1,6 @@
 using TaldaFen.Common;
-using TaldaFen.Contracts;
 using TaldaFen.Controllers.Sys;
 using TaldaFen.Models;
-using TaldaFen.Models.rs;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -6,8 +6,8 @@ using System.Web.Http;
 using System.Web.Http.Description;
 using TaldaFen.Common;
 using TaldaFen.DAL;
+using TestLedger = TaldaFen.DAL.TestLedger;
 using TaldaFen.Models;
-using RsModel;
 using TaldaFen.Models.Ledger;
 
 namespace TaldaFen.Controllers.SC

@@ -1,4 +1,3 @@
-using RsLib.RsDES;
 using TaldaFen.Common;
 using TaldaFen.Models;
 using TaldaFen.Models.sys;

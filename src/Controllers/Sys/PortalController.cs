@@ -12,7 +12,6 @@ using System.Web.Http.Description;
 
 using Newtonsoft.Json;
 
-using RsModel;
 
 using TaldaFen.Filters;
 

@@ -1,5 +1,4 @@
 using Newtonsoft.Json.Linq;
-using RsLib.RsDES;
 using TaldaFen.Common;
 using TaldaFen.Models;
 using System;

@@ -7,12 +7,9 @@ using System.Net.Http.Headers;
 using System.Web;
 using System.Web.Http;
 using System.Web.Http.Description;
-using TaldaFen.Auto;
 using TaldaFen.Common;
 using TaldaFen.DAL;
 using TaldaFen.Models;
-using AppDictData = TaldaFen.Auto.Code.AppDictData;
-using AppDictType = TaldaFen.Auto.Code.AppDictType;
 
 namespace TaldaFen.Controllers.YS
 {

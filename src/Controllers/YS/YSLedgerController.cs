@@ -9,8 +9,7 @@ using TaldaFen.Models;
 using TaldaFen.Models.Ledger;
 using TaldaFen.Common;
 using TaldaFen.DAL;
-using TaldaFen.Auto;
-using AppDictType = TaldaFen.Auto.Code.AppDictType;
+using TestLedger = TaldaFen.DAL.TestLedger;
 
 namespace TaldaFen.Controllers.YS
 {
