@@ -31,12 +31,14 @@ stop
 # build the site and the stand-in
 dotnet build src/TaldaFen.csproj -nologo -v q
 dotnet build stubs/SqlServer -c Release -nologo -v q
-[ ! -f tools/fonts.sh ] || bash tools/fonts.sh
+bash tools/fonts.sh
 
 # PostgreSQL, with the stand-in's role and database
 pg_ctlcluster 15 main start 2>/dev/null || true
 su postgres -c "psql -tAc \"SELECT 1 FROM pg_roles WHERE rolname='taldafen'\"" | grep -q 1 ||
   su postgres -c "psql -qc \"CREATE ROLE taldafen LOGIN SUPERUSER PASSWORD 'taldafen'\""
+# FRESH_DB=1 starts from an empty database, which the stand-in fills from db/TaldaFen.sql
+[ -z "$FRESH_DB" ] || su postgres -c "dropdb --if-exists taldafen"
 su postgres -c "psql -tAc \"SELECT 1 FROM pg_database WHERE datname='taldafen'\"" | grep -q 1 ||
   su postgres -c "createdb -O taldafen taldafen"
 

@@ -1566,6 +1566,30 @@ CREATE TABLE [dbo].[m_PileStatus] (
 GO
 
 -- ============================================================================================
+-- Scene photos taken with the test data (1): no mapped table holds them; rsview_KSPhotos reads this one. Like the
+-- instrument tables, nothing in the program writes it: the uploading app does (a row per photo, the photo's bytes in
+-- rstb_sysUpFiles under the same hash). pileId = the record's BasicInfoId.
+-- ============================================================================================
+
+CREATE TABLE [dbo].[rsdata_ScenePhotos] (
+    [fileId]        UniqueIdentifier NOT NULL,
+    [fileClass]     TinyInt NOT NULL,
+    [fileClassName] NVarChar(20) NOT NULL,
+    [hash]          Char(32) NOT NULL,
+    [serialNo]      NVarChar(24) NOT NULL,
+    [pileId]        UniqueIdentifier NOT NULL,
+    [pileNo]        NVarChar(50) NOT NULL,
+    [gpsIsValid]    TinyInt NOT NULL,
+    [longitude]     Float NULL,
+    [latitude]      Float NULL,
+    [comCode]       NVarChar(16) NOT NULL,
+    [createName]    NVarChar(16) NOT NULL,
+    [createTime]    DateTime NOT NULL,
+    PRIMARY KEY ([fileId])
+)
+GO
+
+-- ============================================================================================
 -- First rows
 -- ============================================================================================
 
@@ -2077,6 +2101,12 @@ INSERT INTO [dbo].[rstb_sysDict] ([dictTypeId], [dictCode], [dictName], [dictOrd
 
 INSERT INTO [dbo].[rstb_sysDict] ([dictTypeId], [dictCode], [dictName], [dictOrder]) VALUES ('PackageType', '1', N'路基检测套装', 1);
 INSERT INTO [dbo].[rstb_sysDict] ([dictTypeId], [dictCode], [dictName], [dictOrder]) VALUES ('PackageType', '2', N'基桩检测套装', 2);
+-- Which equipment types make up each package type (TestEquipController.Initialize sends these pairs as equipPackageType).
+INSERT INTO [dbo].[rstb_sysEquipTypePackageType] ([packageTypeId], [packageTypeName], [equipTypeId], [equipTypeName]) VALUES (1, N'路基检测套装', 1, N'K30平板载荷测试仪');
+INSERT INTO [dbo].[rstb_sysEquipTypePackageType] ([packageTypeId], [packageTypeName], [equipTypeId], [equipTypeName]) VALUES (1, N'路基检测套装', 2, N'动态变形模量测试仪');
+INSERT INTO [dbo].[rstb_sysEquipTypePackageType] ([packageTypeId], [packageTypeName], [equipTypeId], [equipTypeName]) VALUES (2, N'基桩检测套装', 3, N'基桩动测仪');
+INSERT INTO [dbo].[rstb_sysEquipTypePackageType] ([packageTypeId], [packageTypeName], [equipTypeId], [equipTypeName]) VALUES (2, N'基桩检测套装', 4, N'超声波检测仪');
+INSERT INTO [dbo].[rstb_sysEquipTypePackageType] ([packageTypeId], [packageTypeName], [equipTypeId], [equipTypeName]) VALUES (2, N'基桩检测套装', 5, N'静载荷测试仪');
 
 INSERT INTO [dbo].[rstb_sysDict] ([dictTypeId], [dictCode], [dictName], [dictOrder]) VALUES ('SmsType', '1', N'系统通知', 1);
 INSERT INTO [dbo].[rstb_sysDict] ([dictTypeId], [dictCode], [dictName], [dictOrder]) VALUES ('SmsType', '2', N'报检提醒', 2);
@@ -2202,8 +2232,8 @@ GO
 -- Reports (rstb_Result.resultFlag, EnumResultFlag): ADD 0 新建 -> 12 草稿; EDIT/SUBMIT/DELETE from 12, 31 审核驳回,
 -- 41 批准驳回 (EDIT -> 12, SUBMIT -> 23 编制完成); VERIFYPASS 23 -> 34 审核通过, VERIFYBACK 23 -> 31, VERIFYGRANT
 -- 23 -> 23 (hand over to another verifier); APPROVALPASS 34 -> 45 批准通过, APPROVALBACK 34 -> 41, APPROVALGRANT 34 -> 34;
--- voiding: INVALID 45 -> 91 编制人作废, INVALIDVERIFY 91 -> 93 审核人作废, INVALIDAPPROVAL 93 -> 90 作废 (TResult.CommonFlow
--- gives the test data back at 90, and a new report for the plan is allowed only when the others are at 90),
+-- voiding: INVALID 45 -> 91 编制人作废, INVALIDVERIFY 91 -> 93 审核人作废, INVALIDAPPROVAL 93 -> 99 作废存档 (TResult.CommonFlow
+-- gives the test data back at 99 = EnumResultFlag.作废, and a new report for the plan is allowed only when the others are at 99),
 -- INVALIDREVOKE 91/93 -> 45.
 -- Test data (rstb_*FlowData.flowFlag, TestDataFlowFlag; state 0 = no flow row yet): EDIT/RESULT 0, 2, 3 -> 1 待复核;
 -- REVIEWPASS 0, 1, 2 -> 3 已复核; REVIEWBACK 0, 1, 3 -> 2 复核驳回. 9 已编制报告 (set by TResult.Submit) has no step:
@@ -2266,7 +2296,7 @@ INSERT INTO [dbo].[rstb_sysWorkflowConfigure] ([WorkflowCode], [ActionEventID], 
 INSERT INTO [dbo].[rstb_sysWorkflowConfigure] ([WorkflowCode], [ActionEventID], [CurrentState], [NextState]) VALUES ('TResult', 'APPROVALGRANT', 34, 34);
 INSERT INTO [dbo].[rstb_sysWorkflowConfigure] ([WorkflowCode], [ActionEventID], [CurrentState], [NextState]) VALUES ('TResult', 'INVALID', 45, 91);
 INSERT INTO [dbo].[rstb_sysWorkflowConfigure] ([WorkflowCode], [ActionEventID], [CurrentState], [NextState]) VALUES ('TResult', 'INVALIDVERIFY', 91, 93);
-INSERT INTO [dbo].[rstb_sysWorkflowConfigure] ([WorkflowCode], [ActionEventID], [CurrentState], [NextState]) VALUES ('TResult', 'INVALIDAPPROVAL', 93, 90);
+INSERT INTO [dbo].[rstb_sysWorkflowConfigure] ([WorkflowCode], [ActionEventID], [CurrentState], [NextState]) VALUES ('TResult', 'INVALIDAPPROVAL', 93, 99);
 INSERT INTO [dbo].[rstb_sysWorkflowConfigure] ([WorkflowCode], [ActionEventID], [CurrentState], [NextState]) VALUES ('TResult', 'INVALIDREVOKE', 91, 45);
 INSERT INTO [dbo].[rstb_sysWorkflowConfigure] ([WorkflowCode], [ActionEventID], [CurrentState], [NextState]) VALUES ('TResult', 'INVALIDREVOKE', 93, 45);
 INSERT INTO [dbo].[rstb_sysWorkflowConfigure] ([WorkflowCode], [ActionEventID], [CurrentState], [NextState]) VALUES ('TestData', 'ADD', 0, 1);
@@ -2541,24 +2571,24 @@ SELECT
 FROM [dbo].[rstb_sysUpFiles] f
 GO
 
--- no mapped table holds scene photo records (fileId, fileClass, pileId ...) and nothing in the program writes them: the view is typed and empty
+-- the scene photos uploaded with the test data (rsdata_ScenePhotos)
 CREATE VIEW [dbo].[rsview_KSPhotos]
 AS
 SELECT
-    CAST(NULL AS UNIQUEIDENTIFIER) AS [fileId],
-    CAST(NULL AS TINYINT) AS [fileClass],
-    CAST(NULL AS NVARCHAR(20)) AS [fileClassName],
-    CAST(NULL AS CHAR(32)) AS [hash],
-    CAST(NULL AS NVARCHAR(24)) AS [serialNo],
-    CAST(NULL AS UNIQUEIDENTIFIER) AS [pileId],
-    CAST(NULL AS NVARCHAR(50)) AS [pileNo],
-    CAST(NULL AS TINYINT) AS [gpsIsValid],
-    CAST(NULL AS FLOAT) AS [longitude],
-    CAST(NULL AS FLOAT) AS [latitude],
-    CAST(NULL AS NVARCHAR(16)) AS [comCode],
-    CAST(NULL AS NVARCHAR(16)) AS [createName],
-    CAST(NULL AS DATETIME) AS [createTime]
-WHERE 1 = 0
+    p.[fileId],
+    p.[fileClass],
+    p.[fileClassName],
+    p.[hash],
+    p.[serialNo],
+    p.[pileId],
+    p.[pileNo],
+    p.[gpsIsValid],
+    p.[longitude],
+    p.[latitude],
+    p.[comCode],
+    p.[createName],
+    p.[createTime]
+FROM [dbo].[rsdata_ScenePhotos] p
 GO
 
 CREATE VIEW [dbo].[rsview_ComDoc]

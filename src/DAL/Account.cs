@@ -33,7 +33,7 @@ namespace TaldaFen.DAL
         /// <returns>日志数据(分页)</returns>
         public List<rstb_sysAccountLog> LogListByPage(PageParamModel model, Guid accountId)
         {
-            return _ctx.rstb_sysAccountLog.Where(t => t.operationIp == accountId.ToString()).OrderByDescending(t => t.operationTime).Skip(model.pageSize * (model.pageIndex - 1)).Take(model.pageSize).ToList();
+            return _ctx.rstb_sysAccountLog.Where(t => t.accountId == accountId).OrderByDescending(t => t.operationTime).Skip(model.pageSize * (model.pageIndex - 1)).Take(model.pageSize).ToList();
         }
 
         /// <summary>

@@ -80,7 +80,7 @@ namespace TaldaFen.DAL
                 mileageFlag = plan.mileageFlag,
                 startMileage = plan.startMileage,
                 endMileage = plan.endMileage,
-                planMileage = string.Format("{0}{1}～{0}{1}", plan.mileageFlag, plan.startMileage.ToString("#000+000.##"), plan.endMileage.ToString("#000+000.##")),
+                planMileage = string.Format("{0}{1}～{0}{2}", plan.mileageFlag, (plan.startMileage / 1000d).ToString("#000+000.##"), (plan.endMileage / 1000d).ToString("#000+000.##")),
                 sMaxDryDensity = plan.sMaxDryDensity,
                 sMinDryDensity = plan.sMinDryDensity,
                 testHeight = plan.testHeight,
@@ -190,9 +190,9 @@ namespace TaldaFen.DAL
             foreach(var data in result)
             {
                 // The key format has to match GetEDData and GetYSData exactly, or readings at the
-                // same point will not merge. For example, mileage 12345.6 formats as "012+345.6",
+                // same point will not merge. For example, a stored 12345600 (12345.6 m) formats as "012+345.6",
                 // with the flag in front and the direction after.
-                mileage = string.Format("{0}{1}{2}", data.PointMileageFlag, data.PointMileage.ToString("000+000.##"), data.Direction);
+                mileage = string.Format("{0}{1}{2}", data.PointMileageFlag, (data.PointMileage / 1000d).ToString("000+000.##"), data.Direction);
                 // Stored values are scaled by 1000. A stored 190000 is shown as "190".
                 ksReal = (data.KdjReal / 1000d).ToString();
                 ksDataId = data.BasicInfoId.ToString();
@@ -242,7 +242,7 @@ namespace TaldaFen.DAL
             foreach (var data in result)
             {
                 // Must produce the same key as GetKSData and GetYSData for the same point.
-                mileage = string.Format("{0}{1}{2}", data.PointMileageFlag, data.PointMileage.ToString("000+000.##"), data.Direction);
+                mileage = string.Format("{0}{1}{2}", data.PointMileageFlag, (data.PointMileage / 1000d).ToString("000+000.##"), data.Direction);
                 // Also scaled by 1000. A stored 45500 is shown as "45.5".
                 edReal = (data.EvdReal / 1000d).ToString();
                 edDataId = data.BasicInfoId.ToString();
@@ -290,7 +290,7 @@ namespace TaldaFen.DAL
             foreach (var data in result)
             {
                 // Must produce the same key as GetKSData and GetEDData for the same point.
-                mileage = string.Format("{0}{1}{2}", data.PointMileageFlag, data.PointMileage.ToString("000+000.##"), data.Direction);
+                mileage = string.Format("{0}{1}{2}", data.PointMileageFlag, (data.PointMileage / 1000d).ToString("000+000.##"), data.Direction);
                 // Scaled by 1000. A stored 950 is shown as "0.95".
                 ysReal = (data.KysReal / 1000d).ToString();
                 ysDataId = data.BasicInfoId.ToString();
@@ -431,7 +431,7 @@ namespace TaldaFen.DAL
                 kxDesign = detail.kxDesign,
                 kxTestCode = detail.kxTestCode,
                 layer = detail.layer,
-                planMileage = string.Format("{0}{1}～{0}{1}", result.mileageFlag, result.startMileage.ToString("#000+000.##"), result.endMileage.ToString("#000+000.##")),
+                planMileage = string.Format("{0}{1}～{0}{2}", result.mileageFlag, (result.startMileage / 1000d).ToString("#000+000.##"), (result.endMileage / 1000d).ToString("#000+000.##")),
                 mileageFlag = result.mileageFlag,
                 particleDensity = detail.particleDensity,
                 planCode = result.planCode,
@@ -737,7 +737,7 @@ namespace TaldaFen.DAL
 
             // A report stays tied to the plan it was created from. Only its fields can be edited,
             // not which plan it belongs to.
-            if (detail.planId != model.planId || detail.planCode != model.serialNo)
+            if (detail.planId != model.planId || detail.serialNo != model.serialNo)
             {
                 throw new CustomArgumentException("检测报告不能更换对应报检单");
             }

@@ -245,9 +245,9 @@ namespace TaldaFen.DAL
                 verifyName = planObj.verifyName,//批准人
                 verifyTime = planObj.verifyTime//批准日期
             };
-            // The display string is built from the already-scaled start and end mileage values of
-            // the view model.
-            data.mileage = string.Format("{0}{1}-{0}{2}", data.mileageFlag, (data.startMileage / 1000d).ToString("#000+000.###"), (data.endMileage / 1000d).ToString("#000+000.###"));// `起始里程`+连接符+`截止里程`
+            // The display string is built from the start and end mileage of the view model, which
+            // are already in metres, so they are not divided again (as in ListByPage).
+            data.mileage = string.Format("{0}{1}-{0}{2}", data.mileageFlag, ((double)data.startMileage).ToString("#000+000.###"), ((double)data.endMileage).ToString("#000+000.###"));// `起始里程`+连接符+`截止里程`
             //加载检测配额数据
             var testquotaList = _ctx.rstb_TestPlanTestQuota.Where(t => t.planId == planId).Select(t => new TestPlanTestQuotaViewModel { planTestId = t.planTestId, testQuotaCode = t.testQuotaCode, testQuotaName = t.testQuotaName, testModeCode = t.TestModeCode, testModeName = t.TestModeName, serialNo = planObj.serialNo + t.TestModeCode, design = t.design, testNumber = t.testNumber }).OrderBy(t => t.testQuotaName).ToList();
             data.testQuota = testquotaList;//试验检测配额
@@ -307,7 +307,7 @@ namespace TaldaFen.DAL
                 constructionDate = data.constructionDate.ToString("yyyy-MM-dd")//施工日期
             };
             // The display string is built the same way as in InfoByPlanId.
-            model.mileage = string.Format("{0}{1}-{0}{2}", model.mileageFlag, (model.startMileage / 1000d).ToString("#000+000.###"), (model.endMileage / 1000d).ToString("#000+000.###"));// `起始里程`+连接符+`截止里程`
+            model.mileage = string.Format("{0}{1}-{0}{2}", model.mileageFlag, ((double)model.startMileage).ToString("#000+000.###"), ((double)model.endMileage).ToString("#000+000.###"));// `起始里程`+连接符+`截止里程`
             //加载检测配额数据
             var testquotaList = _ctx.rstb_TestPlanTestQuota.Where(t => t.planId == data.planId).Select(t => new TestPlanTestQuotaViewModel { planTestId = t.planTestId, testQuotaCode = t.testQuotaCode, testQuotaName = t.testQuotaName, testModeCode = t.TestModeCode, testModeName = t.TestModeName, serialNo = serialNo + t.TestModeCode, design = t.design, testNumber = t.testNumber }).OrderBy(t => t.testQuotaName).ToList();
             model.testQuota = testquotaList;//试验检测配额

@@ -8,7 +8,8 @@ namespace TaldaFen.Models
     public enum EnumResultFlag
     {
         /// <summary>
-        /// Codes are explicit and stored by number; the 作废 values sit at 90, 91, 93 and 94. 新建 (0) is
+        /// Codes are explicit and stored by number; the 作废 steps sit at 91, 93 and 94, and 作废 is the
+        /// same final state as 作废存档 (99, the state PdfDocHelper marks as voided). 新建 (0) is
         /// only the state before a report exists and is never stored.
         /// </summary>
         草稿 = 12,
@@ -23,6 +24,6 @@ namespace TaldaFen.Models
         批准人作废 = 94,
         作废存档 = 99,
         新建 = 0,
-        作废 = 90
+        作废 = 99
     }
 }

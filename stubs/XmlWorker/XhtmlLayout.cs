@@ -546,6 +546,9 @@ namespace iTextSharp.tool.xml
             PdfPCell pdfCell = new PdfPCell(phrase);
             pdfCell.Colspan = cell.Colspan;
             pdfCell.Rowspan = cell.Rowspan;
+            // The first line sits on the font's ascender and the last ends at its descender, as in XMLWorker.
+            pdfCell.UseAscender = true;
+            pdfCell.UseDescender = true;
 
             // 边框：border-collapse，表格的边框画在靠边的单元格上
             float[] border = Sides.Select(s => BorderWidth(st, s)).ToArray();

@@ -6,6 +6,9 @@ using System.Text;
 using System.Text.RegularExpressions;
 using Newtonsoft.Json.Linq;
 
+// The tests share one site and one database, and some change shared settings: they run one at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace TaldaFen.Tests
 {
     /// <summary>

@@ -802,7 +802,7 @@ namespace TaldaFen.Controllers.JZ
 
             //绘制图片
             var ms = data.MakeSlgtImage();
-            string fileName = string.Format("{0}.png", "qs");
+            string fileName = string.Format("{0}.png", "slgt");
             return ResourceHelper.Download(fileName, ms);
         }
 

@@ -645,7 +645,7 @@ namespace TaldaFen.Controllers.JZ
                 doc.ImageHeight = model.imageHeight ?? 640;
             }
             byte[] content = doc.MakeSlgtImage();
-            var fileName = String.Format("{0}.png", "qs");
+            var fileName = String.Format("{0}.png", "slgt");
             HttpResponseMessage result = ResourceHelper.Download(fileName, content);
             return result;
         }

@@ -175,6 +175,7 @@ namespace TaldaFen.Controllers.Plan
 
             DTestPlan dTestPlan = new DTestPlan();
             Guid id = dTestPlan.Insert(moduleCode, xmId, projectId, model);
+            new TestPlan().SendPush(moduleCode, projectId, id, "Add");//推送
 
 
             //操作日志
@@ -219,6 +220,7 @@ namespace TaldaFen.Controllers.Plan
 
             DTestPlan dTestPlan = new DTestPlan();
             var logDetails = dTestPlan.Update(moduleCode, projectId, planId, model);
+            new TestPlan().SendPush(moduleCode, projectId, planId, "Edit");//推送
 
             var operationLog = new operationLog
             {
@@ -292,6 +294,7 @@ namespace TaldaFen.Controllers.Plan
 
             TestPlan testPlan = new TestPlan();
             testPlan.CommonFlow(moduleCode, projectId, planId, RsActionTag.VerifyBack, model.message);
+            testPlan.SendPush(moduleCode, projectId, planId, "VerifyBack");//推送
 
             var operationLog = new operationLog
             {
@@ -324,6 +327,7 @@ namespace TaldaFen.Controllers.Plan
 
             TestPlan testPlan = new TestPlan();
             testPlan.VerifyPass(moduleCode, projectId, planId);
+            testPlan.SendPush(moduleCode, projectId, planId, "VerifyPass");//推送
 
             var operationLog = new operationLog
             {
@@ -362,6 +366,7 @@ namespace TaldaFen.Controllers.Plan
 
             TestPlan testPlan = new TestPlan();
             testPlan.CommonFlow(moduleCode, projectId, planId, RsActionTag.AcceptBack, model.message);
+            testPlan.SendPush(moduleCode, projectId, planId, "AcceptBack");//推送
 
             var operationLog = new operationLog
             {
@@ -395,6 +400,7 @@ namespace TaldaFen.Controllers.Plan
 
             TestPlan testPlan = new TestPlan();
             testPlan.AcceptPass(moduleCode, projectId, planId, model);
+            testPlan.SendPush(moduleCode, projectId, planId, "AcceptPass");//推送
 
             var operationLog = new operationLog
             {

@@ -190,6 +190,7 @@ namespace TaldaFen.Controllers.Plan
             // The log entry is written only after Insert returns, so a failed insert leaves no
             // operation log.
             Guid id = plan.Insert(moduleCode,xmId,projectId,model);
+            new TestPlan().SendPush(moduleCode, projectId, id, "Add");//推送
 
             // 操作日志
             operationLog log = new operationLog();
@@ -233,6 +234,7 @@ namespace TaldaFen.Controllers.Plan
             // The field-level changes returned by Update are attached to the log so each edited
             // column is recorded.
             List<rstb_sysOperationLogDetails> fieldLogs = plan.Update(moduleCode,projectId, planId, model);
+            new TestPlan().SendPush(moduleCode, projectId, planId, "Edit");//推送
 
             // 操作日志
             operationLog log = new operationLog();
@@ -304,6 +306,7 @@ namespace TaldaFen.Controllers.Plan
             // Rejection at the verify step uses the shared flow with the VerifyBack action,
             // whereas approval calls VerifyPass directly.
             plan.CommonFlow(moduleCode, projectId, planId, RsActionTag.VerifyBack,model.message);
+            plan.SendPush(moduleCode, projectId, planId, "VerifyBack");//推送
             operationLog log = new operationLog();
             log.authorityTag = RsTag.Verify;
             log.moduleCode = moduleCode;
@@ -331,6 +334,7 @@ namespace TaldaFen.Controllers.Plan
             }
             TestPlan service = new TestPlan();
             service.VerifyPass(moduleCode,projectId,planId);
+            service.SendPush(moduleCode, projectId, planId, "VerifyPass");//推送
             operationLog log = new operationLog();
             log.authorityTag = RsTag.Verify;
             log.moduleCode = moduleCode;
@@ -365,6 +369,7 @@ namespace TaldaFen.Controllers.Plan
             // Rejection at the accept step goes through the same shared flow with the AcceptBack
             // action.
             plan.CommonFlow(moduleCode, projectId, planId, RsActionTag.AcceptBack, model.message);
+            plan.SendPush(moduleCode, projectId, planId, "AcceptBack");//推送
             operationLog log = new operationLog();
             log.authorityTag = RsTag.Accept;
             log.moduleCode = moduleCode;
@@ -395,6 +400,7 @@ namespace TaldaFen.Controllers.Plan
             }
             TestPlan service = new TestPlan();
             service.AcceptPass(moduleCode,projectId, planId,model);
+            service.SendPush(moduleCode, projectId, planId, "AcceptPass");//推送
             operationLog log = new operationLog();
             log.authorityTag = RsTag.Accept;
             log.moduleCode = moduleCode;

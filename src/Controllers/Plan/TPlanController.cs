@@ -190,6 +190,7 @@ namespace TaldaFen.Controllers.Plan {
             TTestPlan dao = new TTestPlan();
 
             var id = dao.Insert(moduleCode, xmId, projectId, model);
+            new TestPlan().SendPush(moduleCode, projectId, id, "Add");//推送
 
             operationLog logModel = new operationLog();
             logModel.authorityTag = RsTag.Add;
@@ -229,6 +230,7 @@ namespace TaldaFen.Controllers.Plan {
 
             TTestPlan dao = new TTestPlan();
             var fieldLogs = dao.Update(moduleCode, projectId, planId, model);
+            new TestPlan().SendPush(moduleCode, projectId, planId, "Edit");//推送
             operationLog logModel = new operationLog();
             logModel.authorityTag = RsTag.Edit;
             logModel.moduleCode = moduleCode;
@@ -292,6 +294,7 @@ namespace TaldaFen.Controllers.Plan {
             TestPlan dao = new TestPlan();
 
             dao.CommonFlow(moduleCode, projectId, planId, RsActionTag.VerifyBack, model.message);
+            dao.SendPush(moduleCode, projectId, planId, "VerifyBack");//推送
 
             operationLog logModel = new operationLog();
             logModel.authorityTag = RsTag.Verify;
@@ -320,6 +323,7 @@ namespace TaldaFen.Controllers.Plan {
             TestPlan dao = new TestPlan();
 
             dao.VerifyPass(moduleCode, projectId, planId);
+            dao.SendPush(moduleCode, projectId, planId, "VerifyPass");//推送
 
             operationLog logModel = new operationLog();
             logModel.authorityTag = RsTag.Verify;
@@ -354,6 +358,7 @@ namespace TaldaFen.Controllers.Plan {
             TestPlan dao = new TestPlan();
 
             dao.CommonFlow(moduleCode, projectId, planId, RsActionTag.AcceptBack, model.message);
+            dao.SendPush(moduleCode, projectId, planId, "AcceptBack");//推送
 
             operationLog logModel = new operationLog();
             logModel.authorityTag = RsTag.Accept;
@@ -383,6 +388,7 @@ namespace TaldaFen.Controllers.Plan {
             TestPlan dao = new TestPlan();
 
             dao.AcceptPass(moduleCode, projectId, planId, model);
+            dao.SendPush(moduleCode, projectId, planId, "AcceptPass");//推送
 
             operationLog logModel = new operationLog();
             logModel.authorityTag = RsTag.Accept;

@@ -537,6 +537,7 @@ namespace TaldaFen.Controllers.Project
                             blist.Add(
                                 new rstb_XMBuildTestQuotaMode
                                 {
+                                    itemId = Guid.NewGuid(),
                                     xmId = xmId,
                                     BuildTypeCode = item.buildTypeCode,
                                     BuildTypeName = dict[item.buildTypeCode],

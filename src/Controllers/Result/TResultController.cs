@@ -218,7 +218,7 @@ namespace TaldaFen.Controllers.Result
                         mileageFlag = plan.mileageFlag,
                         startMileage = plan.startMileage,
                         endMileage = plan.endMileage,
-                        planMileage = string.Format("{0}{1}～{0}{2}", plan.mileageFlag, plan.startMileage.ToString("#000+000.##"), plan.endMileage.ToString("#000+000.##")),
+                        planMileage = string.Format("{0}{1}～{0}{2}", plan.mileageFlag, (plan.startMileage / 1000d).ToString("#000+000.##"), (plan.endMileage / 1000d).ToString("#000+000.##")),
                         sMaxDryDensity = plan.sMaxDryDensity,
                         sMinDryDensity = plan.sMinDryDensity,
                         testHeight = plan.testHeight,
@@ -267,7 +267,7 @@ namespace TaldaFen.Controllers.Result
 
                                 foreach (var data in list_k30)
                                 {
-                                    mileageStr =string.Format("{0}{1}{2}", data.PointMileageFlag, data.PointMileage.ToString("000+000.##"), data.Direction);
+                                    mileageStr =string.Format("{0}{1}{2}", data.PointMileageFlag, (data.PointMileage / 1000d).ToString("000+000.##"), data.Direction);
                                     realStr = ((double)data.KdjReal / 1000).ToString();
                                     id = data.BasicInfoId.ToString();
                                     if (diclist.ContainsKey(mileageStr) == false)
@@ -303,7 +303,7 @@ namespace TaldaFen.Controllers.Result
 
                                 foreach (var data in list_ev2)
                                 {
-                                    mileageStr = string.Format("{0}{1}{2}", data.PointMileageFlag, data.PointMileage.ToString("000+000.##"), data.Direction);
+                                    mileageStr = string.Format("{0}{1}{2}", data.PointMileageFlag, (data.PointMileage / 1000d).ToString("000+000.##"), data.Direction);
                                     realStr = ((double)data.EvdReal / 1000).ToString();
                                     id = data.BasicInfoId.ToString();
                                     if (diclist.ContainsKey(mileageStr) == false)
@@ -343,7 +343,7 @@ namespace TaldaFen.Controllers.Result
 
                                 foreach (var data in list_k)
                                 {
-                                    mileageStr = string.Format("{0}{1}{2}", data.PointMileageFlag, data.PointMileage.ToString("000+000.##"), data.Direction);
+                                    mileageStr = string.Format("{0}{1}{2}", data.PointMileageFlag, (data.PointMileage / 1000d).ToString("000+000.##"), data.Direction);
                                     realStr = ((double)data.KysReal / 1000).ToString();
                                     id = data.BasicInfoId.ToString();
                                     if (diclist.ContainsKey(mileageStr) == false)
@@ -457,7 +457,7 @@ namespace TaldaFen.Controllers.Result
                     kxDesign = d.kxDesign,
                     kxTestCode = d.kxTestCode,
                     layer = d.layer,
-                    planMileage = string.Format("{0}{1}～{0}{2}", r.mileageFlag, r.startMileage.ToString("#000+000.##"), r.endMileage.ToString("#000+000.##")),
+                    planMileage = string.Format("{0}{1}～{0}{2}", r.mileageFlag, (r.startMileage / 1000d).ToString("#000+000.##"), (r.endMileage / 1000d).ToString("#000+000.##")),
                     mileageFlag = r.mileageFlag,
                     particleDensity = d.particleDensity,
                     planCode = r.planCode,
@@ -711,7 +711,7 @@ namespace TaldaFen.Controllers.Result
 
             TResult t = new TResult();
             rstb_Result r = t.GetBaseModel(resultId);
-            if (r.Equals(null))
+            if (r == null)
             {
                 throw new CustomDataNullException(string.Format("(resultId={0})的记录不存在", resultId));
             }
@@ -775,7 +775,7 @@ namespace TaldaFen.Controllers.Result
 
             TResult t = new TResult();
             rstb_Result r = t.GetBaseModel(resultId);
-            if (r.Equals(null))
+            if (r == null)
             {
                 throw new CustomDataNullException(string.Format("(resultId={0})的记录不存在", resultId));
             }
@@ -837,7 +837,7 @@ namespace TaldaFen.Controllers.Result
 
             TResult t = new TResult();
             rstb_Result r = t.GetBaseModel(resultId);
-            if (r.Equals(null))
+            if (r == null)
             {
                 throw new CustomDataNullException(string.Format("(resultId={0})的记录不存在", resultId));
             }
@@ -898,7 +898,7 @@ namespace TaldaFen.Controllers.Result
 
             TResult t = new TResult();
             rstb_Result r = t.GetBaseModel(resultId);
-            if (r.Equals(null))
+            if (r == null)
             {
                 throw new CustomDataNullException(string.Format("(resultId={0})的记录不存在", resultId));
             }
@@ -909,6 +909,7 @@ namespace TaldaFen.Controllers.Result
 
             t.CommonFlow(new WorkflowProcessModel
             {
+                AssignPersonId = model.personId,
                 DataPrimaryKey = resultId.ToString(),
                 ActionEventID = RsActionTag.VerifyGrant,
                 DataState = toState,
@@ -952,7 +953,7 @@ namespace TaldaFen.Controllers.Result
             AccountSession account = SessionHelper.GetAccountSession();
             TResult t = new TResult();
             rstb_Result r = t.GetBaseModel(resultId);
-            if (r.Equals(null))
+            if (r == null)
             {
                 throw new CustomDataNullException(string.Format("(resultId={0})的记录不存在", resultId));
             }
@@ -1012,7 +1013,7 @@ namespace TaldaFen.Controllers.Result
 
             TResult t = new TResult();
             rstb_Result r = t.GetBaseModel(resultId);
-            if (r.Equals(null))
+            if (r == null)
             {
                 throw new CustomDataNullException(string.Format("(resultId={0})的记录不存在", resultId));
             }
@@ -1073,7 +1074,7 @@ namespace TaldaFen.Controllers.Result
 
             TResult t = new TResult();
             rstb_Result r = t.GetBaseModel(resultId);
-            if (r.Equals(null))
+            if (r == null)
             {
                 throw new CustomDataNullException(string.Format("(resultId={0})的记录不存在", resultId));
             }
@@ -1134,7 +1135,7 @@ namespace TaldaFen.Controllers.Result
 
             TResult t = new TResult();
             rstb_Result r = t.GetBaseModel(resultId);
-            if (r.Equals(null))
+            if (r == null)
             {
                 throw new CustomDataNullException(string.Format("(resultId={0})的记录不存在", resultId));
             }
@@ -1195,7 +1196,7 @@ namespace TaldaFen.Controllers.Result
 
             TResult t = new TResult();
             rstb_Result r = t.GetBaseModel(resultId);
-            if (r.Equals(null))
+            if (r == null)
             {
                 throw new CustomDataNullException(string.Format("(resultId={0})的记录不存在", resultId));
             }
@@ -1255,7 +1256,7 @@ namespace TaldaFen.Controllers.Result
             AccountSession account = SessionHelper.GetAccountSession();
             TResult t = new TResult();
             rstb_Result r = t.GetBaseModel(resultId);
-            if (r.Equals(null))
+            if (r == null)
             {
                 throw new CustomDataNullException(string.Format("(resultId={0})的记录不存在", resultId));
             }
@@ -1315,7 +1316,7 @@ namespace TaldaFen.Controllers.Result
 
             TResult t = new TResult();
             rstb_Result r = t.GetBaseModel(resultId);
-            if (r.Equals(null))
+            if (r == null)
             {
                 throw new CustomDataNullException(string.Format("(resultId={0})的记录不存在", resultId));
             }
@@ -1451,6 +1452,8 @@ namespace TaldaFen.Controllers.Result
                 {
                     return new HttpResponseMessage(HttpStatusCode.NotFound);
                 }
+                //数据列表同浏览报告：已编制报告的试验数据
+                r.resultData = new TResult().ResultByResultId(projectId, resultId).resultData;
 
                 PdfDocHelper doc = new PdfDocHelper(72, 36, 36, 36);
 

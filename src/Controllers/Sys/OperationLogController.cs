@@ -22,7 +22,7 @@ namespace TaldaFen.Controllers.Sys {
         /// <returns></returns>
         [HttpGet]
         [Route("{pageSize}/{pageIndex}/ListByPage")]
-        public IHttpActionResult ListByPage(PageParamModel model) {
+        public IHttpActionResult ListByPage([FromUri]PageParamModel model) {
             if (model == null) {
                 throw new CustomArgumentException("缺少输入参数");
             }

@@ -197,7 +197,7 @@ namespace TaldaFen.Controllers.Sys
         /// <param name="param"></param>
         /// <returns></returns>
         [HttpGet, Route("validcode")]
-        public HttpResponseMessage ValidateCode(ValidCodeParam param)
+        public HttpResponseMessage ValidateCode([FromUri]ValidCodeParam param)
         {
             if (param == null)
             {
