@@ -6,6 +6,7 @@ using System.Net.Http;
 using System.Security.Cryptography;
 using Newtonsoft.Json.Linq;
 using Xunit;
+using static TaldaFen.Tests.Site;
 
 namespace TaldaFen.Tests
 {
@@ -15,23 +16,19 @@ namespace TaldaFen.Tests
     /// </summary>
     public class CompanyWorld
     {
-        public const string JcGroup = "ce4557a4-089f-5d31-9940-7cf130b50eb5", SgGroup = "a80b6c15-3fb8-5b93-a4e0-4622e3b7699c";
         public const string TestEquipModule = "d37b7758-1e6e-5b7b-8a2e-c61269b20892", EquipDocModule = "eb287b6c-8222-564f-9c14-b85cbe4f2b77",
             ComDocModule = "dfbdef3c-b1b2-5736-b493-642dba21f7ad", CompanyModule = "89bf7b37-20c0-55c0-9f18-7d6652ac24e9";
-        public readonly string R = Guid.NewGuid().ToString("N").Substring(0, 6);
+        public readonly string R = Unique();
         public readonly string JcCom, RoleId, Tester;
 
         public CompanyWorld()
         {
-            using (var admin = CompanyTests.Admin())
+            using (var admin = Admin())
             {
-                JcCom = CompanyTests.NewCompany(admin, "JC", "company" + R + "jc");
-                Assert.Equal(0, (int)admin.Post("api/v1/Role", new { roleGroupId = JcGroup, roleName = "company角色" + R, roleDescription = "", roleOrder = 9 })["code"]);
-                RoleId = (string)admin.Get("api/v1/Role")["data"].First(r => (string)r["roleName"] == "company角色" + R)["roleId"];
+                JcCom = admin.NewCompany("JC", "company" + R + "jc");
+                RoleId = admin.NewRole("company角色" + R, JcGroup, new[] { TestEquipModule, EquipDocModule, ComDocModule }.Select(m => (m, "BROWSE,VIEW,ADD,EDIT,DELETE,LOCK,VERIFY,DOWNLOAD")).ToArray());
                 Tester = "company" + R + "t";
-                CompanyTests.Ok(admin.Post("api/v1/Person/PersonAccount", new { realName = "测" + R, sex = "男", comId = JcCom, personType = "试验员", accountName = Tester, roleId = RoleId }));
-                foreach (var m in new[] { TestEquipModule, EquipDocModule, ComDocModule })
-                    Assert.Equal(0, (int)admin.Post("api/v1/RoleGrant/" + RoleId, new { moduleId = m, authorityTag = "BROWSE,VIEW,ADD,EDIT,DELETE,LOCK,VERIFY,DOWNLOAD" })["code"]);
+                admin.NewPerson(JcCom, "测" + R, Tester, RoleId);
             }
         }
     }
@@ -44,56 +41,24 @@ namespace TaldaFen.Tests
         readonly CompanyWorld w;
         public CompanyTests(CompanyWorld world) { w = world; }
 
-        static string U() => Guid.NewGuid().ToString("N").Substring(0, 6);
-
-        public static Site Admin() { var s = new Site(); s.Logon(); return s; }
-
-        static Site As(string account, string password = "1234567")
-        {
-            var s = new Site();
-            Assert.Equal(0, (int)s.Logon(account, password)["code"]);
-            return s;
-        }
-
-        public static JToken Ok(JObject answer)
-        {
-            Assert.True((int)answer["code"] == 0, answer.ToString());
-            return answer["data"];
-        }
-
-        public static string NewCompany(Site admin, string type, string account) =>
-            (string)Ok(admin.Post("api/v1/Company", new { comTypeCode = type, comName = account + "公司", comShortName = account.Substring(account.Length - 9), contactName = "联系人", contactAccount = account, contactMobile = "13900000000" }))["dataKey"];
-
         /// <summary>A project (XMProject/BaseData) with the sections asked for (BDProject); returns xmId and the section ids.</summary>
         static string[] NewProject(Site admin, params string[] bdTypes)
         {
             for (int i = 0; ; i++)
             {
-                var code = new string(Enumerable.Range(0, 3).Select(_ => (char)('A' + Rnd.Next(26))).ToArray());
-                var r = admin.Post("api/v1/XMProject/BaseData", new { xmCode = code, xmShortName = "company项目" + U(), xmName = "company工程" + U() });
+                var r = admin.Post("api/v1/XMProject/BaseData", new { xmCode = ProjectCode(), xmShortName = "company项目" + Unique(), xmName = "company工程" + Unique() });
                 if ((int)r["code"] == -12 && i < 5) continue;
                 var xm = (string)Ok(r)["dataKey"];
                 return new[] { xm }.Concat(bdTypes.Select((t, n) => (string)Ok(admin.Post("api/v1/BDProject", new { xmId = xm, bdTypeCode = t, bdCode = t + n, bdName = t + "标", gpsIsValid = 0, longitude = 0, latitude = 0 }))["dataKey"])).ToArray();
             }
         }
 
-        static HttpResponseMessage Upload(Site site, string path, string fileName, byte[] bytes, params string[] fields)
-        {
-            var form = new MultipartFormDataContent();
-            for (int i = 0; i < fields.Length; i += 2) form.Add(new StringContent(fields[i + 1]), fields[i]);
-            if (bytes != null) form.Add(new ByteArrayContent(bytes), "file", fileName);
-            return site.Http.PostAsync(path, form).Result;
-        }
-
         /// <summary>PUT with a JSON string body (the lock/verify messages).</summary>
-        static JObject PutText(Site site, string path, string message) =>
-            Json(site.Http.PutAsync(path, new StringContent(Newtonsoft.Json.JsonConvert.SerializeObject(message), System.Text.Encoding.UTF8, "application/json")).Result);
-
-        static JObject Json(HttpResponseMessage r) => JObject.Parse(r.Content.ReadAsStringAsync().Result);
+        static JObject PutText(Site site, string path, string message) => site.Put(path, Newtonsoft.Json.JsonConvert.SerializeObject(message));
 
         static byte[] Download(Site site, string path, HttpStatusCode expected = HttpStatusCode.OK)
         {
-            var r = site.Http.GetAsync(path).Result;
+            var r = site.Raw(HttpMethod.Get, path);
             Assert.Equal(expected, r.StatusCode);
             return r.Content.ReadAsByteArrayAsync().Result;
         }
@@ -103,15 +68,13 @@ namespace TaldaFen.Tests
 
         static string Md5(byte[] b) => string.Concat(MD5.Create().ComputeHash(b).Select(x => x.ToString("X2")));
 
-        static HttpStatusCode Status(Site site, string path) => site.Http.GetAsync(path).Result.StatusCode;
-
         [Fact]
         public void CompanyIsCreatedListedEditedLockedAndItsContactSignsIn()
         {
             using (var admin = Admin())
             {
-                var account = "company" + U() + "c";
-                var com = NewCompany(admin, "SG", account);
+                var account = "company" + Unique() + "c";
+                var com = admin.NewCompany("SG", account);
                 var page = admin.Get("api/v1/Company/10/1/ListByPage?comTypeCode=SG&comName=" + account);
                 Assert.Equal(1, (int)page["total"]);
                 Assert.Equal(com, (string)page["data"][0]["comId"]);
@@ -143,9 +106,9 @@ namespace TaldaFen.Tests
         {
             using (var admin = Admin())
             {
-                var com = NewCompany(admin, "SG", "company" + U() + "d");
+                var com = admin.NewCompany("SG", "company" + Unique() + "d");
                 var xm = NewProject(admin, "SG");
-                var xmCom = (string)Ok(admin.Post("api/v1/XMCompany/" + xm[0], new { comTypeCode = "SG", comId = com, xmComName = "company部" + U(), xmComShortName = "cb" + U(), bdList = new[] { xm[1] } }))["dataKey"];
+                var xmCom = (string)Ok(admin.Post("api/v1/XMCompany/" + xm[0], new { comTypeCode = "SG", comId = com, xmComName = "company部" + Unique(), xmComShortName = "cb" + Unique(), bdList = new[] { xm[1] } }))["dataKey"];
 
                 Assert.Equal("请先将单位从参建项目中删除", (string)admin.Delete("api/v1/Company/" + com + "/Delete")["message"]);
                 Ok(admin.Delete("api/v1/XMCompany/" + xmCom + "/Delete"));
@@ -156,7 +119,7 @@ namespace TaldaFen.Tests
                 var contact = (string)Ok(admin.Get("api/v1/Person/" + com + "/ListByComId"))[0]["value"];
                 Ok(admin.Delete("api/v1/Person/" + contact + "/Delete"));
                 Ok(admin.Delete("api/v1/Company/" + com + "/Delete"));
-                Assert.Equal(HttpStatusCode.NotFound, Status(admin, "api/v1/Company/" + com));
+                Assert.Equal(HttpStatusCode.NotFound, admin.Raw(HttpMethod.Get, "api/v1/Company/" + com).StatusCode);
             }
         }
 
@@ -165,7 +128,7 @@ namespace TaldaFen.Tests
         {
             using (var admin = Admin())
             {
-                var u = U();
+                var u = Unique();
                 var full = (string)Ok(admin.Post("api/v1/Person/PersonAccount", new { realName = "甲" + u, sex = "男", comId = w.JcCom, personType = "试验员", accountName = "company" + u + "a", roleId = w.RoleId }))["dataKey"];
                 var bare = (string)Ok(admin.Post("api/v1/Person", new { realName = "乙" + u, sex = "女", comId = w.JcCom, personType = "质检员" }))["dataKey"];
                 Assert.Equal("company" + u + "a", (string)Ok(admin.Get("api/v1/Person/" + full))["account"]["accountName"]);
@@ -196,8 +159,8 @@ namespace TaldaFen.Tests
         {
             using (var admin = Admin())
             {
-                var account = "company" + U() + "s";
-                var id = (string)Ok(admin.Post("api/v1/Person/PersonAccount", new { realName = "丙" + U(), comId = w.JcCom, accountName = account, roleId = w.RoleId }))["dataKey"];
+                var account = "company" + Unique() + "s";
+                var id = admin.NewPerson(w.JcCom, "丙" + Unique(), account, w.RoleId);
                 Ok(PutText(admin, "api/v1/Person/" + id + "/LogonDisable", "离职"));
                 using (var site = new Site())
                     Assert.Equal(-3, (int)site.Logon(account, "1234567")["code"]);
@@ -209,7 +172,7 @@ namespace TaldaFen.Tests
                     Assert.Equal(-2, (int)site.Logon(account, "1234567")["code"]);
                 Ok(admin.Put("api/v1/Person/" + id + "/ClearPwd", null));
                 using (As(account)) { }
-                Assert.Equal(HttpStatusCode.NotFound, admin.Http.PutAsync("api/v1/Person/" + Guid.NewGuid() + "/LogonDisable", new StringContent("\"x\"", System.Text.Encoding.UTF8, "application/json")).Result.StatusCode);
+                Assert.Equal(HttpStatusCode.NotFound, admin.Raw(HttpMethod.Put, "api/v1/Person/" + Guid.NewGuid() + "/LogonDisable", "\"x\"").StatusCode);
             }
         }
 
@@ -218,7 +181,7 @@ namespace TaldaFen.Tests
         {
             using (var admin = Admin())
             {
-                var u = U();
+                var u = Unique();
                 var id = (string)Ok(admin.Post("api/v1/Person", new { realName = "丁" + u, comId = w.JcCom }))["dataKey"];
                 Ok(PutText(admin, "api/v1/Person/" + id + "/WorkLock", "停工"));
                 Assert.Equal(0, (int)Ok(admin.Get("api/v1/Person/" + id))["personBase"]["personFlag"]);
@@ -231,7 +194,7 @@ namespace TaldaFen.Tests
                 Assert.Subset(new HashSet<string>(log), new HashSet<string> { "审核通过：已补齐", "审核驳回：资料不全", "解除禁止工作状态：复工", "禁止工作状态：停工" });
 
                 Ok(admin.Delete("api/v1/Person/" + id + "/Delete"));
-                Assert.Equal(HttpStatusCode.NotFound, Status(admin, "api/v1/Person/" + id));
+                Assert.Equal(HttpStatusCode.NotFound, admin.Raw(HttpMethod.Get, "api/v1/Person/" + id).StatusCode);
                 Assert.Empty(Ok(admin.Get("api/v1/Person/" + w.JcCom + "/ListByComId")).Where(t => (string)t["value"] == id));
             }
         }
@@ -241,16 +204,16 @@ namespace TaldaFen.Tests
         {
             using (var admin = Admin())
             {
-                var id = (string)Ok(admin.Post("api/v1/Person", new { realName = "戊" + U(), comId = w.JcCom }))["dataKey"];
+                var id = (string)Ok(admin.Post("api/v1/Person", new { realName = "戊" + Unique(), comId = w.JcCom }))["dataKey"];
                 byte[] stamp = RandomBytes(300), photo = RandomBytes(400);
-                var s = (string)Ok(Json(Upload(admin, "api/v1/Person/UploadStamp", "stamp.png", stamp, "PersonId", id)))["dataKey"];
-                var p = (string)Ok(Json(Upload(admin, "api/v1/Person/UploadPhoto", "photo.jpg", photo, "PersonId", id)))["dataKey"];
+                var s = (string)Ok(Json(admin.Upload("api/v1/Person/UploadStamp", "stamp.png", stamp, "PersonId", id)))["dataKey"];
+                var p = (string)Ok(Json(admin.Upload("api/v1/Person/UploadPhoto", "photo.jpg", photo, "PersonId", id)))["dataKey"];
                 Assert.Equal(Md5(stamp), s);
                 var info = Ok(admin.Get("api/v1/Person/" + id));
                 Assert.Equal(s, (string)info["stamp"]["hash"]);
                 Assert.Equal(p, (string)info["personBase"]["photo"]);
                 Assert.Equal(photo, Download(admin, "api/v1/res/" + p));
-                Assert.NotEqual(0, (int)Json(Upload(admin, "api/v1/Person/UploadStamp", "stamp.png", stamp))["code"]);
+                Assert.NotEqual(0, (int)Json(admin.Upload("api/v1/Person/UploadStamp", "stamp.png", stamp))["code"]);
             }
         }
 
@@ -259,7 +222,7 @@ namespace TaldaFen.Tests
         {
             using (var site = As(w.Tester))
             {
-                var no = "cE" + U();
+                var no = "cE" + Unique();
                 Assert.Equal(5, Ok(site.Get("api/v1/TestEquip/Initialize"))["equipPackageType"].Count());
                 var id = (string)Ok(site.Post("api/v1/TestEquip", new { equipTypeId = 1, equipNo = no, equipSpec = "K30-A", equipVerifyFlag = 1, equipVerifyStartDate = "2025-01-01 00:00:00", equipVerifyEndDate = "2099-01-01 00:00:00", equipVerifyNo = "V1", equipVerifyFactName = "计量所" }))["dataKey"];
                 Assert.Equal(-12, (int)site.Post("api/v1/TestEquip", new { equipTypeId = 1, equipNo = no, equipSpec = "K30-A", equipVerifyFlag = 0 })["code"]);
@@ -282,7 +245,7 @@ namespace TaldaFen.Tests
                 Assert.Equal(7, Ok(site.Get("api/v1/TestEquip/" + id + "/OperationLog")).Count());
 
                 Ok(site.Delete("api/v1/TestEquip/" + id));
-                Assert.Equal(HttpStatusCode.NotFound, Status(site, "api/v1/TestEquip/" + id));
+                Assert.Equal(HttpStatusCode.NotFound, site.Raw(HttpMethod.Get, "api/v1/TestEquip/" + id).StatusCode);
             }
         }
 
@@ -291,7 +254,7 @@ namespace TaldaFen.Tests
         {
             using (var site = As(w.Tester))
             {
-                var no = "cP" + U();
+                var no = "cP" + Unique();
                 var e = new[] { 1, 2 }.Select(t => (string)Ok(site.Post("api/v1/TestEquip", new { equipTypeId = t, equipNo = no + "-" + t, equipSpec = "S", equipVerifyFlag = 0 }))["dataKey"]).ToArray();
                 var id = (string)Ok(site.Post("api/v1/EquipPackage", new { packageTypeId = 1, packageNo = no, remark = "套", equipIdList = new[] { e[0] } }))["dataKey"];
                 Assert.Equal(e[0], (string)Ok(site.Get("api/v1/EquipPackage/" + no + "/ByPackageNo"))["equipList"].Single()["equipId"]);
@@ -308,7 +271,7 @@ namespace TaldaFen.Tests
                 Assert.Equal(2, Ok(site.Get("api/v1/EquipPackage/" + id + "/OperationLog")).Count());
 
                 Ok(site.Delete("api/v1/EquipPackage/" + id));
-                Assert.Equal(HttpStatusCode.NotFound, Status(site, "api/v1/EquipPackage/" + id));
+                Assert.Equal(HttpStatusCode.NotFound, site.Raw(HttpMethod.Get, "api/v1/EquipPackage/" + id).StatusCode);
             }
         }
 
@@ -317,15 +280,15 @@ namespace TaldaFen.Tests
         {
             using (var site = As(w.Tester))
             {
-                var equip = (string)Ok(site.Post("api/v1/TestEquip", new { equipTypeId = 3, equipNo = "cD" + U(), equipSpec = "S", equipVerifyFlag = 0 }))["dataKey"];
+                var equip = (string)Ok(site.Post("api/v1/TestEquip", new { equipTypeId = 3, equipNo = "cD" + Unique(), equipSpec = "S", equipVerifyFlag = 0 }))["dataKey"];
                 var bytes = RandomBytes(3000);
-                Ok(Json(Upload(site, "api/v1/EquipDoc", "检定证书.pdf", bytes, "equipId", equip, "equipDocTypeCode", "1", "equipDocStartDate", "2026-01-01")));
+                Ok(Json(site.Upload("api/v1/EquipDoc", "检定证书.pdf", bytes, "equipId", equip, "equipDocTypeCode", "1", "equipDocStartDate", "2026-01-01")));
                 var doc = Ok(site.Get("api/v1/EquipDoc/" + equip + "/ListByEquipId")).Single();
                 Assert.Equal("检定证书.pdf", (string)doc["equipDocName"]);
                 Assert.Equal("检定校准证书", (string)doc["equipDocTypeName"]);
                 Assert.Equal(Md5(bytes), (string)doc["hash"]);
                 Assert.Equal(bytes, Download(site, $"api/v1/EquipDoc/{doc["equipDocId"]}/{doc["hash"]}"));
-                Assert.Equal(-11, (int)Json(Upload(site, "api/v1/EquipDoc", "x.pdf", RandomBytes(10), "equipDocTypeCode", "1"))["code"]);
+                Assert.Equal(-11, (int)Json(site.Upload("api/v1/EquipDoc", "x.pdf", RandomBytes(10), "equipDocTypeCode", "1"))["code"]);
 
                 Ok(site.Delete("api/v1/EquipDoc/" + doc["equipDocId"]));
                 Assert.Empty(Ok(site.Get("api/v1/EquipDoc/" + equip + "/ListByEquipId")));
@@ -339,8 +302,8 @@ namespace TaldaFen.Tests
             using (var site = As(w.Tester))
             {
                 var bytes = RandomBytes(2000);
-                var name = "营业执照" + U() + ".pdf";
-                Ok(Json(Upload(site, "api/v1/ComDoc", name, bytes, "docTypeId", "1", "comId", w.JcCom, "docStartDate", "2026-01-01", "docEndDate", "2028-01-01", "docRemark", "资质")));
+                var name = "营业执照" + Unique() + ".pdf";
+                Ok(Json(site.Upload("api/v1/ComDoc", name, bytes, "docTypeId", "1", "comId", w.JcCom, "docStartDate", "2026-01-01", "docEndDate", "2028-01-01", "docRemark", "资质")));
                 var doc = site.Get("api/v1/ComDoc/10/1/ListByPage?docName=" + Uri.EscapeDataString(name))["data"].Single();
                 Assert.Equal(new[] { "营业执照", "2028-01-01", "资质", Md5(bytes) }, new[] { (string)doc["docTypeName"], (string)doc["docEndDate"], (string)doc["docRemark"], (string)doc["hash"] });
                 Assert.Equal(bytes, Download(site, $"api/v1/ComDoc/{doc["docId"]}/{doc["hash"]}"));
@@ -357,8 +320,8 @@ namespace TaldaFen.Tests
         {
             using (var admin = Admin())
             {
-                var u = U();
-                var com = NewCompany(admin, "SG", "company" + u + "x");
+                var u = Unique();
+                var com = admin.NewCompany("SG", "company" + u + "x");
                 var xm = NewProject(admin, "SG", "SG");
                 var id = (string)Ok(admin.Post("api/v1/XMCompany/" + xm[0], new { comTypeCode = "SG", comId = com, xmComName = "company部" + u, xmComShortName = "cx" + u, contactName = "甲", bdList = new[] { xm[1] } }))["dataKey"];
                 Assert.Equal(-13, (int)admin.Post("api/v1/XMCompany/" + xm[0], new { comTypeCode = "SG", comId = com, xmComName = "company二部" + u, xmComShortName = "cy" + u, bdList = new[] { xm[1] } })["code"]);
@@ -374,7 +337,7 @@ namespace TaldaFen.Tests
                 Assert.Equal(2, Ok(admin.Get("api/v1/XMCompany/" + id + "/OperationLog")).Count());
 
                 Ok(admin.Delete("api/v1/XMCompany/" + id + "/Delete"));
-                Assert.Equal(HttpStatusCode.NotFound, Status(admin, "api/v1/XMCompany/" + id));
+                Assert.Equal(HttpStatusCode.NotFound, admin.Raw(HttpMethod.Get, "api/v1/XMCompany/" + id).StatusCode);
                 Assert.Equal(0, (int)admin.Get("api/v1/XMCompany/" + xm[0] + "/10/1/ListByPage")["total"]);
             }
         }
@@ -384,7 +347,7 @@ namespace TaldaFen.Tests
         {
             using (var admin = Admin())
             {
-                var u = U();
+                var u = Unique();
                 var xm = NewProject(admin, "JC", "JC");
                 var xmCom = (string)Ok(admin.Post("api/v1/XMCompany/" + xm[0], new { comTypeCode = "JC", comId = w.JcCom, xmComName = "company检测部" + u, xmComShortName = "cj" + u, bdList = new[] { xm[1], xm[2] } }))["dataKey"];
                 var person = (string)Ok(admin.Post("api/v1/Person", new { realName = "己" + u, comId = w.JcCom }))["dataKey"];
@@ -405,7 +368,7 @@ namespace TaldaFen.Tests
                 Assert.Equal(2, Ok(admin.Get("api/v1/XMPerson/" + id + "/OperationLog")).Count());
 
                 Ok(admin.Delete("api/v1/XMPerson/" + id));
-                Assert.Equal(HttpStatusCode.NotFound, Status(admin, "api/v1/XMPerson/" + id));
+                Assert.Equal(HttpStatusCode.NotFound, admin.Raw(HttpMethod.Get, "api/v1/XMPerson/" + id).StatusCode);
                 Ok(admin.Delete("api/v1/Person/" + person + "/Delete"));
             }
         }
@@ -423,7 +386,7 @@ namespace TaldaFen.Tests
                 Assert.Equal(a, r.Content.ReadAsByteArrayAsync().Result);
                 Assert.Equal("a.txt", r.Content.Headers.ContentDisposition.FileNameStar);
                 Download(admin, "api/v1/res/" + Md5(RandomBytes(5)), HttpStatusCode.NotFound);
-                Assert.Equal(HttpStatusCode.BadRequest, Upload(admin, "api/v1/res", null, null, "x", "1").StatusCode);
+                Assert.Equal(HttpStatusCode.BadRequest, admin.Upload("api/v1/res", null, null, "x", "1").StatusCode);
             }
         }
 
@@ -433,7 +396,7 @@ namespace TaldaFen.Tests
             using (var admin = Admin())
             using (var tester = As(w.Tester))
             {
-                var equip = new { equipTypeId = 1, equipNo = "cR" + U(), equipSpec = "S", equipVerifyFlag = 0 };
+                var equip = new { equipTypeId = 1, equipNo = "cR" + Unique(), equipSpec = "S", equipVerifyFlag = 0 };
                 Assert.Equal(-4, (int)tester.Get("api/v1/Company/10/1/ListByPage")["code"]);
                 Assert.Equal(-4, (int)tester.Post("api/v1/Person", new { realName = "庚", comId = w.JcCom })["code"]);
                 Assert.Equal(-4, (int)tester.Get("api/v1/XMCompany/Initialize")["code"]);
@@ -449,15 +412,15 @@ namespace TaldaFen.Tests
 
                 // equipment of the tester's company is not reachable from another company's account with the same role
                 var id = (string)Ok(tester.Post("api/v1/TestEquip", equip))["dataKey"];
-                var other = "company" + U() + "o";
-                var otherCom = NewCompany(admin, "JC", other);
-                Ok(admin.Post("api/v1/Person/PersonAccount", new { realName = "壬" + U(), comId = otherCom, accountName = other + "p", roleId = w.RoleId }));
+                var other = "company" + Unique() + "o";
+                var otherCom = admin.NewCompany("JC", other);
+                admin.NewPerson(otherCom, "壬" + Unique(), other + "p", w.RoleId);
                 using (var stranger = As(other + "p"))
                 {
-                    Assert.Equal(HttpStatusCode.NotFound, Status(stranger, "api/v1/TestEquip/" + id));
+                    Assert.Equal(HttpStatusCode.NotFound, stranger.Raw(HttpMethod.Get, "api/v1/TestEquip/" + id).StatusCode);
                     Assert.Equal(0, (int)stranger.Get("api/v1/TestEquip/10/1/ListByPage?equipNo=" + equip.equipNo)["total"]);
                 }
-                Assert.Equal(HttpStatusCode.NotFound, Status(admin, "api/v1/TestEquip/" + id));
+                Assert.Equal(HttpStatusCode.NotFound, admin.Raw(HttpMethod.Get, "api/v1/TestEquip/" + id).StatusCode);
                 Ok(tester.Delete("api/v1/TestEquip/" + id));
             }
         }
@@ -467,15 +430,15 @@ namespace TaldaFen.Tests
         {
             using (var admin = Admin())
             {
-                var account = "company" + U() + "v";
-                NewCompany(admin, "JL", account);
-                var dup = admin.Post("api/v1/Company", new { comTypeCode = "JL", comName = account + "公司", comShortName = "z" + U(), contactName = "人", contactAccount = "company" + U() });
+                var account = "company" + Unique() + "v";
+                admin.NewCompany("JL", account);
+                var dup = admin.Post("api/v1/Company", new { comTypeCode = "JL", comName = account + "公司", comShortName = "z" + Unique(), contactName = "人", contactAccount = "company" + Unique() });
                 Assert.Equal(-12, (int)dup["code"]);
-                Assert.Equal(-12, (int)admin.Post("api/v1/Company", new { comTypeCode = "JL", comName = "z" + U(), comShortName = "z" + U(), contactName = "人", contactAccount = account })["code"]);
-                Assert.Equal(-13, (int)admin.Post("api/v1/Company", new { comTypeCode = "QQ", comName = "z" + U(), comShortName = "z" + U(), contactName = "人", contactAccount = "company" + U() })["code"]);
+                Assert.Equal(-12, (int)admin.Post("api/v1/Company", new { comTypeCode = "JL", comName = "z" + Unique(), comShortName = "z" + Unique(), contactName = "人", contactAccount = account })["code"]);
+                Assert.Equal(-13, (int)admin.Post("api/v1/Company", new { comTypeCode = "QQ", comName = "z" + Unique(), comShortName = "z" + Unique(), contactName = "人", contactAccount = "company" + Unique() })["code"]);
                 Assert.Equal(-13, (int)admin.Post("api/v1/Company", new { comTypeCode = "JL" })["code"]);
                 Assert.Equal(-11, (int)admin.Put("api/v1/Company/" + Guid.NewGuid() + "/Lock", null)["code"]);
-                Assert.Equal(HttpStatusCode.NotFound, Status(admin, "api/v1/Company/" + Guid.NewGuid()));
+                Assert.Equal(HttpStatusCode.NotFound, admin.Raw(HttpMethod.Get, "api/v1/Company/" + Guid.NewGuid()).StatusCode);
                 Assert.Equal(-13, (int)admin.Get("api/v1/Company/0/1/ListByPage")["code"]);
                 Assert.Equal(-12, (int)admin.Post("api/v1/Person/PersonAccount", new { realName = "辛", comId = w.JcCom, accountName = account, roleId = w.RoleId })["code"]);
                 Assert.Equal(-13, (int)admin.Get("api/v1/XMPerson/" + Guid.NewGuid() + "/10/1/ListByPage")["code"]);

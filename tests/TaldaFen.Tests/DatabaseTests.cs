@@ -1,5 +1,6 @@
 using System;
 using Xunit;
+using static TaldaFen.Tests.Site;
 
 namespace TaldaFen.Tests
 {
@@ -50,7 +51,7 @@ namespace TaldaFen.Tests
             using (var site = new Site())
             {
                 site.Logon();
-                var title = "公告" + Guid.NewGuid().ToString("N").Substring(0, 8);
+                var title = "公告" + Unique(8);
                 var created = site.Post("api/v1/Announcement", new { announceTitle = title, announceContent = "内容一" });
                 Assert.Equal(0, (int)created["code"]);
                 var id = (string)created["data"]["dataKey"];

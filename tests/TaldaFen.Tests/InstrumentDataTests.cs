@@ -1,15 +1,13 @@
 using System;
 using System.Collections.Generic;
-using System.Data.SqlClient;
 using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
-using System.Text;
-using System.Text.RegularExpressions;
 using Newtonsoft.Json.Linq;
 using Xunit;
+using static TaldaFen.Tests.Site;
 
 namespace TaldaFen.Tests
 {
@@ -19,36 +17,15 @@ namespace TaldaFen.Tests
     /// plans (their serial numbers tie the records to them) and puts the records into the Jy_/Dc_/Dy_/Sb_ tables as
     /// an instrument's upload does: the program has no route that writes them.
     /// </summary>
-    public class InstrumentWorks
+    public class InstrumentWorks : ProjectCompanies
     {
-        public const string JcGroup = "ce4557a4-089f-5d31-9940-7cf130b50eb5";
-        public static readonly string Db = Regex.Match(File.ReadAllText(Path.Combine(Site.Root, "src", "Web.config")), "name=\"TaldaFenConnectionString\" connectionString=\"([^\"]+)\"").Groups[1].Value;
+        public readonly string Q, D;
 
-        public readonly string R = Guid.NewGuid().ToString("N").Substring(0, 6);
-        public readonly string Xm, Q, D, JcCom, JcXmCom, JcBd;
-
-        public InstrumentWorks()
+        public InstrumentWorks() : base("td", 6, null, "JC", "SG", "JL", "JS", "SJ", "JD", "ZX")
         {
-            using (var site = new Site())
+            using (var site = Admin())
             {
-                site.Logon();
-                var coms = new[] { "SG", "JL", "JC" }.ToDictionary(t => t, t => Key(site.Post("api/v1/Company", new { comTypeCode = t, comName = "td" + R + t, comShortName = "td" + R + t, contactName = "td", contactAccount = "td" + R + t })));
-                JObject xm;
-                do
-                {
-                    var code = new string(Guid.NewGuid().ToString("N").Where(char.IsLetter).Take(3).ToArray()).PadRight(3, 'x');
-                    xm = site.Post("api/v1/XMProject", new { xmCode = code, xmShortName = "td" + R, xmName = "td项目" + R, jcb = "JC" + R, sgb = "SG" + R, jlb = "JL" + R, jsb = "JS" + R, sjb = "SJ" + R, jdb = "JD" + R, zxb = "ZX" + R });
-                } while ((int)xm["code"] == -12);
-                Xm = Key(xm);
-                var bd = site.Get("api/v1/BDProject/" + Xm + "/LiteListByXMId?bdTypeCode=")["data"].ToDictionary(b => (string)b["Item3"], b => (string)b["Item1"]);
-                foreach (var t in coms.Keys)
-                {
-                    var xmCom = Key(site.Post("api/v1/XMCompany/" + Xm, new { comId = coms[t], comTypeCode = t, xmComName = "td" + R + t + "项目部", xmComShortName = "td" + R + t, bdList = new[] { bd[t] } }));
-                    if (t == "JC") JcXmCom = xmCom;
-                }
-                JcCom = coms["JC"];
-                JcBd = bd["JC"];
-                var work = new { xmId = Xm, address = "地址", bywCode = "0", lcFlag = "DK", jsb = bd["JS"], sgb = bd["SG"], jcb = bd["JC"], jlb = bd["JL"], jdb = bd["JD"], sjb = bd["SJ"], zxb = bd["ZX"] };
+                var work = new { xmId = Xm, address = "地址", bywCode = "0", lcFlag = "DK", jsb = Bd["JS"], sgb = Bd["SG"], jcb = Bd["JC"], jlb = Bd["JL"], jdb = Bd["JD"], sjb = Bd["SJ"], zxb = Bd["ZX"] };
                 Q = Key(site.Post("api/v1/QProject", With(work, new { projectName = "td桥" + R, lc = 12000, length = 500 })));
                 D = Key(site.Post("api/v1/DProject", With(work, new { projectName = "td地" + R, lc = 22000, endlc = 23000, pileType = "CFG桩", bzxs = "正方形", pileLength = "12", pileDiameter = "0.5", pileSpacing = "1.5" })));
             }
@@ -69,24 +46,6 @@ namespace TaldaFen.Tests
             var j = JObject.FromObject(a);
             j.Merge(JObject.FromObject(b));
             return j;
-        }
-
-        public static string Key(JObject answer)
-        {
-            Assert.True((int)answer["code"] == 0, answer.ToString());
-            return (string)answer["data"]["dataKey"];
-        }
-
-        /// <summary>Runs T-SQL with values @p0, @p1, … as an instrument's upload does.</summary>
-        public static void Sql(string sql, params object[] values)
-        {
-            using (var db = new SqlConnection(Db))
-            using (var command = new SqlCommand(sql, db))
-            {
-                for (int i = 0; i < values.Length; i++) command.Parameters.AddWithValue("@p" + i, values[i]);
-                db.Open();
-                command.ExecuteNonQuery();
-            }
         }
 
         /// <summary>A static load record (Jy_BasicInfo) with its readings (direction, grade, seconds, load kN, settlement mm) and a testing log entry.</summary>
@@ -143,24 +102,17 @@ namespace TaldaFen.Tests
     public class InstrumentDataTests : IClassFixture<InstrumentWorks>
     {
         readonly InstrumentWorks w;
-        readonly string t = Guid.NewGuid().ToString("N").Substring(0, 8);
+        readonly string t = Unique(8);
         public InstrumentDataTests(InstrumentWorks works) { w = works; }
-
-        static readonly HttpMethod Patch = new HttpMethod("PATCH");
 
         /// <summary>The controller, whether its plans are bridge ones, the plan's test mode and the record's IsGroundTest.</summary>
         public static IEnumerable<object[]> StaticLoad => new[] { new object[] { "JzData", true, "JZKY", (byte)0 }, new object[] { "DzData", false, "DZ", (byte)0 }, new object[] { "FHData", false, "FH", (byte)1 } };
 
         string Project(bool bridge) => bridge ? w.Q : w.D;
 
-        static HttpResponseMessage Raw(Site site, string path)
-        {
-            return site.Http.GetAsync(path).Result;
-        }
-
         static Bitmap Png(Site site, string path)
         {
-            var response = Raw(site, path);
+            var response = site.Raw(HttpMethod.Get, path);
             Assert.Equal(HttpStatusCode.OK, response.StatusCode);
             Assert.Equal("image/png", response.Content.Headers.ContentType.MediaType);
             return new Bitmap(new MemoryStream(response.Content.ReadAsByteArrayAsync().Result));
@@ -174,12 +126,6 @@ namespace TaldaFen.Tests
                 for (int y = 0; y < a.Height; y++)
                     if (a.GetPixel(x, y) != b.GetPixel(x, y)) n++;
             return n;
-        }
-
-        static JToken Ok(JObject answer)
-        {
-            Assert.True((int)answer["code"] == 0, answer.ToString());
-            return answer["data"];
         }
 
         [Theory, MemberData(nameof(StaticLoad))]
@@ -226,7 +172,7 @@ namespace TaldaFen.Tests
                     Assert.True(Differing(imageA, Png(site, "api/v1/" + c + "/" + p + "/" + b + "/" + curve)) > 100, curve);
                     Assert.Equal(new Size(300, 200), Png(site, "api/v1/" + c + "/" + p + "/" + a + "/" + curve + "?imageWidth=300&imageHeight=200").Size);
                 }
-                Assert.Equal(HttpStatusCode.NotFound, Raw(site, "api/v1/" + c + "/" + p + "/" + Guid.NewGuid() + "/qs").StatusCode);
+                Assert.Equal(HttpStatusCode.NotFound, site.Raw(HttpMethod.Get, "api/v1/" + c + "/" + p + "/" + Guid.NewGuid() + "/qs").StatusCode);
             }
         }
 
@@ -261,7 +207,7 @@ namespace TaldaFen.Tests
                 site.Logon();
                 var serial = w.Plan(site, bridge, mode);
                 var a = InstrumentWorks.Jy(serial, "A" + t, ground, InstrumentWorks.Readings(1));
-                var response = Raw(site, "api/v1/" + c + "/" + Project(bridge) + "/" + a + "/JYData");
+                var response = site.Raw(HttpMethod.Get, "api/v1/" + c + "/" + Project(bridge) + "/" + a + "/JYData");
                 Assert.Equal(HttpStatusCode.OK, response.StatusCode);
                 Assert.Equal(a + ".jy", response.Content.Headers.ContentDisposition.FileName.Trim('"'));
                 var text = response.Content.ReadAsStringAsync().Result;
@@ -315,7 +261,7 @@ namespace TaldaFen.Tests
                 Assert.Equal(9.0, (double)Ok(site.Get(root + "ResultGatherTable"))[2]["累计沉降(mm)"]);
                 Assert.Equal(5.1, Math.Round((double)Ok(site.Get(root + "GatherTable"))[2]["累计沉降(mm)"], 2));
                 Assert.True(Differing(before, Png(site, root + "ResultQsImage")) > 100);
-                Assert.Equal("slgt.png", Raw(site, root + "ResultSlgtImage").Content.Headers.ContentDisposition.FileName.Trim('"'));
+                Assert.Equal("slgt.png", site.Raw(HttpMethod.Get, root + "ResultSlgtImage").Content.Headers.ContentDisposition.FileName.Trim('"'));
                 Assert.Equal(-6, (int)site.Put(root + "ResultGatherTable", new { Id = 0, SAverage = 1f })["code"]);
 
                 Assert.Equal(0, (int)site.Put(root + "Result", new { pileGrade = 1, realValue = 3000f, result = "满足设计要求" })["code"]);
@@ -419,7 +365,7 @@ namespace TaldaFen.Tests
                 {
                     var serial = w.Plan(site, true, mode);
                     var id = InstrumentWorks.Dc(serial, "S" + t, high, InstrumentWorks.Wave(50, 0));
-                    var response = Raw(site, "api/v1/" + c + "/" + w.Q + "/" + id + "/SSSData");
+                    var response = site.Raw(HttpMethod.Get, "api/v1/" + c + "/" + w.Q + "/" + id + "/SSSData");
                     Assert.Equal(HttpStatusCode.OK, response.StatusCode);
                     Assert.Equal(serial + "-1-1.sss", response.Content.Headers.ContentDisposition.FileName.Trim('"'));
                     var text = response.Content.ReadAsStringAsync().Result;
@@ -526,7 +472,7 @@ namespace TaldaFen.Tests
                     var first = Png(site, root + "0/" + image);
                     Assert.Equal(new Size(480, 640), first.Size);
                     Assert.True(Differing(first, Png(site, root + "1/" + image)) > 100, image);
-                    Assert.Equal(HttpStatusCode.NotFound, Raw(site, root + "2/" + image).StatusCode);
+                    Assert.Equal(HttpStatusCode.NotFound, site.Raw(HttpMethod.Get, root + "2/" + image).StatusCode);
                 }
             }
         }
@@ -539,7 +485,7 @@ namespace TaldaFen.Tests
                 site.Logon();
                 var serial = w.Plan(site, true, "SC");
                 var id = InstrumentWorks.Sb(serial, "C" + t, InstrumentWorks.Wave(64, 0));
-                var response = Raw(site, "api/v1/ScData/" + w.Q + "/" + id + "/SBEData");
+                var response = site.Raw(HttpMethod.Get, "api/v1/ScData/" + w.Q + "/" + id + "/SBEData");
                 Assert.Equal(HttpStatusCode.OK, response.StatusCode);
                 Assert.Equal(serial + "-SC-1-1.sbe", response.Content.Headers.ContentDisposition.FileName.Trim('"'));
                 var text = response.Content.ReadAsStringAsync().Result;
@@ -651,22 +597,19 @@ namespace TaldaFen.Tests
                 admin.Logon();
                 var a = InstrumentWorks.Jy(w.Plan(admin, true, "JZKY"), "P" + t, 0, InstrumentWorks.Readings(1));
                 var s = InstrumentWorks.Sb(w.Plan(admin, true, "SC"), "P" + t, InstrumentWorks.Wave(64, 0));
-                var role = "td" + w.R + "查看" + Guid.NewGuid().ToString("N").Substring(0, 4);
-                Assert.Equal(0, (int)admin.Post("api/v1/Role", new { roleGroupId = InstrumentWorks.JcGroup, roleName = role, roleDescription = "", roleOrder = 9 })["code"]);
-                var roleId = (string)admin.Get("api/v1/Role")["data"].First(r => (string)r["roleName"] == role)["roleId"];
-                Assert.Equal(0, (int)admin.Post("api/v1/RoleGrant/" + roleId, new { moduleId = "6ae2a5fe-6c9d-5738-9c9d-91ea8ed0e8e4", authorityTag = "BROWSE,VIEW" })["code"]);
+                var role = "td" + w.R + "查看" + Unique(4);
+                var roleId = admin.NewRole(role, JcGroup, ("6ae2a5fe-6c9d-5738-9c9d-91ea8ed0e8e4", "BROWSE,VIEW"));
                 var account = role.Replace("查看", "r");
-                var person = InstrumentWorks.Key(admin.Post("api/v1/Person/PersonAccount", new { accountName = account, roleId, realName = "查" + w.R, comId = w.JcCom }));
-                InstrumentWorks.Key(admin.Post("api/v1/XMPerson", new { comId = w.JcCom, xmId = w.Xm, xmComId = w.JcXmCom, personId = person, roleId, bdList = new[] { w.JcBd } }));
+                w.Member(admin, "JC", "查" + w.R, account, roleId);
 
                 Assert.Equal(0, (int)site.Logon(account, "1234567")["code"]);
                 Assert.Equal(1, (int)site.Get("api/v1/JzData/" + w.Q + "/10/1/ListByPage?machineId=P" + t)["total"]);
-                Assert.Equal(HttpStatusCode.OK, Raw(site, "api/v1/JzData/" + w.Q + "/" + a + "/qs").StatusCode);
+                Assert.Equal(HttpStatusCode.OK, site.Raw(HttpMethod.Get, "api/v1/JzData/" + w.Q + "/" + a + "/qs").StatusCode);
                 Assert.Equal(-4, (int)site.Send(Patch, "api/v1/JzData/" + w.Q + "/" + a + "/IsValid", new { isValid = 0 })["code"]);
                 Assert.Equal(-4, (int)site.Send(Patch, "api/v1/JzData/" + w.Q + "/" + a + "/Review", new { flowFlag = 3 })["code"]);
                 Assert.Equal(1, (int)Ok(admin.Get("api/v1/JzData/" + w.Q + "/" + a))["IsValid"]);
                 Assert.Equal(-4, (int)site.Get("api/v1/ScData/" + w.Q + "/10/1/ListByPage")["code"]);
-                Assert.Equal(HttpStatusCode.Unauthorized, Raw(site, "api/v1/ScData/" + w.Q + "/" + s + "/0/WaveTrain").StatusCode);
+                Assert.Equal(HttpStatusCode.Unauthorized, site.Raw(HttpMethod.Get, "api/v1/ScData/" + w.Q + "/" + s + "/0/WaveTrain").StatusCode);
                 Assert.Equal(-4, (int)site.Get("api/v1/JZLedger/" + w.Q + "/QList")["code"]);
 
                 Assert.Equal(0, (int)admin.Post("api/v1/RoleGrant/" + roleId, new { moduleId = "522d698d-ff99-5e07-93dc-ddcb6c382923", authorityTag = "BROWSE" })["code"]);

@@ -6,6 +6,7 @@ using System.Net.Http;
 using System.Text;
 using Newtonsoft.Json.Linq;
 using Xunit;
+using static TaldaFen.Tests.Site;
 
 namespace TaldaFen.Tests
 {
@@ -14,48 +15,33 @@ namespace TaldaFen.Tests
     /// and a lab person (non-master, own role) who is a project member and may upload test data.
     /// The JL company's contact account is that company's master.
     /// </summary>
-    public class ProjectMembers
+    public class ProjectMembers : ProjectCompanies
     {
-        public static readonly Random Rnd = new Random();
-        public readonly string R = Guid.NewGuid().ToString("N").Substring(0, 6);
-        public readonly string Xm, Role, Person;
-        public readonly Dictionary<string, string> Com = new Dictionary<string, string>(), Bd = new Dictionary<string, string>(), Work = new Dictionary<string, string>();
+        public readonly string Role, Person;
+        public readonly Dictionary<string, string> Work = new Dictionary<string, string>();
 
-        public ProjectMembers()
+        public ProjectMembers() : base("proj", 6, new[] {
+            new { buildTypeCode = "T", testQuotaCode = "K30", testModeCode = "KS", design = "190", operationMode = 1 },
+            new { buildTypeCode = "T", testQuotaCode = "K", testModeCode = "YS", design = "0.95", operationMode = 1 } }, "JC", "SG", "JL", "JS")
         {
-            using (var site = new Site())
+            using (var site = Admin())
             {
-                site.Logon();
-                foreach (var t in new[] { "SG", "JL", "JC" })
-                    Com[t] = (string)Ok(site.Post("api/v1/Company", new { comTypeCode = t, comName = "proj" + R + t + "公司", comShortName = "pj" + R + t, contactName = "联" + t + R, contactAccount = "proj" + R + t }))["dataKey"];
-                var code = NewCode();
-                Xm = (string)Ok(site.Post("api/v1/XMProject", new { xmCode = code, xmShortName = "proj" + R, xmName = "proj项目" + R, jcb = code + "JC1", sgb = code + "SG1", jlb = code + "JL1", jsb = code + "JS1",
-                    testList = new[] { new { buildTypeCode = "T", testQuotaCode = "K30", testModeCode = "KS", design = "190", operationMode = 1 }, new { buildTypeCode = "T", testQuotaCode = "K", testModeCode = "YS", design = "0.95", operationMode = 1 } } }))["dataKey"];
-                foreach (var bd in Ok(site.Get("api/v1/BDProject/" + Xm + "/LiteListByXMId?bdTypeCode=")))
-                    Bd[(string)bd["Item3"]] = (string)bd["Item1"];
-                var xmCom = new Dictionary<string, string>();
-                foreach (var t in new[] { "SG", "JL", "JC" })
-                    xmCom[t] = (string)Ok(site.Post("api/v1/XMCompany/" + Xm, new { comId = Com[t], comTypeCode = t, xmComName = "proj" + R + t + "项目部", xmComShortName = "pj" + R + t, bdList = new[] { Bd[t] } }))["dataKey"];
                 foreach (var w in new[] { "W1", "W2" })
                     Work[w] = NewWork(site, "T", w == "W1" ? 1000000 : 2000000, R + "工点" + w);
 
                 var group = (string)Ok(site.Get("api/v1/RoleGrant/Initialize"))["rolegroup"].Single(g => (string)g["name"] == "检测单位")["value"];
-                Ok(site.Post("api/v1/Role", new { roleGroupId = group, roleName = "proj" + R + "检测员", roleDescription = "", roleOrder = 9 }));
-                Role = (string)Ok(site.Get("api/v1/Role")).Single(r => (string)r["roleName"] == "proj" + R + "检测员")["roleId"];
+                Role = site.NewRole("proj" + R + "检测员", group);
                 Grant(site, "压实检测数据:ADD", "压实检测数据:BROWSE", "实时监控:BROWSE");
-                Person = (string)Ok(site.Post("api/v1/Person/PersonAccount", new { realName = "检测员" + R, comId = Com["JC"], accountName = "proj" + R + "jcp", roleId = Role }))["dataKey"];
-                Ok(site.Post("api/v1/XMPerson", new { comId = Com["JC"], xmId = Xm, xmComId = xmCom["JC"], personId = Person, roleId = Role, bdList = new[] { Bd["JC"] } }));
+                Person = Member(site, "JC", "检测员" + R, "proj" + R + "jcp", Role);
                 Ok(site.Post("api/v1/ApiTestCom", new { comId = Com["JC"], accountCode = "proj" + R, accountSecret = "" }));
             }
         }
-
-        public static string NewCode() { lock (Rnd) return new string(Enumerable.Range(0, 3).Select(i => (char)('A' + Rnd.Next(26))).ToArray()); }
 
         /// <summary>Replaces the lab role's rights with "模块名:TAG" pairs (module ids read from the module list).</summary>
         public void Grant(Site site, params string[] rights)
         {
             var modules = Ok(site.Get("api/v1/Module"));
-            Ok(SendList(site, HttpMethod.Post, "api/v1/RoleGrant/" + Role + "/MultiModuleAuthority", rights.Select(r => new { moduleId = (string)modules.Single(m => (string)m["moduleName"] == r.Split(':')[0])["moduleId"], authorityTag = r.Split(':')[1] }).ToList()));
+            Ok(site.Post("api/v1/RoleGrant/" + Role + "/MultiModuleAuthority", rights.Select(r => new { moduleId = (string)modules.Single(m => (string)m["moduleName"] == r.Split(':')[0])["moduleId"], authorityTag = r.Split(':')[1] }).ToList()));
         }
 
         public object WorkBody(string kind, int lc, string name)
@@ -69,19 +55,6 @@ namespace TaldaFen.Tests
 
         public string NewPlan(Site site, string work) => (string)Ok(site.Post("api/v1/TPlan/" + Xm + "/" + work, new { testWay = 1, startMileage = 1000100, endMileage = 1000300, position = "基床表层", layer = 1, totalLayer = 5, testHeight = 10.5, fillingStyle = "A组填料", fillingDiameter = 60, fillingThickness = 30,
             constructionDate = "2026-01-01", createDate = "2026-01-02", testQuota = new[] { new { testQuotaCode = "K", testModeCode = "YS", design = "0.95", testNumber = 2 } } }))["dataKey"];
-
-        public static JToken Ok(JObject answer)
-        {
-            Assert.True((int)answer["code"] == 0, answer.ToString());
-            return answer["data"];
-        }
-
-        /// <summary>Sends a JSON array body (Site.Send takes objects only).</summary>
-        public static JObject SendList(Site site, HttpMethod method, string path, object list)
-        {
-            var request = new HttpRequestMessage(method, path) { Content = new StringContent(JToken.FromObject(list).ToString(), Encoding.UTF8, "application/json") };
-            return JObject.Parse(site.Http.SendAsync(request).Result.Content.ReadAsStringAsync().Result);
-        }
     }
 
     /// <summary>
@@ -89,21 +62,11 @@ namespace TaldaFen.Tests
     /// </summary>
     public class ProjectTests : IClassFixture<ProjectMembers>
     {
-        static readonly HttpMethod Patch = new HttpMethod("PATCH");
         readonly ProjectMembers m;
 
         public ProjectTests(ProjectMembers members) { m = members; }
 
-        static JToken Ok(JObject answer) => ProjectMembers.Ok(answer);
-
-        static HttpStatusCode Status(Site site, HttpMethod method, string path) => site.Http.SendAsync(new HttpRequestMessage(method, path)).Result.StatusCode;
-
-        Site Lab()
-        {
-            var site = new Site();
-            Ok(site.Logon("proj" + m.R + "jcp", "1234567"));
-            return site;
-        }
+        Site Lab() => As("proj" + m.R + "jcp");
 
         [Fact]
         public void ProjectIsCreatedSearchedEditedFlaggedAndDeleted()
@@ -112,7 +75,7 @@ namespace TaldaFen.Tests
             {
                 site.Logon();
                 Assert.Contains("ADD", Ok(site.Get("api/v1/XMProject/Initialize"))["action"].Select(a => (string)a));
-                var code = ProjectMembers.NewCode();
+                var code = ProjectCode();
                 var id = (string)Ok(site.Post("api/v1/XMProject", new { xmCode = code, xmShortName = "pa" + m.R, xmName = "pa项目" + m.R, xmSurvey = "概况", jcb = "jc1,jc2", sgb = "sg1", jlb = "jl1",
                     testList = new[] { new { buildTypeCode = "Q", testQuotaCode = "WZX", testModeCode = "DY", design = "", operationMode = 2 } } }))["dataKey"];
                 var info = Ok(site.Get("api/v1/XMProject/" + id));
@@ -132,11 +95,11 @@ namespace TaldaFen.Tests
                 Assert.Equal(4, Ok(site.Get("api/v1/XMProject/" + id + "/OperationLog")).Count());
 
                 Ok(site.Delete("api/v1/XMProject/" + id + "/Delete"));
-                Assert.Equal(HttpStatusCode.NotFound, Status(site, HttpMethod.Get, "api/v1/XMProject/" + id));
+                Assert.Equal(HttpStatusCode.NotFound, site.Raw(HttpMethod.Get, "api/v1/XMProject/" + id).StatusCode);
                 Assert.Equal(0, (int)site.Get("api/v1/BDProject/10/1/ListByPage?xmId=" + id)["total"]);
                 Assert.Empty(Ok(site.Get("api/v1/XMProject/" + id + "/TestModel")));
 
-                var baseId = (string)Ok(site.Post("api/v1/XMProject/BaseData", new { xmCode = ProjectMembers.NewCode(), xmShortName = "pc" + m.R, xmName = "pc项目" + m.R }))["dataKey"];
+                var baseId = (string)Ok(site.Post("api/v1/XMProject/BaseData", new { xmCode = ProjectCode(), xmShortName = "pc" + m.R, xmName = "pc项目" + m.R }))["dataKey"];
                 Assert.Empty(Ok(site.Get("api/v1/XMProject/" + baseId))["bdList"]);
                 Ok(site.Delete("api/v1/XMProject/" + baseId + "/Delete"));
             }
@@ -148,14 +111,14 @@ namespace TaldaFen.Tests
             using (var site = new Site())
             {
                 site.Logon();
-                var id = (string)Ok(site.Post("api/v1/XMProject/BaseData", new { xmCode = ProjectMembers.NewCode(), xmShortName = "pq" + m.R, xmName = "pq项目" + m.R }))["dataKey"];
+                var id = (string)Ok(site.Post("api/v1/XMProject/BaseData", new { xmCode = ProjectCode(), xmShortName = "pq" + m.R, xmName = "pq项目" + m.R }))["dataKey"];
                 var path = "api/v1/XMProject/" + id + "/TestModel";
                 var item = (string)Ok(site.Post(path, new { buildTypeCode = "T", testQuotaCode = "K30", testModeCode = "KS", design = "190", operationMode = 1 }))["dataKey"];
                 Ok(site.Put(path + "/" + item, new { buildTypeCode = "T", testQuotaCode = "K", testModeCode = "YS", design = "0.95", operationMode = 2 }));
                 var row = Ok(site.Get(path)).Single();
                 Assert.Equal("压实系数K/压实质量检测/0.95/2", row["testQuotaName"] + "/" + row["testModeName"] + "/" + row["design"] + "/" + row["operationMode"]);
 
-                Ok(ProjectMembers.SendList(site, HttpMethod.Put, path + "s", new[] { new { buildTypeCode = "T", testQuotaCode = "K", testModeCode = "YS", design = "0.96", operationMode = 2 }, new { buildTypeCode = "D", testQuotaCode = "CZL", testModeCode = "DZ", design = "", operationMode = 1 } }));
+                Ok(site.Put(path + "s", new[] { new { buildTypeCode = "T", testQuotaCode = "K", testModeCode = "YS", design = "0.96", operationMode = 2 }, new { buildTypeCode = "D", testQuotaCode = "CZL", testModeCode = "DZ", design = "", operationMode = 1 } }));
                 var rows = Ok(site.Get("api/v1/XMProject/" + id + "/ByBdAndQuote?buildTypeCode=T"))["testList"];
                 Assert.Equal("0.96", (string)rows.Single()["design"]);
                 Assert.Equal(2, Ok(site.Get(path)).Count());
@@ -163,7 +126,7 @@ namespace TaldaFen.Tests
                 foreach (var r in Ok(site.Get(path)))
                     Ok(site.Delete(path + "/" + r["itemId"]));
                 Assert.Empty(Ok(site.Get(path)));
-                Assert.Equal(HttpStatusCode.NotFound, Status(site, HttpMethod.Delete, path + "/" + item));
+                Assert.Equal(HttpStatusCode.NotFound, site.Raw(HttpMethod.Delete, path + "/" + item).StatusCode);
                 Assert.Equal(6, Ok(site.Get("api/v1/XMProject/" + id + "/OperationLog")).Count());
                 Ok(site.Delete("api/v1/XMProject/" + id + "/Delete"));
             }
@@ -188,7 +151,7 @@ namespace TaldaFen.Tests
                 Assert.Equal("proj项目" + m.R, (string)page["data"][0]["xmName"]);
                 Assert.Equal(3, Ok(site.Get("api/v1/BDProject/" + id + "/OperationLog")).Count());
                 Ok(site.Delete("api/v1/BDProject/" + id));
-                Assert.Equal(HttpStatusCode.NotFound, Status(site, HttpMethod.Get, "api/v1/BDProject/" + id));
+                Assert.Equal(HttpStatusCode.NotFound, site.Raw(HttpMethod.Get, "api/v1/BDProject/" + id).StatusCode);
             }
         }
 
@@ -217,7 +180,7 @@ namespace TaldaFen.Tests
                 Assert.Equal(2, Ok(site.Get("api/v1/" + kind + "Project/" + id + "/OperationLog")).Count());
 
                 Ok(site.Delete("api/v1/" + kind + "Project/" + id));
-                Assert.Equal(HttpStatusCode.NotFound, Status(site, HttpMethod.Get, "api/v1/" + kind + "Project/" + id));
+                Assert.Equal(HttpStatusCode.NotFound, site.Raw(HttpMethod.Get, "api/v1/" + kind + "Project/" + id).StatusCode);
             }
         }
 
@@ -232,7 +195,7 @@ namespace TaldaFen.Tests
                     form.Add(new StringContent(f.Value), f.Key);
                 form.Add(new ByteArrayContent(Encoding.UTF8.GetBytes("文档一 " + m.R)), "f1", "a" + m.R + ".txt");
                 form.Add(new ByteArrayContent(Encoding.UTF8.GetBytes("文档二 " + m.R)), "f2", "b" + m.R + ".txt");
-                Ok(JObject.Parse(site.Http.PostAsync("api/v1/XMDoc", form).Result.Content.ReadAsStringAsync().Result));
+                Ok(Json(site.Http.PostAsync("api/v1/XMDoc", form).Result));
 
                 var page = site.Get("api/v1/XMDoc/10/1/ListByPage?xmId=" + m.Xm);
                 Assert.Equal(2, (int)page["total"]);
@@ -240,7 +203,7 @@ namespace TaldaFen.Tests
                 Assert.Equal("合同文件/2026-01-02/proj" + m.R + "JC公司", doc["docTypeName"] + "/" + doc["docDate"] + "/" + doc["comName"]);
                 var download = site.Http.GetAsync("api/v1/XMDoc/" + doc["xmDocId"] + "/" + doc["hash"]).Result;
                 Assert.Equal("文档一 " + m.R, Encoding.UTF8.GetString(download.Content.ReadAsByteArrayAsync().Result));
-                Assert.Equal(HttpStatusCode.NotFound, Status(site, HttpMethod.Get, "api/v1/XMDoc/" + doc["xmDocId"] + "/ABCDEF0123"));
+                Assert.Equal(HttpStatusCode.NotFound, site.Raw(HttpMethod.Get, "api/v1/XMDoc/" + doc["xmDocId"] + "/ABCDEF0123").StatusCode);
 
                 foreach (var d in page["data"])
                     Ok(site.Delete("api/v1/XMDoc/" + d["xmDocId"]));
@@ -332,23 +295,21 @@ namespace TaldaFen.Tests
                 Assert.Equal(-5, (int)site.Delete("api/v1/XMProject/" + m.Xm + "/Delete")["code"]);
                 var work = m.NewWork(site, "T", 7000000, m.R + "被引用");
                 var plan = m.NewPlan(site, work);
-                var refused = site.Http.DeleteAsync("api/v1/TProject/" + work).Result;
-                Assert.Equal((HttpStatusCode)201, refused.StatusCode);
-                Assert.Equal("请清空当前工程下的报检单数据", (string)JObject.Parse(refused.Content.ReadAsStringAsync().Result)["message"]);
+                Assert.Equal("请清空当前工程下的报检单数据", (string)Answer(site.Raw(HttpMethod.Delete, "api/v1/TProject/" + work), (HttpStatusCode)201)["message"]);
                 Ok(site.Delete("api/v1/TPlan/" + work + "/" + plan));
                 Ok(site.Delete("api/v1/TProject/" + work));
-                Assert.Equal(HttpStatusCode.NotFound, Status(site, HttpMethod.Delete, "api/v1/QProject/" + work));
+                Assert.Equal(HttpStatusCode.NotFound, site.Raw(HttpMethod.Delete, "api/v1/QProject/" + work).StatusCode);
 
                 var code = (string)Ok(site.Get("api/v1/XMProject/" + m.Xm))["xmCode"];
                 Assert.Equal(-12, (int)site.Post("api/v1/XMProject", new { xmCode = code, xmShortName = "x" + m.R, xmName = "x" + m.R, jcb = "A", sgb = "B" })["code"]);
-                Assert.Equal("重复输入施工标：A1", (string)site.Post("api/v1/XMProject", new { xmCode = ProjectMembers.NewCode(), xmShortName = "x" + m.R, xmName = "x" + m.R, jcb = "a1,b1", sgb = "A1" })["message"]);
+                Assert.Equal("重复输入施工标：A1", (string)site.Post("api/v1/XMProject", new { xmCode = ProjectCode(), xmShortName = "x" + m.R, xmName = "x" + m.R, jcb = "a1,b1", sgb = "A1" })["message"]);
                 Assert.Equal(-13, (int)site.Post("api/v1/XMProject", new { xmCode = "P1", xmShortName = "x" + m.R, xmName = "x" + m.R, jcb = "A", sgb = "B" })["code"]);
                 Assert.Equal(-12, (int)site.Post("api/v1/BDProject", new { xmId = m.Xm, bdTypeCode = "JC", bdCode = code + "jc1", bdName = "", gpsIsValid = 0, longitude = 0, latitude = 0 })["code"]);
                 Assert.Equal(-11, (int)site.Post("api/v1/BDProject", new { xmId = m.Xm, bdTypeCode = "XX", bdCode = "x" + m.R, bdName = "", gpsIsValid = 0, longitude = 0, latitude = 0 })["code"]);
                 var badRange = (JObject)m.WorkBody("T", 8000000, m.R + "反向");
                 badRange["endlc"] = 8000000;
-                Assert.Equal(HttpStatusCode.BadRequest, site.Http.PostAsync("api/v1/TProject", new StringContent(badRange.ToString(), Encoding.UTF8, "application/json")).Result.StatusCode);
-                Assert.Equal(HttpStatusCode.NotFound, Status(site, HttpMethod.Put, "api/v1/XMProject/" + Guid.NewGuid() + "/IsCompleted"));
+                Assert.Equal(HttpStatusCode.BadRequest, site.Raw(HttpMethod.Post, "api/v1/TProject", badRange).StatusCode);
+                Assert.Equal(HttpStatusCode.NotFound, site.Raw(HttpMethod.Put, "api/v1/XMProject/" + Guid.NewGuid() + "/IsCompleted").StatusCode);
             }
         }
 
@@ -360,7 +321,7 @@ namespace TaldaFen.Tests
             {
                 admin.Logon();
                 Assert.Equal(-4, (int)lab.Get("api/v1/XMProject/10/1/ListByPage")["code"]);
-                Assert.Equal(HttpStatusCode.Forbidden, Status(lab, HttpMethod.Get, "api/v1/Business/" + m.Xm + "/Initialize"));
+                Assert.Equal(HttpStatusCode.Forbidden, lab.Raw(HttpMethod.Get, "api/v1/Business/" + m.Xm + "/Initialize").StatusCode);
                 Assert.Equal(-4, (int)lab.Get("api/v1/BDProject/10/1/ListByPage")["code"]);
 
                 m.Grant(admin, "压实检测数据:ADD", "压实检测数据:BROWSE", "实时监控:BROWSE", "项目工程:BROWSE", "工程业务:BROWSE");

@@ -1,13 +1,12 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
-using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Text;
 using Newtonsoft.Json.Linq;
 using Xunit;
+using static TaldaFen.Tests.Site;
 
 namespace TaldaFen.Tests
 {
@@ -17,68 +16,35 @@ namespace TaldaFen.Tests
     /// JC company on the project: a writer, a verifier and an approver (one role with every TResult right and the
     /// KS/ED/YS data rights, each with a stamp) and a reader (a role with BROWSE/VIEW on TResult only).
     /// </summary>
-    public class ResultWorks
+    public class ResultWorks : ProjectCompanies
     {
-        public const string Password = "1234567";
-        const string JcGroup = "ce4557a4-089f-5d31-9940-7cf130b50eb5";
         const string ResultModule = "5f0c9863-7162-536d-8d6d-54f1c48e7d89";
-        static readonly string[] DataModules = { "7304d0e0-2cb3-5278-9f62-d709d666a604", "fd7d614b-6e54-5d18-b703-a9f7971d137b", "c8e3f7fc-00a3-54f2-9050-3c86d5a2a7a4" };
 
-        public readonly string R = Guid.NewGuid().ToString("N").Substring(0, 4);
-        public readonly string Xm, Work, Writer, Verifier, Approver, Reader;
+        public readonly string Work, Writer, Verifier, Approver, Reader;
         public readonly Dictionary<string, string> Ids = new Dictionary<string, string>();
 
-        public ResultWorks()
+        public ResultWorks() : base("res", 4, TModes, "JC", "SG", "JL", "JS")
         {
-            using (var site = new Site())
+            using (var site = Admin())
             {
-                site.Logon();
-                var rnd = new Random();
-                var code = new string(Enumerable.Range(0, 3).Select(i => (char)('A' + rnd.Next(26))).ToArray());
-                var coms = new Dictionary<string, string>();
-                foreach (var t in new[] { "SG", "JL", "JC" })
-                    coms[t] = (string)Ok(site.Post("api/v1/Company", new { comTypeCode = t, comName = "res" + R + t + "公司", comShortName = "res" + R + t, contactName = "res联" + t + R, contactAccount = "res" + R + t }))["dataKey"];
-                Ok(site.Post("api/v1/ApiTestCom", new { comId = coms["JC"], accountCode = "res" + R, accountSecret = "142536" }));
-                var modes = new[] { new { q = "K30", m = "KS", d = "≥190" }, new { q = "K", m = "YS", d = "≥0.95" }, new { q = "Evd", m = "ED", d = "≥40" } };
-                Xm = (string)Ok(site.Post("api/v1/XMProject", new { xmCode = code, xmShortName = "res" + R, xmName = "res项目" + R, jcb = code + "JC1", sgb = code + "SG1", jlb = code + "JL1", jsb = code + "JS1",
-                    testList = modes.Select(x => new { buildTypeCode = "T", testQuotaCode = x.q, testModeCode = x.m, design = x.d, operationMode = 2 }) }))["dataKey"];
-                var bd = Ok(site.Get("api/v1/XMProject/" + Xm))["bdList"].ToDictionary(b => (string)b["bdTypeCode"], b => (string)b["bdId"]);
-                string xmCom = null;
-                foreach (var t in new[] { "SG", "JL", "JC" })
-                    xmCom = (string)Ok(site.Post("api/v1/XMCompany/" + Xm, new { comId = coms[t], comTypeCode = t, xmComName = "res" + R + t + "项目部", xmComShortName = "res" + R + t, bdList = new[] { bd[t] } }))["dataKey"];
-                Work = (string)Ok(site.Post("api/v1/TProject", new { xmId = Xm, projectName = "res" + R + "路基", address = "地址", bywCode = "A", lcFlag = "DK", lc = 12000000, endlc = 13000000, jsb = bd["JS"], sgb = bd["SG"], jcb = bd["JC"], jlb = bd["JL"] }))["dataKey"];
+                Ok(site.Post("api/v1/ApiTestCom", new { comId = Com["JC"], accountCode = "res" + R, accountSecret = "142536" }));
+                Work = Key(site.Post("api/v1/TProject", new { xmId = Xm, projectName = "res" + R + "路基", address = "地址", bywCode = "A", lcFlag = "DK", lc = 12000000, endlc = 13000000, jsb = Bd["JS"], sgb = Bd["SG"], jcb = Bd["JC"], jlb = Bd["JL"] }));
 
-                var full = Role(site, "报告", new[] { new[] { ResultModule, "BROWSE,VIEW,ADD,EDIT,DELETE,SUBMIT,VERIFY,APPROVAL,INVALID,PRINT" } }.Concat(DataModules.Select(m => new[] { m, "BROWSE,VIEW,ADD,EDIT,REVIEW" })));
-                var read = Role(site, "只读", new[] { new[] { ResultModule, "BROWSE,VIEW" } });
-                Writer = Person(site, coms["JC"], xmCom, bd["JC"], "w", "编制", full);
-                Verifier = Person(site, coms["JC"], xmCom, bd["JC"], "v", "审核", full);
-                Approver = Person(site, coms["JC"], xmCom, bd["JC"], "a", "批准", full);
-                Reader = Person(site, coms["JC"], xmCom, bd["JC"], "r", "查看", read);
+                var full = site.NewRole("res" + R + "报告", JcGroup, new[] { (ResultModule, "BROWSE,VIEW,ADD,EDIT,DELETE,SUBMIT,VERIFY,APPROVAL,INVALID,PRINT") }.Concat(DataModules.Select(m => (m, "BROWSE,VIEW,ADD,EDIT,REVIEW"))).ToArray());
+                var read = site.NewRole("res" + R + "只读", JcGroup, (ResultModule, "BROWSE,VIEW"));
+                Writer = Person(site, "w", "编制", full);
+                Verifier = Person(site, "v", "审核", full);
+                Approver = Person(site, "a", "批准", full);
+                Reader = Person(site, "r", "查看", read);
             }
-        }
-
-        string Role(Site site, string name, IEnumerable<string[]> grants)
-        {
-            Ok(site.Post("api/v1/Role", new { roleGroupId = JcGroup, roleName = "res" + R + name, roleDescription = "", roleOrder = 9 }));
-            var role = (string)site.Get("api/v1/Role")["data"].First(r => (string)r["roleName"] == "res" + R + name)["roleId"];
-            foreach (var g in grants)
-                Ok(site.Post("api/v1/RoleGrant/" + role, new { moduleId = g[0], authorityTag = g[1] }));
-            return role;
         }
 
         /// <summary>A person account of the JC company on the project, with a stamp; its account name (Ids gives its id).</summary>
-        string Person(Site site, string com, string xmCom, string bd, string account, string name, string role)
+        string Person(Site site, string account, string name, string role)
         {
             account = "res" + R + account;
-            var id = (string)Ok(site.Post("api/v1/Person/PersonAccount", new { accountName = account, roleId = role, realName = name + R, comId = com, sex = "男" }))["dataKey"];
-            Ok(site.Post("api/v1/XMPerson", new { comId = com, xmId = Xm, xmComId = xmCom, personId = id, roleId = role, bdList = new[] { bd } }));
-            using (var form = new MultipartFormDataContent())
-            {
-                form.Add(new StringContent(id), "PersonId");
-                form.Add(new ByteArrayContent(Convert.FromBase64String(StampPng)), "file", "stamp.png");
-                Assert.Equal(0, (int)JObject.Parse(site.Http.PostAsync("api/v1/Person/UploadStamp", form).Result.Content.ReadAsStringAsync().Result)["code"]);
-            }
-            Ids[account] = id;
+            Ids[account] = Member(site, "JC", name + R, account, role);
+            Ok(Json(site.Upload("api/v1/Person/UploadStamp", "stamp.png", Convert.FromBase64String(StampPng), "PersonId", Ids[account])));
             return account;
         }
 
@@ -90,7 +56,7 @@ namespace TaldaFen.Tests
             using (var admin = new Site())
             {
                 admin.Logon();
-                var code = "RP" + Guid.NewGuid().ToString("N").Substring(0, 8);
+                var code = "RP" + Unique(8);
                 var plan = (string)Ok(admin.Post("api/v1/TPlan/" + Xm + "/" + Work, new { planCode = code, testWay = 1, startMileage = 12350000, endMileage = 12400000, position = "基床表层", layer = 2, totalLayer = 5, testHeight = 1.5,
                     fillingStyle = "A组填料", fillingDiameter = 60, fillingThickness = 30, particleDensity = "2.65", dryDensity = "2.10", waterContent = "6.5", compactionMode = "振动碾压", compactionNum = 6,
                     compactionDescription = "静压2遍", constructionDate = "2024-05-01", createDate = "2024-05-02",
@@ -139,21 +105,6 @@ namespace TaldaFen.Tests
             using (var w = As(Writer))
                 return "api/v1/TResult/" + Work + "/" + Ok(w.Post("api/v1/TResult", Report(plan, resultCode)))["dataKey"];
         }
-
-        public Site As(string account)
-        {
-            var site = new Site();
-            Assert.Equal(0, (int)site.Logon(account, Password)["code"]);
-            return site;
-        }
-
-        public static readonly HttpMethod Patch = new HttpMethod("PATCH");
-
-        public static JToken Ok(JObject answer)
-        {
-            Assert.True((int)answer["code"] == 0, answer.ToString());
-            return answer["data"];
-        }
     }
 
     /// <summary>
@@ -162,22 +113,9 @@ namespace TaldaFen.Tests
     /// </summary>
     public class ResultTests : IClassFixture<ResultWorks>
     {
-        static readonly HttpMethod Patch = ResultWorks.Patch;
         readonly ResultWorks w;
 
         public ResultTests(ResultWorks works) { w = works; }
-
-        static JToken Ok(JObject answer) => ResultWorks.Ok(answer);
-
-        static JObject Answer(Site site, HttpMethod method, string path, HttpStatusCode status, object body = null)
-        {
-            var request = new HttpRequestMessage(method, path);
-            if (body != null) request.Content = new StringContent(JToken.FromObject(body).ToString(), Encoding.UTF8, "application/json");
-            var response = site.Http.SendAsync(request).Result;
-            var text = response.Content.ReadAsStringAsync().Result;
-            Assert.True(response.StatusCode == status, response.StatusCode + " " + text);
-            return JObject.Parse(text);
-        }
 
         static int Flag(Site site, string report) => (int)Ok(site.Get(report))["resultFlag"];
 
@@ -194,10 +132,10 @@ namespace TaldaFen.Tests
         [Fact]
         public void ReportsAreBrowsedByCodeAndStateWithPaging()
         {
-            var code = "RL" + w.R + Guid.NewGuid().ToString("N").Substring(0, 6);
+            var code = "RL" + w.R + Unique();
             var first = w.NewReport(code);
             var second = w.NewReport(code);
-            using (var writer = w.As(w.Writer))
+            using (var writer = As(w.Writer))
             {
                 Assert.Equal(new[] { "ADD", "APPROVAL", "BROWSE", "DELETE", "EDIT", "INVALID", "PRINT", "SUBMIT", "VERIFY", "VIEW" }, Ok(writer.Get("api/v1/TResult/" + w.Work + "/Initialize"))["action"].Values<string>().OrderBy(x => x));
                 Ok(writer.Send(Patch, second + "/Submit", new { personId = w.Ids[w.Verifier], message = "x" }));
@@ -222,7 +160,7 @@ namespace TaldaFen.Tests
             var waiting = w.NewPlan(accept: false);
             var plan = w.NewPlan();
             w.EnterData(plan.serialNo, review: false);
-            using (var writer = w.As(w.Writer))
+            using (var writer = As(w.Writer))
             {
                 var refused = writer.Get("api/v1/TResult/" + w.Work + "/" + waiting.code + "/ResultByPlanCode");
                 Assert.Equal(-5, (int)refused["code"]);
@@ -246,7 +184,7 @@ namespace TaldaFen.Tests
         {
             var plan = w.NewPlan();
             w.EnterData(plan.serialNo);
-            using (var writer = w.As(w.Writer))
+            using (var writer = As(w.Writer))
             {
                 var report = "api/v1/TResult/" + w.Work + "/" + Ok(writer.Post("api/v1/TResult", w.Report(plan)))["dataKey"];
                 var info = Ok(writer.Get(report));
@@ -279,15 +217,15 @@ namespace TaldaFen.Tests
         public void DraftReportIsDeletedButNotOnceSubmitted()
         {
             var report = w.NewReport();
-            using (var writer = w.As(w.Writer))
+            using (var writer = As(w.Writer))
             {
                 Assert.Equal("DELETE,EDIT,SUBMIT", Actions(writer, report));
                 Ok(writer.Delete(report));
-                Assert.Equal(-6, (int)Answer(writer, HttpMethod.Get, report, HttpStatusCode.NotFound)["code"]);
+                Assert.Equal(-6, (int)Answer(writer.Raw(HttpMethod.Get, report), HttpStatusCode.NotFound)["code"]);
                 Assert.Empty(Ok(writer.Get(report + "/WorkflowLog")));
 
                 var submitted = Submitted(writer);
-                Assert.Equal("(DELETE)操作无法更新当前的数据状态(23)", (string)Answer(writer, HttpMethod.Delete, submitted, HttpStatusCode.NotFound)["message"]);
+                Assert.Equal("(DELETE)操作无法更新当前的数据状态(23)", (string)Answer(writer.Raw(HttpMethod.Delete, submitted), HttpStatusCode.NotFound)["message"]);
                 Assert.Equal(23, Flag(writer, submitted));
             }
         }
@@ -296,8 +234,8 @@ namespace TaldaFen.Tests
         public void ReportIsSubmittedToAVerifier()
         {
             var report = w.NewReport();
-            using (var writer = w.As(w.Writer))
-            using (var verifier = w.As(w.Verifier))
+            using (var writer = As(w.Writer))
+            using (var verifier = As(w.Verifier))
             {
                 Assert.Empty(Ok(writer.Get(report))["resultData"]);
                 var people = Ok(writer.Get(report + "/VerifyPersonList")).Select(p => (string)p["realName"]).OrderBy(x => x).ToArray();
@@ -320,9 +258,9 @@ namespace TaldaFen.Tests
         [Fact]
         public void VerifierSendsBackHandsOverAndPasses()
         {
-            using (var writer = w.As(w.Writer))
-            using (var verifier = w.As(w.Verifier))
-            using (var approver = w.As(w.Approver))
+            using (var writer = As(w.Writer))
+            using (var verifier = As(w.Verifier))
+            using (var approver = As(w.Approver))
             {
                 var report = Submitted(writer);
                 Ok(verifier.Send(Patch, report + "/VerifyBack", new { message = "数据不全" }));
@@ -350,9 +288,9 @@ namespace TaldaFen.Tests
         [Fact]
         public void ApproverSendsBackHandsOverAndPasses()
         {
-            using (var writer = w.As(w.Writer))
-            using (var verifier = w.As(w.Verifier))
-            using (var approver = w.As(w.Approver))
+            using (var writer = As(w.Writer))
+            using (var verifier = As(w.Verifier))
+            using (var approver = As(w.Approver))
             {
                 var report = Submitted(writer);
                 Ok(verifier.Send(Patch, report + "/VerifyPass", new { personId = w.Ids[w.Approver] }));
@@ -377,9 +315,9 @@ namespace TaldaFen.Tests
         [Fact]
         public void ApprovedReportIsVoidedAndItsDataReleased()
         {
-            using (var writer = w.As(w.Writer))
-            using (var verifier = w.As(w.Verifier))
-            using (var approver = w.As(w.Approver))
+            using (var writer = As(w.Writer))
+            using (var verifier = As(w.Verifier))
+            using (var approver = As(w.Approver))
             {
                 var report = Submitted(writer);
                 Ok(verifier.Send(Patch, report + "/VerifyPass", new { personId = w.Ids[w.Approver] }));
@@ -412,38 +350,23 @@ namespace TaldaFen.Tests
         public void ApprovedReportPrintsAsPdfWithItsValues()
         {
             var code = "PDF" + w.R;
-            using (var writer = w.As(w.Writer))
-            using (var verifier = w.As(w.Verifier))
-            using (var approver = w.As(w.Approver))
+            using (var writer = As(w.Writer))
+            using (var verifier = As(w.Verifier))
+            using (var approver = As(w.Approver))
             {
                 var report = Submitted(writer, code);
                 Ok(verifier.Send(Patch, report + "/VerifyPass", new { personId = w.Ids[w.Approver] }));
                 Ok(approver.Send(Patch, report + "/ApprovalPass"));
 
-                var response = writer.Http.GetAsync(report + "/PdfDoc").Result;
-                Assert.Equal(HttpStatusCode.OK, response.StatusCode);
-                var pdf = response.Content.ReadAsByteArrayAsync().Result;
-                Assert.Equal("%PDF", Encoding.ASCII.GetString(pdf, 0, 4));
-                var text = PdfText(pdf, "pdftotext", "-layout {0} -");
+                var response = writer.Raw(HttpMethod.Get, report + "/PdfDoc");
+                var text = PdfText(response);
+                Assert.Equal("%PDF", Encoding.ASCII.GetString(response.Content.ReadAsByteArrayAsync().Result, 0, 4));
                 foreach (var value in new[] { code, "res项目" + w.R, "res" + w.R + "路基", "DK012+350～DK012+400", "A组填料", "振动碾压", "DK012+360左", "215.5", "230", "45.5", "0.97", "≥190", "TB 10102-2010", "所检项目符合设计要求" })
                     Assert.Contains(value, text);
                 // the stamps of the testers, writer, verifier and approver are drawn as images
-                Assert.True(PdfText(pdf, "pdfimages", "-list {0}").Split('\n').Count(l => l.Contains("image")) >= 4);
+                Assert.True(PdfText(response, "pdfimages", "-list {0}").Split('\n').Count(l => l.Contains("image")) >= 4);
 
                 Assert.Equal(HttpStatusCode.NotFound, writer.Http.GetAsync("api/v1/TResult/" + w.Work + "/" + Guid.NewGuid() + "/PdfDoc").Result.StatusCode);
-            }
-        }
-
-        static string PdfText(byte[] pdf, string tool, string args)
-        {
-            var file = Path.GetTempFileName();
-            File.WriteAllBytes(file, pdf);
-            using (var p = Process.Start(new ProcessStartInfo(tool, string.Format(args, file)) { RedirectStandardOutput = true, UseShellExecute = false, StandardOutputEncoding = Encoding.UTF8 }))
-            {
-                var text = p.StandardOutput.ReadToEnd();
-                p.WaitForExit();
-                File.Delete(file);
-                return text;
             }
         }
 
@@ -451,19 +374,19 @@ namespace TaldaFen.Tests
         public void StepsTheStateDoesNotAllowAreRefused()
         {
             var report = w.NewReport();
-            using (var writer = w.As(w.Writer))
+            using (var writer = As(w.Writer))
             {
-                Assert.Equal("(VERIFYPASS)操作无法更新当前的数据状态(12)", (string)Answer(writer, Patch, report + "/VerifyPass", HttpStatusCode.NotFound, new { personId = w.Ids[w.Approver] })["message"]);
-                Assert.Equal(-6, (int)Answer(writer, Patch, report + "/ApprovalPass", HttpStatusCode.NotFound)["code"]);
-                Assert.Equal(-6, (int)Answer(writer, Patch, report + "/Invalid", HttpStatusCode.NotFound, new { message = "x" })["code"]);
-                Assert.Equal(-6, (int)Answer(writer, Patch, report + "/InvalidRevoke", HttpStatusCode.NotFound, new { message = "x" })["code"]);
+                Assert.Equal("(VERIFYPASS)操作无法更新当前的数据状态(12)", (string)Answer(writer.Raw(Patch, report + "/VerifyPass", new { personId = w.Ids[w.Approver] }), HttpStatusCode.NotFound)["message"]);
+                Assert.Equal(-6, (int)Answer(writer.Raw(Patch, report + "/ApprovalPass"), HttpStatusCode.NotFound)["code"]);
+                Assert.Equal(-6, (int)Answer(writer.Raw(Patch, report + "/Invalid", new { message = "x" }), HttpStatusCode.NotFound)["code"]);
+                Assert.Equal(-6, (int)Answer(writer.Raw(Patch, report + "/InvalidRevoke", new { message = "x" }), HttpStatusCode.NotFound)["code"]);
                 Assert.Equal(12, Flag(writer, report));
                 Assert.Equal(new[] { "ADD" }, Ok(writer.Get(report + "/WorkflowLog")).Select(l => (string)l["ActionEventID"]));
 
                 var unknown = "api/v1/TResult/" + w.Work + "/" + Guid.NewGuid();
-                Assert.Equal(-6, (int)Answer(writer, Patch, unknown + "/Submit", HttpStatusCode.NotFound, new { personId = w.Ids[w.Verifier], message = "x" })["code"]);
-                Assert.Equal(-6, (int)Answer(writer, Patch, unknown + "/VerifyBack", HttpStatusCode.NotFound, new { message = "x" })["code"]);
-                Answer(writer, Patch, report + "/VerifyBack", HttpStatusCode.BadRequest);
+                Assert.Equal(-6, (int)Answer(writer.Raw(Patch, unknown + "/Submit", new { personId = w.Ids[w.Verifier], message = "x" }), HttpStatusCode.NotFound)["code"]);
+                Assert.Equal(-6, (int)Answer(writer.Raw(Patch, unknown + "/VerifyBack", new { message = "x" }), HttpStatusCode.NotFound)["code"]);
+                Answer(writer.Raw(Patch, report + "/VerifyBack"), HttpStatusCode.BadRequest);
             }
         }
 
@@ -472,23 +395,23 @@ namespace TaldaFen.Tests
         {
             var plan = w.NewPlan();
             w.EnterData(plan.serialNo);
-            using (var writer = w.As(w.Writer))
-            using (var reader = w.As(w.Reader))
+            using (var writer = As(w.Writer))
+            using (var reader = As(w.Reader))
             {
                 var missing = JObject.FromObject(w.Report(plan));
                 missing.Remove("testStandard");
-                Answer(writer, HttpMethod.Post, "api/v1/TResult", HttpStatusCode.BadRequest, missing);
+                Answer(writer.Raw(HttpMethod.Post, "api/v1/TResult", missing), HttpStatusCode.BadRequest);
                 var stranger = JObject.FromObject(w.Report(plan));
                 stranger["testId"] = Guid.NewGuid();
-                Assert.Equal("检测员1不存在", (string)Answer(writer, HttpMethod.Post, "api/v1/TResult", HttpStatusCode.BadRequest, stranger)["message"]);
+                Assert.Equal("检测员1不存在", (string)Answer(writer.Raw(HttpMethod.Post, "api/v1/TResult", stranger), HttpStatusCode.BadRequest)["message"]);
                 var report = "api/v1/TResult/" + w.Work + "/" + Ok(writer.Post("api/v1/TResult", w.Report(plan)))["dataKey"];
-                Assert.Equal(-12, (int)Answer(writer, HttpMethod.Post, "api/v1/TResult", HttpStatusCode.Created, w.Report(plan))["code"]);
+                Assert.Equal(-12, (int)Answer(writer.Raw(HttpMethod.Post, "api/v1/TResult", w.Report(plan)), HttpStatusCode.Created)["code"]);
 
                 Assert.Equal(new[] { "BROWSE", "VIEW" }, Ok(reader.Get("api/v1/TResult/" + w.Work + "/Initialize"))["action"].Values<string>().OrderBy(x => x));
                 Assert.Equal(12, Flag(reader, report));
-                Assert.Equal(-4, (int)Answer(reader, HttpMethod.Post, "api/v1/TResult", HttpStatusCode.Forbidden, w.Report(plan))["code"]);
-                Assert.Equal(-4, (int)Answer(reader, HttpMethod.Delete, report, HttpStatusCode.Forbidden)["code"]);
-                Assert.Equal(-4, (int)Answer(reader, Patch, report + "/Submit", HttpStatusCode.Forbidden, new { personId = w.Ids[w.Verifier], message = "x" })["code"]);
+                Assert.Equal(-4, (int)Answer(reader.Raw(HttpMethod.Post, "api/v1/TResult", w.Report(plan)), HttpStatusCode.Forbidden)["code"]);
+                Assert.Equal(-4, (int)Answer(reader.Raw(HttpMethod.Delete, report), HttpStatusCode.Forbidden)["code"]);
+                Assert.Equal(-4, (int)Answer(reader.Raw(Patch, report + "/Submit", new { personId = w.Ids[w.Verifier], message = "x" }), HttpStatusCode.Forbidden)["code"]);
                 Assert.Equal(HttpStatusCode.Unauthorized, reader.Http.GetAsync(report + "/PdfDoc").Result.StatusCode);
                 Assert.DoesNotContain(w.Ids[w.Reader], Ok(writer.Get(report + "/VerifyPersonList")).Select(p => (string)p["personId"]));
 

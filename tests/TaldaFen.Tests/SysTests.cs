@@ -6,6 +6,7 @@ using System.Security.Cryptography;
 using System.Text;
 using Newtonsoft.Json.Linq;
 using Xunit;
+using static TaldaFen.Tests.Site;
 
 namespace TaldaFen.Tests
 {
@@ -15,21 +16,10 @@ namespace TaldaFen.Tests
     /// </summary>
     public class SysTests
     {
-        const string JcGroup = "ce4557a4-089f-5d31-9940-7cf130b50eb5";        // 检测单位 role group
         const string ModuleModule = "79b70aa1-db04-5f55-887d-30b631f442e8";   // module "Module"
         const string AccountLogModule = "a640f7a1-36b1-55d4-b9af-64d070b88e2c";
         const string OperationLogModule = "6676238c-7749-5c86-acbe-2f6256337723";
         const string SysType = "16a95149-6268-56af-896f-9ea90863c8d9";        // 系统管理 module type
-
-        static string Uniq() => Guid.NewGuid().ToString("N").Substring(0, 8);
-
-        /// <summary>Any route, any JSON body (arrays and strings too); the answer as a JToken.</summary>
-        static JToken Raw(Site site, string method, string path, string json = null)
-        {
-            var request = new HttpRequestMessage(new HttpMethod(method), path);
-            if (json != null) request.Content = new StringContent(json, Encoding.UTF8, "application/json");
-            return JToken.Parse(site.Http.SendAsync(request).Result.Content.ReadAsStringAsync().Result);
-        }
 
         /// <summary>
         /// A testing company, a role of its group with no grants and a person account holding that role, made by the
@@ -40,12 +30,11 @@ namespace TaldaFen.Tests
             public string U, ComId, RoleId, PersonId, Account;
             public Restricted(Site admin)
             {
-                U = Uniq();
-                ComId = (string)admin.Post("api/v1/Company", new { comTypeCode = "JC", comName = "sys检测" + U, comShortName = "s" + U, contactName = "联系" + U, contactAccount = "sysc" + U })["data"]["dataKey"];
-                Assert.Equal(0, (int)admin.Post("api/v1/Role", new { roleName = "sys角色" + U, roleGroupId = JcGroup, roleDescription = "d", roleOrder = 9 })["code"]);
-                RoleId = (string)admin.Get("api/v1/Role")["data"].First(r => (string)r["roleName"] == "sys角色" + U)["roleId"];
+                U = Unique(8);
+                ComId = admin.NewCompany("JC", "sysc" + U);
+                RoleId = admin.NewRole("sys角色" + U, JcGroup);
                 Account = "sysu" + U;
-                PersonId = (string)admin.Post("api/v1/Person/PersonAccount", new { realName = "人" + U, sex = "男", comId = ComId, accountName = Account, roleId = RoleId })["data"]["dataKey"];
+                PersonId = admin.NewPerson(ComId, "人" + U, Account, RoleId);
             }
             public void Grant(Site admin, string moduleId, string tags) =>
                 Assert.Equal(0, (int)admin.Post("api/v1/RoleGrant/" + RoleId, new { moduleId, authorityTag = tags })["code"]);
@@ -104,7 +93,7 @@ namespace TaldaFen.Tests
                 var user = new Restricted(admin);
                 var ticket = (string)Ticket("FENLERIOIOS", user.Account, "1234567", Now())["ticket"];
                 site.Logon(user.Account, "1234567");
-                var wrong = site.Http.PutAsync("api/v1/Profile/ChangePassword", new StringContent("{\"oldPwd\":\"x\",\"newPwd\":\"7654321\"}", Encoding.UTF8, "application/json")).Result;
+                var wrong = site.Raw(HttpMethod.Put, "api/v1/Profile/ChangePassword", new { oldPwd = "x", newPwd = "7654321" });
                 Assert.Equal(HttpStatusCode.BadRequest, wrong.StatusCode);
                 Assert.Equal(HttpStatusCode.OK, WithTicket(ticket, "api/v1/Profile").StatusCode);
 
@@ -173,8 +162,7 @@ namespace TaldaFen.Tests
                 Assert.Contains(details, d => (string)d["fieldKey"] == "sex" && (string)d["prevValue"] == "男" && (string)d["afterValue"] == "女");
 
                 // work assignments: a project, its testing company and the person in it, through their routes
-                var code = new string(Enumerable.Range(0, 3).Select(i => (char)('A' + new Random(Guid.NewGuid().GetHashCode()).Next(26))).ToArray());
-                var xmId = (string)admin.Post("api/v1/XMProject", new { xmCode = code, xmShortName = "sysX" + user.U, xmName = "sys项目" + user.U, jcb = "JC" + user.U, sgb = "SG" + user.U, testList = new object[0] })["data"]["dataKey"];
+                var xmId = (string)admin.Post("api/v1/XMProject", new { xmCode = ProjectCode(), xmShortName = "sysX" + user.U, xmName = "sys项目" + user.U, jcb = "JC" + user.U, sgb = "SG" + user.U, testList = new object[0] })["data"]["dataKey"];
                 var bdId = (string)admin.Get($"api/v1/BDProject/{xmId}/LiteListByXMId?bdTypeCode=JC")["data"][0]["Item1"];
                 var xmComId = (string)admin.Post("api/v1/XMCompany/" + xmId, new { comTypeCode = "JC", comId = user.ComId, xmComName = "sys项目单位" + user.U, xmComShortName = "sysXC" + user.U, bdList = new[] { bdId } })["data"]["dataKey"];
                 Assert.Equal(0, (int)admin.Post("api/v1/XMPerson", new { comId = user.ComId, xmId, xmComId, personId = user.PersonId, roleId = user.RoleId, bdList = new[] { bdId } })["code"]);
@@ -211,7 +199,7 @@ namespace TaldaFen.Tests
 
                 // the list form replaces every grant of the role
                 var list = new JArray(JObject.FromObject(new { moduleId = AccountLogModule, authorityTag = "BROWSE" })).ToString();
-                Assert.Equal(0, (int)Raw(admin, "POST", $"api/v1/RoleGrant/{user.RoleId}/MultiModuleAuthority", list)["code"]);
+                Assert.Equal(0, (int)admin.Post($"api/v1/RoleGrant/{user.RoleId}/MultiModuleAuthority", list)["code"]);
                 Assert.Equal(-4, (int)site.Get("api/v1/Module")["code"]);
                 Assert.Equal("AccountLog", (string)site.Get("api/v1/Initialize/main")["data"]["system"][0]["child"].Single()["code"]);
                 Assert.Equal(2, admin.Get($"api/v1/RoleGrant/{user.RoleId}/OperationLog")["data"].Count());
@@ -245,7 +233,7 @@ namespace TaldaFen.Tests
             using (var site = new Site())
             {
                 site.Logon();
-                var u = Uniq();
+                var u = Unique(8);
                 var id = (string)site.Post("api/v1/ModuleType", new { moduleTypeParentId = SysType, moduleTypeOrder = 50, moduleTypeName = "sys分类" + u })["data"]["dataKey"];
                 var child = (string)site.Post("api/v1/ModuleType", new { moduleTypeParentId = id, moduleTypeOrder = 1, moduleTypeName = "sys子类" + u })["data"]["dataKey"];
                 Assert.Contains(site.Get("api/v1/ModuleType")["data"], t => (string)t["moduleTypeId"] == child && (string)t["moduleTypeParentId"] == id);
@@ -325,20 +313,20 @@ namespace TaldaFen.Tests
             {
                 site.Logon();
                 var user = new Restricted(site);
-                var setting = (JObject)Raw(site, "GET", "api/v1/AppSetting").First(t => (string)t["configKey"] == "TestPersonAutoVerify");
+                var setting = (JObject)JArray.Parse(site.Http.GetStringAsync("api/v1/AppSetting").Result).First(t => (string)t["configKey"] == "TestPersonAutoVerify");
                 Assert.Equal("0", (string)setting["configValue"]);
                 // a new person waits for verification unless TestPersonAutoVerify is on; VerifyPass logs only a real change
                 Func<string, bool> autoVerified = name =>
                 {
                     var id = (string)site.Post("api/v1/Person", new { realName = name, comId = user.ComId })["data"]["dataKey"];
-                    Raw(site, "PUT", $"api/v1/Person/{id}/VerifyPass", "\"ok\"");
+                    site.Put($"api/v1/Person/{id}/VerifyPass", "\"ok\"");
                     return !site.Get($"api/v1/Person/{id}/OperationLog")["data"].Any(t => ((string)t["oprationContent"]).StartsWith("审核通过"));
                 };
                 try
                 {
                     setting["configValue"] = "1";
                     Assert.Equal(0, (int)site.Put("api/v1/AppSetting", setting)["code"]);
-                    Assert.Equal("1", (string)Raw(site, "GET", "api/v1/AppSetting").First(t => (string)t["configKey"] == "TestPersonAutoVerify")["configValue"]);
+                    Assert.Equal("1", (string)JArray.Parse(site.Http.GetStringAsync("api/v1/AppSetting").Result).First(t => (string)t["configKey"] == "TestPersonAutoVerify")["configValue"]);
                     Assert.False(autoVerified("甲" + user.U));
                     Assert.Equal(0, (int)site.Put("api/v1/AppCache/Config", null)["code"]);
                     Assert.True(autoVerified("乙" + user.U));
@@ -352,7 +340,7 @@ namespace TaldaFen.Tests
                 Assert.False(autoVerified("丙" + user.U));
                 Assert.Contains(site.Get("api/v1/AppLog/ListByTop100")["data"], t => ((string)t["log"]).Contains("[TestPersonAutoVerify]"));
 
-                Assert.Equal(-4, (int)Raw(new Site(), "PUT", "api/v1/AppCache/Dict")["code"]);
+                Assert.Equal(-4, (int)new Site().Put("api/v1/AppCache/Dict", null)["code"]);
                 using (var other = new Site())
                 {
                     other.Logon(user.Account, "1234567");
@@ -390,7 +378,7 @@ namespace TaldaFen.Tests
             using (var anonymous = new Site())
             {
                 admin.Logon();
-                var title = "sys公告" + Uniq();
+                var title = "sys公告" + Unique(8);
                 var id = (string)admin.Post("api/v1/Announcement", new { announceTitle = title, announceContent = "内容" })["data"]["dataKey"];
                 var list = anonymous.Get("api/v1/Announcement/10/1/ListByPage?announceTitle=" + Uri.EscapeDataString(title));
                 Assert.Equal(1, (int)list["total"]);
@@ -408,7 +396,7 @@ namespace TaldaFen.Tests
             using (var site = new Site())
             {
                 site.Logon();
-                var code = "sysA" + Uniq();
+                var code = "sysA" + Unique(8);
                 Func<JToken> row = () => site.Get("api/v1/ApiClient")["data"].FirstOrDefault(t => (string)t["appCode"] == code);
                 Assert.Equal(0, (int)site.Post("api/v1/ApiClient", new { appCode = code, appName = "应用", appSecret = "s1" })["code"]);
                 Assert.Equal(-12, (int)site.Post("api/v1/ApiClient", new { appCode = code, appName = "应用", appSecret = "s1" })["code"]);
@@ -419,9 +407,9 @@ namespace TaldaFen.Tests
                 Assert.Equal(0, (int)site.Put("api/v1/ApiClient", new { appCode = code, appName = "应用改", appSecret = "s1" })["code"]);
                 Assert.Equal(0, (int)site.Put("api/v1/ApiClient", new { appCode = code, appName = "应用改", appSecret = "s2" })["code"]);
                 Assert.Equal("应用改", (string)row()["appName"]);
-                Assert.Equal(0, (int)site.Send(new HttpMethod("PATCH"), $"api/v1/ApiClient/{code}/Lock")["code"]);
+                Assert.Equal(0, (int)site.Send(Patch, $"api/v1/ApiClient/{code}/Lock")["code"]);
                 Assert.Equal(0, (int)row()["appStatus"]);
-                Assert.Equal(0, (int)site.Send(new HttpMethod("PATCH"), $"api/v1/ApiClient/{code}/UnLock")["code"]);
+                Assert.Equal(0, (int)site.Send(Patch, $"api/v1/ApiClient/{code}/UnLock")["code"]);
                 Assert.Equal(1, (int)row()["appStatus"]);
 
                 var history = site.Get($"api/v1/ApiClient/{code}/OperationLog")["data"];
@@ -445,7 +433,7 @@ namespace TaldaFen.Tests
                 var code = "sysT" + user.U;
                 Func<JToken> row = () => site.Get("api/v1/ApiTestCom")["data"].First(t => (string)t["comId"] == user.ComId);
                 Assert.Null((string)row()["accountCode"]);
-                var sg = (string)site.Post("api/v1/Company", new { comTypeCode = "SG", comName = "sys施工" + user.U, comShortName = "S" + user.U, contactName = "联系", contactAccount = "syss" + user.U })["data"]["dataKey"];
+                var sg = site.NewCompany("SG", "syss" + user.U);
                 Assert.Equal(-13, (int)site.Post("api/v1/ApiTestCom", new { comId = sg, accountCode = code })["code"]);
 
                 Assert.Equal(0, (int)site.Post("api/v1/ApiTestCom", new { comId = user.ComId, accountCode = code, accountSecret = "abc" })["code"]);
@@ -454,9 +442,9 @@ namespace TaldaFen.Tests
                 Assert.Equal(-12, (int)site.Post("api/v1/ApiTestCom", new { comId = user.ComId, accountCode = code })["code"]);
                 Assert.Equal(0, (int)site.Put("api/v1/ApiTestCom", new { comId = user.ComId, accountCode = code, accountSecret = "abc" })["code"]);
                 Assert.Equal(0, (int)site.Put("api/v1/ApiTestCom", new { comId = user.ComId, accountCode = code, accountSecret = "xyz" })["code"]);
-                Assert.Equal(0, (int)site.Send(new HttpMethod("PATCH"), $"api/v1/ApiTestCom/{code}/Lock")["code"]);
+                Assert.Equal(0, (int)site.Send(Patch, $"api/v1/ApiTestCom/{code}/Lock")["code"]);
                 Assert.Equal(0, (int)row()["accountStatus"]);
-                Assert.Equal(0, (int)site.Send(new HttpMethod("PATCH"), $"api/v1/ApiTestCom/{code}/UnLock")["code"]);
+                Assert.Equal(0, (int)site.Send(Patch, $"api/v1/ApiTestCom/{code}/UnLock")["code"]);
                 Assert.Equal(1, (int)row()["accountStatus"]);
 
                 var history = site.Get($"api/v1/ApiTestCom/{code}/OperationLog")["data"];
@@ -466,7 +454,7 @@ namespace TaldaFen.Tests
 
                 Assert.Equal(0, (int)site.Delete("api/v1/ApiTestCom/" + code)["code"]);
                 Assert.Null((string)row()["accountCode"]);
-                Assert.Equal(-13, (int)site.Send(new HttpMethod("PATCH"), $"api/v1/ApiTestCom/{code}/Lock")["code"]);
+                Assert.Equal(-13, (int)site.Send(Patch, $"api/v1/ApiTestCom/{code}/Lock")["code"]);
             }
         }
     }
