@@ -2083,9 +2083,9 @@ INSERT INTO [dbo].[rstb_sysDict] ([dictTypeId], [dictCode], [dictName], [dictOrd
 INSERT INTO [dbo].[rstb_sysDict] ([dictTypeId], [dictCode], [dictName], [dictOrder]) VALUES ('PileXS', '2', N'等边三角形', 2);
 INSERT INTO [dbo].[rstb_sysDict] ([dictTypeId], [dictCode], [dictName], [dictOrder]) VALUES ('PileXS', '3', N'梅花形', 3);
 
-INSERT INTO [dbo].[rstb_sysDict] ([dictTypeId], [dictCode], [dictName], [dictOrder]) VALUES ('ProjectBYW', '00', N'整幅', 1);
-INSERT INTO [dbo].[rstb_sysDict] ([dictTypeId], [dictCode], [dictName], [dictOrder]) VALUES ('ProjectBYW', '01', N'左幅', 2);
-INSERT INTO [dbo].[rstb_sysDict] ([dictTypeId], [dictCode], [dictName], [dictOrder]) VALUES ('ProjectBYW', '02', N'右幅', 3);
+INSERT INTO [dbo].[rstb_sysDict] ([dictTypeId], [dictCode], [dictName], [dictOrder]) VALUES ('ProjectBYW', '0', N'整幅', 1);
+INSERT INTO [dbo].[rstb_sysDict] ([dictTypeId], [dictCode], [dictName], [dictOrder]) VALUES ('ProjectBYW', '1', N'左幅', 2);
+INSERT INTO [dbo].[rstb_sysDict] ([dictTypeId], [dictCode], [dictName], [dictOrder]) VALUES ('ProjectBYW', '2', N'右幅', 3);
 
 INSERT INTO [dbo].[rstb_sysDict] ([dictTypeId], [dictCode], [dictName], [dictOrder]) VALUES ('PersonType', '1', N'法人', 1);
 INSERT INTO [dbo].[rstb_sysDict] ([dictTypeId], [dictCode], [dictName], [dictOrder]) VALUES ('PersonType', '2', N'技术负责人', 2);

@@ -96,7 +96,7 @@ namespace TaldaFen.DAL
                         pileType = t.pileType,
                         total = t.total,
                         zx = t.zx,
-                        zxExt = t.zxExt,
+                        zxExt = t.zxExt / 1000f,
                         jcb = t.JcbCode,
                         jlb = t.JlbCode
                     });

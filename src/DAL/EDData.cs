@@ -120,7 +120,7 @@ namespace TaldaFen.DAL
                 plan = new rsview_TTestPlan();
             }
 
-            var pnr = _ctx.rsview_XMProjectCom.Where(t => t.projectId == projectId).FirstOrDefault();
+            var pnr = _ctx.rsview_XMProjectCom.Where(t => t.projectId == projectId && t.comTypeCode == ComTypeTag.施工).FirstOrDefault();
             var xmName = _ctx.rstb_XMProject.Where(t => t.projectXMId == plan.xmId).Select(t => t.projectXMName).FirstOrDefault();
 
             var result = new EDDataViewModel

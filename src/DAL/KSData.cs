@@ -126,7 +126,7 @@ namespace TaldaFen.DAL
 
         public KSDataViewModel GetKSDataViewModel(Guid projectId, Guid basicInfoId, bool showStamp, bool showCurve)
         {
-            var prow = _ctx.rsview_XMProjectCom.FirstOrDefault(t => t.projectId == projectId);
+            var prow = _ctx.rsview_XMProjectCom.FirstOrDefault(t => t.projectId == projectId && t.comTypeCode == ComTypeTag.施工);
 
             if (prow == null)
             {

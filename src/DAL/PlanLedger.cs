@@ -247,6 +247,7 @@ namespace TaldaFen.DAL
                 // only when testTarget is null.
                 result.Add(new DPlanLedger()
                 {
+                    pileType = item.pileType, bzxs = item.pileLayout,
                     dy = dy, fh = fh, dz = dz, zx = 0, zxExt = 0f, zxed = 0, zxExted = 0f, dyed = item.dyed, fhed = item.fhed, fhuq = item.fhun,
                     I = item.i, II = item.ii, III = item.iii, IV = item.iv, dzed = item.dzed, dzuq = item.dzun,
                     planCode = item.planCode,

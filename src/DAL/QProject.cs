@@ -104,7 +104,7 @@ namespace TaldaFen.DAL
 						gy = item.gy,
 						sc = item.sc,
 						zx = item.zx,
-						zxExt = item.zxExt,
+						zxExt = item.zxExt / 1000f,
 						jcb = item.JcbCode ?? "",
 						jlb = item.JlbCode ?? "",
 						total = item.total

@@ -116,7 +116,7 @@ namespace TaldaFen.DAL
             }
 
             //项目及标段
-            var comProject= _ctx.rsview_XMProjectCom.Where(t=>t.projectId==projectId).FirstOrDefault();
+            var comProject= _ctx.rsview_XMProjectCom.Where(t=>t.projectId==projectId && t.comTypeCode==ComTypeTag.施工).FirstOrDefault();
 
             //项目节点
             string xmName = _ctx.rstb_XMProject.Where(t => t.projectXMId == testPlan.xmId).Select(t=>t.projectXMName).FirstOrDefault();

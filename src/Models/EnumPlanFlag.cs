@@ -19,10 +19,11 @@ namespace TaldaFen.Models
         审核通过 = 45,
         受理通过 = 56,
         报告发布 = 78,
-        驳回 = 12,
-        待验证 = 24,
-        待验收 = 46,
-        验收未完成 = 57,
-        无效 = 98
+        // Older names of the same states, still used by the Q plan list filters (as the T plan list filters them).
+        驳回 = 草稿,
+        待验证 = 受理通过,
+        待验收 = 审核通过,
+        验收未完成 = 受理驳回,
+        无效 = 作废
     }
 }

@@ -212,6 +212,7 @@ namespace TaldaFen.Tests
                 var one = PdfText(site.Raw(HttpMethod.Get, prefix + w.Work + "/" + first + "/PdfDoc"));
                 Assert.Contains(w.SerialNo + kind, one);
                 Assert.Contains("61.75", one);
+                Assert.Contains("md" + w.R + "SG项目部", one);
                 var both = PdfText(site.Raw(HttpMethod.Post, prefix + w.Work + "/PdfDoc", new[] { first, second }));
                 Assert.Contains("61.75", both);
                 Assert.Contains("73.25", both);

@@ -222,12 +222,14 @@ namespace TaldaFen.Tests
                 var page = site.Get("api/v1/TPlanLedger/" + w.Work["T"] + "/ListByPage?pageSize=1&pageIndex=2");
                 Assert.Equal(ledger.Count(), (int)page["total"]);
                 Assert.Equal((string)ledger[1]["planId"], (string)page["data"].Single()["planId"]);
+                Assert.Equal((string)ledger[0]["planId"], (string)site.Get(((string)page["prevPageUri"]).TrimStart('/'))["data"].Single()["planId"]);
 
                 foreach (var kind in new[] { "Q", "D" })
                 {
                     var id = NewPlan(site, kind);
                     var q = Ok(site.Get("api/v1/" + kind + "PlanLedger/" + w.Work[kind])).Single(r => (string)r["planId"] == id);
                     Assert.Equal(1, (int)q["dy"]);
+                    if (kind == "D") Assert.Equal("CFG桩/正方形", q["pileType"] + "/" + q["bzxs"]);
                 }
             }
         }
@@ -252,13 +254,15 @@ namespace TaldaFen.Tests
             }
         }
 
-        [Fact]
-        public void RestrictedAccountsActOnlyWithTheirProjectRoleAndGrant()
+        [Theory]
+        [InlineData("T", "填料压实报检单")]
+        [InlineData("Q", "桥梁基桩报检单")]
+        public void RestrictedAccountsActOnlyWithTheirProjectRoleAndGrant(string kind, string moduleName)
         {
             using (var admin = new Site())
             {
                 admin.Logon();
-                var module = (string)Ok(admin.Get("api/v1/Module")).First(m => (string)m["moduleName"] == "填料压实报检单")["moduleId"];
+                var module = (string)Ok(admin.Get("api/v1/Module")).First(m => (string)m["moduleName"] == moduleName)["moduleId"];
                 var account = new Dictionary<string, string>();
                 var name = new Dictionary<string, string>();
                 foreach (var who in new[] { "JL:BROWSE,VIEW,VERIFY:in", "JC:BROWSE,VIEW,ACCEPT:in", "JL:BROWSE,VIEW,VERIFY:out" })
@@ -266,30 +270,33 @@ namespace TaldaFen.Tests
                     var p = who.Split(':');
                     var key = p[0] + p[2];
                     var group = (string)Ok(admin.Get("api/v1/Role")).First(r => (string)r["RoleGroupCode"] == p[0])["roleGroupId"];
-                    var role = admin.NewRole("plan" + w.R + key, group, (module, p[1]));
-                    account[key] = "p" + w.R + key;
-                    name[key] = key.Substring(0, 3) + w.R;
+                    var role = admin.NewRole("plan" + w.R + kind + key, group, (module, p[1]));
+                    account[key] = "p" + w.R + kind + key;
+                    name[key] = key.Substring(0, 3) + w.R + kind;
                     if (p[2] == "in")
                         w.Member(admin, p[0], name[key], account[key], role);
                     else
                         admin.NewPerson(w.Com[p[0]], name[key], account[key], role);
                 }
-                var id = NewPlan(admin, "T");
-                var path = PlanPath("T", id);
-                var list = "api/v1/TPlan/" + w.Xm + "/" + w.Work["T"] + "/10/1/ListByPage";
+                var id = NewPlan(admin, kind);
+                var path = PlanPath(kind, id);
+                var list = "api/v1/" + kind + "Plan/" + w.Xm + "/" + w.Work[kind] + "/10/1/ListByPage";
 
                 using (var outsider = new Site())
                 {
                     Assert.Equal(0, (int)outsider.Logon(account["JLout"], "1234567")["code"]);
-                    Answer(outsider.Raw(HttpMethod.Get, list), HttpStatusCode.Forbidden);
+                    if (kind == "T")
+                        Answer(outsider.Raw(HttpMethod.Get, list), HttpStatusCode.Forbidden);
+                    else // the Q list answers a missing right with a no-authority body, as its comment says
+                        Assert.Equal(-4, (int)outsider.Get(list)["code"]);
                     Answer(outsider.Raw(Patch, path + "/VerifyPass"), HttpStatusCode.Forbidden);
                 }
                 using (var jl = new Site())
                 {
                     jl.Logon(account["JLin"], "1234567");
-                    Assert.Equal(new[] { "BROWSE", "VERIFY", "VIEW" }, Ok(jl.Get("api/v1/TPlan/" + w.Xm + "/" + w.Work["T"] + "/Initialize"))["action"].Values<string>().OrderBy(t => t));
+                    Assert.Equal(new[] { "BROWSE", "VERIFY", "VIEW" }, Ok(jl.Get("api/v1/" + kind + "Plan/" + w.Xm + "/" + w.Work[kind] + "/Initialize"))["action"].Values<string>().OrderBy(t => t));
                     Assert.Contains(id, jl.Get(list)["data"].Select(r => (string)r["planId"]));
-                    Answer(jl.Raw(HttpMethod.Post, "api/v1/TPlan/" + w.Xm + "/" + w.Work["T"], Body("T")), HttpStatusCode.Forbidden);
+                    Answer(jl.Raw(HttpMethod.Post, "api/v1/" + kind + "Plan/" + w.Xm + "/" + w.Work[kind], Body(kind)), HttpStatusCode.Forbidden);
                     Answer(jl.Raw(Patch, path + "/AcceptPass", new { TestStandard = "2", TestId = w.Tester }), HttpStatusCode.Forbidden);
                     Ok(jl.Send(Patch, path + "/VerifyPass"));
                 }
@@ -301,7 +308,7 @@ namespace TaldaFen.Tests
                     Assert.Equal(HttpStatusCode.Unauthorized, jc.Raw(HttpMethod.Get, path + "/PdfDoc").StatusCode);
                     Ok(jc.Send(Patch, path + "/AcceptPass", new { TestStandard = "2", TestId = w.Tester }));
                 }
-                var info = Info(admin, "T", id);
+                var info = Info(admin, kind, id);
                 Assert.Equal(56, (int)info["planFlag"]);
                 Assert.Equal(name["JLin"], (string)info["verifyName"]);
                 Assert.Equal(name["JCin"], (string)info["acceptName"]);

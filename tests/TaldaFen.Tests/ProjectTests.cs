@@ -169,6 +169,7 @@ namespace TaldaFen.Tests
                 var id = m.NewWork(site, kind, 5000000, name);
                 var row = site.Get("api/v1/" + kind + "Project/" + m.Xm + "/ByXMId/10/1/ListByPage?projectName=" + Uri.EscapeDataString(name))["data"].Single();
                 Assert.Equal(id, (string)row["projectId"]);
+                if (kind != "T") Assert.Equal(12.5, (double)row["zxExt"]);
                 Assert.EndsWith(kind + "005000A", (string)row["projectCode"]);
                 Assert.Equal(m.Bd["JL"], (string)Ok(site.Get("api/v1/" + kind + "Project/" + id))["jlb"]);
 

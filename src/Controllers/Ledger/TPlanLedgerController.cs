@@ -69,6 +69,7 @@ namespace TaldaFen.Controllers.Ledger
         [HttpGet]
         [ResponseType(typeof(returnOkListModel<List<TPlanLedger>>))]
         [Route("{projectId}/ListByPage")]
+        [Route("{projectId}/{pageSize}/{pageIndex}/ListByPage")]
         public IHttpActionResult List([FromUri] PlanLedgerQueryParamModel model)
         {
             if (!AccountHandle.ValidationModuleHandle(model.projectId, moduleCode, RsTag.Browse))
