@@ -60,48 +60,24 @@ namespace TaldaFen.DAL
         public List<QWZXLedger> QDYLedger(Guid projectId)
         {
             //桥梁工程（buildTypeCode Q）的低应变记录，Ⅰ～Ⅳ类桩为 PileGrade 1～4，其它（未判定）计入 oth
-            var data = _ctx.rsview_DyData.Where(t => t.projectId == projectId && t.buildTypeCode == "Q")
-                .Select(t => new { t.TestTime, t.SerialNo, t.CreaterName, t.testName, t.testName2, t.mileageFlag, t.startMileage, t.testTarget, t.PileLength, t.PileDiameter, t.ConcreteStrength, t.PileGrade })
-                .ToList();
-
-            return data.GroupBy(t => new
-            {
-                TestDate = t.TestTime.ToString("yyyy-MM-dd"),
-                t.SerialNo,
-                TestName = TestName(t.testName, t.testName2),
-                UploadMode = UploadMode(t.CreaterName),
-                Mileage = Mileage(t.mileageFlag, t.startMileage),
-                t.testTarget,
-                PileLength = (t.PileLength ?? 0).ToString(),
-                t.PileDiameter,
-                t.ConcreteStrength
-            }).OrderByDescending(g => g.Key.TestDate).Select(g => new QWZXLedger()
-            {
-                testDate = g.Key.TestDate,
-                serialNo = g.Key.SerialNo,
-                uploadMode = g.Key.UploadMode,
-                testName = g.Key.TestName,
-                mileage = g.Key.Mileage,
-                pireNo = g.Key.testTarget,
-                pileLength = g.Key.PileLength,
-                pileDiameter = g.Key.PileDiameter,
-                pileTong = g.Key.ConcreteStrength,
-                testNumber = g.Count(),
-                I = g.Count(t => t.PileGrade == 1),
-                II = g.Count(t => t.PileGrade == 2),
-                III = g.Count(t => t.PileGrade == 3),
-                IV = g.Count(t => t.PileGrade == 4),
-                oth = g.Count(t => t.PileGrade < 1 || t.PileGrade > 4)
-            }).ToList();
+            return QWzxLedger(_ctx.rsview_DyData.Where(t => t.projectId == projectId && t.buildTypeCode == "Q")
+                .Select(t => new PileRecord { TestTime = t.TestTime, SerialNo = t.SerialNo, CreaterName = t.CreaterName, testName = t.testName, testName2 = t.testName2, mileageFlag = t.mileageFlag, startMileage = t.startMileage, testTarget = t.testTarget, PileLength = t.PileLength ?? 0, PileDiameter = t.PileDiameter, ConcreteStrength = t.ConcreteStrength, PileGrade = t.PileGrade })
+                .ToList());
         }
 
         public List<QWZXLedger> QSCLedger(Guid projectId)
         {
             //桥梁工程的声测记录，分组和计数同 QDYLedger
-            var data = _ctx.rsview_SbData.Where(t => t.projectId == projectId && t.buildTypeCode == "Q")
-                .Select(t => new { t.TestTime, t.SerialNo, t.CreaterName, t.testName, t.testName2, t.mileageFlag, t.startMileage, t.testTarget, t.PileLength, t.PileDiameter, t.ConcreteStrength, t.PileGrade })
-                .ToList();
+            return QWzxLedger(_ctx.rsview_SbData.Where(t => t.projectId == projectId && t.buildTypeCode == "Q")
+                .Select(t => new PileRecord { TestTime = t.TestTime, SerialNo = t.SerialNo, CreaterName = t.CreaterName, testName = t.testName, testName2 = t.testName2, mileageFlag = t.mileageFlag, startMileage = t.startMileage, testTarget = t.testTarget, PileLength = t.PileLength, PileDiameter = t.PileDiameter, ConcreteStrength = t.ConcreteStrength, PileGrade = t.PileGrade })
+                .ToList());
+        }
 
+        /// <summary>
+        /// 桥梁完整性台账（低应变、声测）：按实验日期、序列号、检测人、上传模式、里程、墩台和桩参数分组，统计Ⅰ～Ⅳ类桩及其它
+        /// </summary>
+        private static List<QWZXLedger> QWzxLedger(List<PileRecord> data)
+        {
             return data.GroupBy(t => new
             {
                 TestDate = t.TestTime.ToString("yyyy-MM-dd"),
@@ -131,6 +107,25 @@ namespace TaldaFen.DAL
                 IV = g.Count(t => t.PileGrade == 4),
                 oth = g.Count(t => t.PileGrade < 1 || t.PileGrade > 4)
             }).ToList();
+        }
+
+        /// <summary>
+        /// 低应变、声测记录中台账所需的列
+        /// </summary>
+        private class PileRecord
+        {
+            public DateTime TestTime { get; set; }
+            public string SerialNo { get; set; }
+            public string CreaterName { get; set; }
+            public string testName { get; set; }
+            public string testName2 { get; set; }
+            public string mileageFlag { get; set; }
+            public int startMileage { get; set; }
+            public string testTarget { get; set; }
+            public float PileLength { get; set; }
+            public string PileDiameter { get; set; }
+            public string ConcreteStrength { get; set; }
+            public byte PileGrade { get; set; }
         }
 
         public List<QGYLedger> QGYLedger(Guid projectId)
