@@ -2226,7 +2226,8 @@ GO
 -- NextState -1 on DELETE = "may be deleted in this state" (TTestPlan/QTestPlan/DTestPlan.Delete require -1).
 -- Plans (rstb_TestPlan.planFlag, EnumPlanFlag): ADD 0 -> 23 已提交 (SendPush: a new or edited plan awaits the supervisor's
 -- verification); EDIT from 11 草稿 / 14 审核驳回 / 16 受理驳回 / 23 -> 23 (edit = resubmit); DELETE before verification;
--- VERIFYPASS 23 -> 45 审核通过, VERIFYBACK 23 -> 14 审核驳回 (supervisor, VERIFY); ACCEPTPASS 45 -> 56 受理通过,
+-- VERIFYPASS 23 -> 45 审核通过, VERIFYBACK 23 -> 11 驳回 (supervisor, VERIFY: back to the construction company's to-do,
+-- ToDo.PlanList); ACCEPTPASS 45 -> 56 受理通过,
 -- ACCEPTBACK 45 -> 16 受理驳回 (testing company, ACCEPT). TResult needs its plan at 56. QPlan and DPlan take the
 -- same steps as TPlan (QTestPlan's list filters for limited users name 12/24/46/57/98, which no step reaches).
 -- Reports (rstb_Result.resultFlag, EnumResultFlag): ADD 0 新建 -> 12 草稿; EDIT/SUBMIT/DELETE from 12, 31 审核驳回,
@@ -2249,7 +2250,7 @@ INSERT INTO [dbo].[rstb_sysWorkflowConfigure] ([WorkflowCode], [ActionEventID], 
 INSERT INTO [dbo].[rstb_sysWorkflowConfigure] ([WorkflowCode], [ActionEventID], [CurrentState], [NextState]) VALUES ('TPlan', 'DELETE', 16, -1);
 INSERT INTO [dbo].[rstb_sysWorkflowConfigure] ([WorkflowCode], [ActionEventID], [CurrentState], [NextState]) VALUES ('TPlan', 'DELETE', 23, -1);
 INSERT INTO [dbo].[rstb_sysWorkflowConfigure] ([WorkflowCode], [ActionEventID], [CurrentState], [NextState]) VALUES ('TPlan', 'VERIFYPASS', 23, 45);
-INSERT INTO [dbo].[rstb_sysWorkflowConfigure] ([WorkflowCode], [ActionEventID], [CurrentState], [NextState]) VALUES ('TPlan', 'VERIFYBACK', 23, 14);
+INSERT INTO [dbo].[rstb_sysWorkflowConfigure] ([WorkflowCode], [ActionEventID], [CurrentState], [NextState]) VALUES ('TPlan', 'VERIFYBACK', 23, 11);
 INSERT INTO [dbo].[rstb_sysWorkflowConfigure] ([WorkflowCode], [ActionEventID], [CurrentState], [NextState]) VALUES ('TPlan', 'ACCEPTPASS', 45, 56);
 INSERT INTO [dbo].[rstb_sysWorkflowConfigure] ([WorkflowCode], [ActionEventID], [CurrentState], [NextState]) VALUES ('TPlan', 'ACCEPTBACK', 45, 16);
 INSERT INTO [dbo].[rstb_sysWorkflowConfigure] ([WorkflowCode], [ActionEventID], [CurrentState], [NextState]) VALUES ('QPlan', 'ADD', 0, 23);
@@ -2262,7 +2263,7 @@ INSERT INTO [dbo].[rstb_sysWorkflowConfigure] ([WorkflowCode], [ActionEventID], 
 INSERT INTO [dbo].[rstb_sysWorkflowConfigure] ([WorkflowCode], [ActionEventID], [CurrentState], [NextState]) VALUES ('QPlan', 'DELETE', 16, -1);
 INSERT INTO [dbo].[rstb_sysWorkflowConfigure] ([WorkflowCode], [ActionEventID], [CurrentState], [NextState]) VALUES ('QPlan', 'DELETE', 23, -1);
 INSERT INTO [dbo].[rstb_sysWorkflowConfigure] ([WorkflowCode], [ActionEventID], [CurrentState], [NextState]) VALUES ('QPlan', 'VERIFYPASS', 23, 45);
-INSERT INTO [dbo].[rstb_sysWorkflowConfigure] ([WorkflowCode], [ActionEventID], [CurrentState], [NextState]) VALUES ('QPlan', 'VERIFYBACK', 23, 14);
+INSERT INTO [dbo].[rstb_sysWorkflowConfigure] ([WorkflowCode], [ActionEventID], [CurrentState], [NextState]) VALUES ('QPlan', 'VERIFYBACK', 23, 11);
 INSERT INTO [dbo].[rstb_sysWorkflowConfigure] ([WorkflowCode], [ActionEventID], [CurrentState], [NextState]) VALUES ('QPlan', 'ACCEPTPASS', 45, 56);
 INSERT INTO [dbo].[rstb_sysWorkflowConfigure] ([WorkflowCode], [ActionEventID], [CurrentState], [NextState]) VALUES ('QPlan', 'ACCEPTBACK', 45, 16);
 INSERT INTO [dbo].[rstb_sysWorkflowConfigure] ([WorkflowCode], [ActionEventID], [CurrentState], [NextState]) VALUES ('DPlan', 'ADD', 0, 23);
@@ -2275,7 +2276,7 @@ INSERT INTO [dbo].[rstb_sysWorkflowConfigure] ([WorkflowCode], [ActionEventID], 
 INSERT INTO [dbo].[rstb_sysWorkflowConfigure] ([WorkflowCode], [ActionEventID], [CurrentState], [NextState]) VALUES ('DPlan', 'DELETE', 16, -1);
 INSERT INTO [dbo].[rstb_sysWorkflowConfigure] ([WorkflowCode], [ActionEventID], [CurrentState], [NextState]) VALUES ('DPlan', 'DELETE', 23, -1);
 INSERT INTO [dbo].[rstb_sysWorkflowConfigure] ([WorkflowCode], [ActionEventID], [CurrentState], [NextState]) VALUES ('DPlan', 'VERIFYPASS', 23, 45);
-INSERT INTO [dbo].[rstb_sysWorkflowConfigure] ([WorkflowCode], [ActionEventID], [CurrentState], [NextState]) VALUES ('DPlan', 'VERIFYBACK', 23, 14);
+INSERT INTO [dbo].[rstb_sysWorkflowConfigure] ([WorkflowCode], [ActionEventID], [CurrentState], [NextState]) VALUES ('DPlan', 'VERIFYBACK', 23, 11);
 INSERT INTO [dbo].[rstb_sysWorkflowConfigure] ([WorkflowCode], [ActionEventID], [CurrentState], [NextState]) VALUES ('DPlan', 'ACCEPTPASS', 45, 56);
 INSERT INTO [dbo].[rstb_sysWorkflowConfigure] ([WorkflowCode], [ActionEventID], [CurrentState], [NextState]) VALUES ('DPlan', 'ACCEPTBACK', 45, 16);
 INSERT INTO [dbo].[rstb_sysWorkflowConfigure] ([WorkflowCode], [ActionEventID], [CurrentState], [NextState]) VALUES ('TResult', 'ADD', 0, 12);
@@ -2632,7 +2633,7 @@ SELECT
     e.[equipVerifyEndDate],
     e.[equipVerifyNo],
     e.[equipVerifyFactName],
-    e.[isVerifyOut],
+    CAST(CASE WHEN e.[equipVerifyFlag] = 0 THEN 0 WHEN e.[equipVerifyEndDate] > GETDATE() THEN 1 ELSE 2 END AS TINYINT) AS [isVerifyOut],
     e.[isUploaded],
     e.[isAccepted],
     e.[acceptedMessage],
@@ -2669,7 +2670,7 @@ SELECT
     e.[equipVerifyEndDate],
     e.[equipVerifyNo],
     e.[equipVerifyFactName],
-    e.[isVerifyOut],
+    CAST(CASE WHEN e.[equipVerifyFlag] = 0 THEN 0 WHEN e.[equipVerifyEndDate] > GETDATE() THEN 1 ELSE 2 END AS TINYINT) AS [isVerifyOut],
     e.[isUploaded],
     e.[isAccepted]
 FROM [dbo].[rstb_EquipPackage] k

@@ -22,9 +22,9 @@ namespace TaldaFen
         public class 试验员
         {
             /// <summary>
-            /// 录入保存：试验员已录入保存，等待复核
+            /// 录入保存：试验员录入的数据已复核，可编入报告
             /// </summary>
-            public const byte 录入_保存 = (byte)Models.TestDataFlowFlag.待复核;
+            public const byte 录入_保存 = (byte)Models.TestDataFlowFlag.已复核;
         }
     }
 }

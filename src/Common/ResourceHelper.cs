@@ -8,6 +8,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Net.Http.Headers;
+using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using System.Web;
 
@@ -17,10 +18,15 @@ namespace TaldaFen.Common
     /// 文件资源操作类
     /// 1)上传：multipart表单中的文件保存到rstb_sysUpFiles，以文件内容的MD5散列值(32位大写十六进制)为键，相同内容只保存一份；
     /// 2)下载：按散列值读取文件，或把给定的字节数组作为附件返回；
-    /// 3)删除：按散列值删除文件
+    /// 3)删除：删除同一次上传新保存的文件(上传前已有的文件仍被其它单据使用，保留)
     /// </summary>
     public class ResourceHelper
     {
+        /// <summary>
+        /// 上传结果中由本次上传新插入rstb_sysUpFiles的文件
+        /// </summary>
+        private static readonly ConditionalWeakTable<uploadFiles, object> storedFiles = new ConditionalWeakTable<uploadFiles, object>();
+
         /// <summary>
         /// 解析multipart上传内容：文件写入rstb_sysUpFiles，返回表单字段(字段名→字符串值)，
         /// 以及"files"→List&lt;uploadFiles&gt;(每个文件的原始文件名与散列值)。不是multipart内容时返回空字典
@@ -59,8 +65,15 @@ namespace TaldaFen.Common
                     // Files are stored once per content: a known hash reuses its row (restoring one
                     // marked as deleted) instead of inserting a second row with the same key.
                     var row = db.rstb_sysUpFiles.Where(t => t.hash == hash).FirstOrDefault();
+                    var file = new uploadFiles
+                    {
+                        fileName = fileName,
+                        fileFullName = string.Format("{0}/{1}", fileFolder, fileName),
+                        hash = hash
+                    };
                     if (row == null && !files.Any(t => t.hash == hash))
                     {
+                        storedFiles.Add(file, null);
                         db.rstb_sysUpFiles.InsertOnSubmit(new rstb_sysUpFiles
                         {
                             hash = hash,
@@ -78,12 +91,7 @@ namespace TaldaFen.Common
                         row.isDel = 0;
                     }
 
-                    files.Add(new uploadFiles
-                    {
-                        fileName = fileName,
-                        fileFullName = string.Format("{0}/{1}", fileFolder, fileName),
-                        hash = hash
-                    });
+                    files.Add(file);
                     LogHelper.INFO(string.Format("{0}上传文件：{1}[{2}]", accountName, fileName, hash));
                 }
                 db.SubmitChanges();
@@ -134,12 +142,12 @@ namespace TaldaFen.Common
         }
 
         /// <summary>
-        /// 删除上传的文件(按散列值)
+        /// 删除上传的文件：只删除Upload为这些上传结果新保存的行
         /// </summary>
-        /// <param name="files">文件列表</param>
+        /// <param name="files">文件列表(Upload的上传结果)</param>
         public static void Delete(List<uploadFiles> files)
         {
-            List<string> hashes = files.Select(t => t.hash).ToList();
+            List<string> hashes = files.Where(t => storedFiles.TryGetValue(t, out _)).Select(t => t.hash).ToList();
             using (RailwayDbDataContext db = new RailwayDbDataContext())
             {
                 var rows = db.rstb_sysUpFiles.Where(t => hashes.Contains(t.hash)).ToList();

@@ -229,7 +229,7 @@ namespace TaldaFen.DAL
 
         /// <summary>
         /// 地基静载台账（单桩、复合地基）：按实验日期、序列号、检测人、上传模式和报检单的桩型、布桩形式、桩间距及同桩号桩的
-        /// 设计荷载分组；PileGrade 1 为合格，2 为不合格，其余计入 oth
+        /// 设计荷载分组；承载等级 PileGrade 5 为合格，6 为不合格，其余计入 oth
         /// </summary>
         private List<DDZLedger> DJyLedger(Guid projectId, IQueryable<rsview_JyData> records)
         {
@@ -261,9 +261,9 @@ namespace TaldaFen.DAL
                 designLoad = g.Key.DesignLoad,
                 pileSpacing = g.Key.Plan.pileSpacing,
                 testNumber = g.Count(),
-                qualified = g.Count(t => t.PileGrade == (byte)TestResultTag.Q),
-                unqualified = g.Count(t => t.PileGrade == (byte)TestResultTag.OF),
-                oth = g.Count(t => t.PileGrade != (byte)TestResultTag.Q && t.PileGrade != (byte)TestResultTag.OF)
+                qualified = g.Count(t => t.PileGrade == 5),
+                unqualified = g.Count(t => t.PileGrade == 6),
+                oth = g.Count(t => t.PileGrade != 5 && t.PileGrade != 6)
             }).ToList();
         }
 

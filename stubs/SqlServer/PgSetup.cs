@@ -1,10 +1,12 @@
 // Stand-in for SQL Server, written for this project: what the stand-in creates in PostgreSQL on every start —
-// domains named like SQL Server types (so declared types can be reported back), T-SQL functions, and '+' on strings.
+// domains named like SQL Server types (so declared types can be reported back), T-SQL functions, '+' on strings, and
+// the collation tds_ci that the schema's text columns take (case-insensitive, as Chinese_PRC_CI_AS compares).
 namespace SqlServerStandIn;
 
 static class PgSetup
 {
     public const string Sql = """
+CREATE COLLATION IF NOT EXISTS tds_ci (provider = icu, locale = 'und-u-ks-level2', deterministic = false);
 DO $$
 BEGIN
   IF NOT EXISTS (SELECT 1 FROM pg_type WHERE typname = 'tinyint') THEN
@@ -47,10 +49,12 @@ CREATE OR REPLACE FUNCTION newid() RETURNS uuid LANGUAGE sql VOLATILE AS $f$ SEL
 CREATE OR REPLACE FUNCTION len(text) RETURNS int LANGUAGE sql IMMUTABLE AS $f$ SELECT length(rtrim($1, ' ')) $f$;
 CREATE OR REPLACE FUNCTION datalength(text) RETURNS int LANGUAGE sql IMMUTABLE AS $f$ SELECT 2 * length($1) $f$;
 CREATE OR REPLACE FUNCTION datalength(bytea) RETURNS int LANGUAGE sql IMMUTABLE AS $f$ SELECT octet_length($1) $f$;
-CREATE OR REPLACE FUNCTION charindex(text, text) RETURNS int LANGUAGE sql IMMUTABLE AS $f$ SELECT strpos($2, $1) $f$;
+-- substring search does not take tds_ci: it searches the lower-cased text under the default collation
+CREATE OR REPLACE FUNCTION charindex(text, text) RETURNS int LANGUAGE sql IMMUTABLE
+  AS $f$ SELECT strpos(lower($2) COLLATE "default", lower($1)) $f$;
 CREATE OR REPLACE FUNCTION charindex(text, text, int) RETURNS int LANGUAGE sql IMMUTABLE AS $f$
-  SELECT CASE WHEN $3 <= 1 THEN strpos($2, $1)
-              WHEN strpos(substr($2, $3), $1) = 0 THEN 0 ELSE strpos(substr($2, $3), $1) + $3 - 1 END $f$;
+  SELECT CASE WHEN $3 <= 1 THEN charindex($1, $2)
+              WHEN charindex($1, substr($2, $3)) = 0 THEN 0 ELSE charindex($1, substr($2, $3)) + $3 - 1 END $f$;
 CREATE OR REPLACE FUNCTION replicate(text, int) RETURNS text LANGUAGE sql IMMUTABLE AS $f$ SELECT repeat($1, $2) $f$;
 CREATE OR REPLACE FUNCTION space(int) RETURNS text LANGUAGE sql IMMUTABLE AS $f$ SELECT repeat(' ', $1) $f$;
 CREATE OR REPLACE FUNCTION round(float8, int) RETURNS float8 LANGUAGE sql IMMUTABLE AS $f$ SELECT round($1::numeric, $2)::float8 $f$;

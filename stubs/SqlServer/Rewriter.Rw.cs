@@ -24,6 +24,13 @@ static partial class Rewriter
                 i = close;
                 continue;
             }
+            if (t.Is("LIKE"))
+            {
+                // LIKE does not take the columns' nondeterministic collation tds_ci: ILIKE under the default one
+                o.Insert(o.Count > 0 && o[^1].Is("NOT") ? o.Count - 1 : o.Count, Raw("COLLATE \"default\""));
+                o.Add(Raw("ILIKE", t.Sp));
+                continue;
+            }
             o.Add(Map(t, ps, vars));
         }
         return o;
@@ -106,14 +113,13 @@ static partial class Rewriter
         return false;
     }
 
-    /// <summary>One token outside function calls: identifiers, parameters, @@variables, LIKE.</summary>
+    /// <summary>One token outside function calls: identifiers, parameters, @@variables.</summary>
     static T Map(T t, List<string> ps, Func<string, string> vars)
     {
         switch (t.K)
         {
             case TK.QIdent: return t;
             case TK.Word:
-                if (t.Is("LIKE")) return Raw("ILIKE", t.Sp);
                 return Name(t, false);
             case TK.Param:
             {

@@ -132,7 +132,7 @@ static partial class Rewriter
     static readonly HashSet<string> ConstraintWords = new(StringComparer.OrdinalIgnoreCase)
     { "CONSTRAINT", "PRIMARY", "UNIQUE", "FOREIGN", "CHECK", "INDEX" };
 
-    /// <summary>CREATE TABLE: SQL Server column types, IDENTITY(a,b), CLUSTERED, ON [PRIMARY].</summary>
+    /// <summary>CREATE TABLE: SQL Server column types (text ones with the collation tds_ci), IDENTITY(a,b), CLUSTERED, ON [PRIMARY].</summary>
     static List<T> CreateTable(List<T> t)
     {
         int open = t.FindIndex(x => x.IsOp("("));
@@ -154,7 +154,8 @@ static partial class Rewriter
             o.Add(e[0].K == TK.Word ? new T(TK.QIdent, e[0].V, e[0].Sp) : e[0]);
             int ti = 1, te = 2;
             if (e.Count > 2 && e[2].IsOp("(")) te = Lexer.Match(e, 2) + 1;
-            if (e.Count > 1) o.Add(new T(TK.Raw, MapType(e.GetRange(ti, Math.Min(te, e.Count) - ti))));
+            string type = e.Count > 1 ? MapType(e.GetRange(ti, Math.Min(te, e.Count) - ti)) : null;
+            if (type != null) o.Add(new T(TK.Raw, type is "text" or "bpchar" || type.StartsWith("varchar(") || type.StartsWith("char(") ? type + " COLLATE tds_ci" : type));
             for (int i = te; i < e.Count; i++)
             {
                 if (e[i].Is("IDENTITY"))

@@ -229,6 +229,7 @@ namespace TaldaFen.Tests
                 var page = site.Get("api/v1/TestEquip/10/1/ListByPage?equipNo=" + no);
                 Assert.Equal(1, (int)page["total"]);
                 Assert.Equal(1, (int)page["data"][0]["isVerifyOut"]);
+                Assert.Equal(1, (int)Ok(site.Get("api/v1/TestEquip/" + id))["isVerifyOut"]);
                 Assert.Contains(Ok(site.Get("api/v1/TestEquip/1/LiteListByEquipType")), t => (string)t["name"] == no);
 
                 Ok(site.Put("api/v1/TestEquip/" + id, new { equipTypeId = 1, equipNo = no, equipSpec = "K30-B", equipVerifyFlag = 1, equipRemark = "备注" }));
@@ -241,7 +242,7 @@ namespace TaldaFen.Tests
                 Assert.Equal(2, (int)Ok(site.Get("api/v1/TestEquip/" + id))["isAccepted"]);
                 Ok(PutText(site, "api/v1/TestEquip/" + id + "/VerifyPass", "合格"));
                 var info = Ok(site.Get("api/v1/TestEquip/" + id));
-                Assert.Equal(new object[] { "K30-B", "V2", "2021-01-01", 1, 1, "合格" }, new object[] { (string)info["equipSpec"], (string)info["equipVerifyNo"], (string)info["equipVerifyEndDate"], (int)info["equipFlag"], (int)info["isAccepted"], (string)info["acceptedMessage"] });
+                Assert.Equal(new object[] { "K30-B", "V2", "2021-01-01", 2, 1, 1, "合格" }, new object[] { (string)info["equipSpec"], (string)info["equipVerifyNo"], (string)info["equipVerifyEndDate"], (int)info["isVerifyOut"], (int)info["equipFlag"], (int)info["isAccepted"], (string)info["acceptedMessage"] });
                 Assert.Equal(7, Ok(site.Get("api/v1/TestEquip/" + id + "/OperationLog")).Count());
 
                 Ok(site.Delete("api/v1/TestEquip/" + id));
@@ -287,8 +288,9 @@ namespace TaldaFen.Tests
                 Assert.Equal("检定证书.pdf", (string)doc["equipDocName"]);
                 Assert.Equal("检定校准证书", (string)doc["equipDocTypeName"]);
                 Assert.Equal(Md5(bytes), (string)doc["hash"]);
+                // a refused upload of the same file leaves the document's file in place
+                Assert.Equal(-11, (int)Json(site.Upload("api/v1/EquipDoc", "x.pdf", bytes, "equipDocTypeCode", "1"))["code"]);
                 Assert.Equal(bytes, Download(site, $"api/v1/EquipDoc/{doc["equipDocId"]}/{doc["hash"]}"));
-                Assert.Equal(-11, (int)Json(site.Upload("api/v1/EquipDoc", "x.pdf", RandomBytes(10), "equipDocTypeCode", "1"))["code"]);
 
                 Ok(site.Delete("api/v1/EquipDoc/" + doc["equipDocId"]));
                 Assert.Empty(Ok(site.Get("api/v1/EquipDoc/" + equip + "/ListByEquipId")));

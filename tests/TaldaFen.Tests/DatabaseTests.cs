@@ -23,6 +23,13 @@ namespace TaldaFen.Tests
         }
 
         [Fact]
+        public void AccountNameIsComparedWithoutCase()
+        {
+            using (var site = new Site())
+                Assert.Equal(0, (int)site.Logon("ADMIN")["code"]);
+        }
+
+        [Fact]
         public void WrongPasswordIsRefused()
         {
             using (var site = new Site())

@@ -567,7 +567,7 @@ namespace TaldaFen.Tests
                 foreach (var (c, ledger, mode, ground) in new[] { ("DzData", "DZLedger", "DZ", (byte)0), ("FHData", "FHLedger", "FH", (byte)1) })
                 {
                     var serial = w.Plan(site, false, mode, "1-1", "300");
-                    foreach (var grade in new[] { 1, 2, 2 })
+                    foreach (var grade in new[] { 5, 6, 6 })
                     {
                         var id = InstrumentWorks.Jy(serial, "L" + t, ground, InstrumentWorks.Readings(1));
                         site.Put("api/v1/" + c + "/" + w.D + "/" + id + "/Result", new { pileGrade = grade, realValue = 300f, result = "x" });

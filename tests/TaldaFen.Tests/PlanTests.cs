@@ -150,7 +150,7 @@ namespace TaldaFen.Tests
                 Answer(site.Raw(Patch, path + "/VerifyUnPass"), HttpStatusCode.BadRequest);
 
                 Ok(site.Send(Patch, path + "/VerifyUnPass", new { message = "资料不全" }));
-                Assert.Equal(14, (int)Info(site, kind, id)["planFlag"]);
+                Assert.Equal(11, (int)Info(site, kind, id)["planFlag"]);
                 Assert.Equal("资料不全", (string)site.Get(path + "/WorkflowLog")["data"].Last()["OperateRemark"]);
                 Answer(site.Raw(Patch, path + "/VerifyPass"), HttpStatusCode.NotFound);
 

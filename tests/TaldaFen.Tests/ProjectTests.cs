@@ -86,7 +86,8 @@ namespace TaldaFen.Tests
 
                 Ok(site.Put("api/v1/XMProject/" + id, new { xmCode = code, xmShortName = "pb" + m.R, xmName = "pa项目" + m.R, xmSurvey = "概况二" }));
                 Ok(site.Put("api/v1/XMProject/" + id + "/IsCompleted", new { }));
-                var row = site.Get("api/v1/XMProject/10/1/ListByPage?xmCode=" + code)["data"].Single();
+                // the stored code is found by the code in another case (Chinese_PRC_CI_AS)
+                var row = site.Get("api/v1/XMProject/10/1/ListByPage?xmCode=" + code.ToLower())["data"].Single();
                 Assert.Equal("pb" + m.R, (string)row["xmShortName"]);
                 Assert.Equal(0, (int)row["xmFlag"]);
                 Ok(site.Put("api/v1/XMProject/" + id + "/IsBuilding", new { }));
@@ -237,14 +238,16 @@ namespace TaldaFen.Tests
         }
 
         [Fact]
-        public void SupervisorAndLabSeeThePlansWaitingForThem()
+        public void SupervisorLabAndBuilderSeeThePlansWaitingForThem()
         {
             using (var admin = new Site())
             using (var jl = new Site())
+            using (var sg = new Site())
             using (var lab = Lab())
             {
                 admin.Logon();
                 Ok(jl.Logon("proj" + m.R + "JL", "1234567"));
+                Ok(sg.Logon("proj" + m.R + "SG", "1234567"));
                 Assert.Empty(Ok(admin.Get("api/v1/ToDo/PlanList")));
                 Assert.Equal(m.Xm, (string)Ok(jl.Get("api/v1/ToDo/Initialize"))["xmlist"].Single()["value"]);
                 Func<Site, string, JToken> waiting = (s, path) => Ok(s.Get(path)).SingleOrDefault(p => (string)p["projectId"] == m.Work["W2"]);
@@ -259,6 +262,11 @@ namespace TaldaFen.Tests
                 Assert.Null(waiting(jl, "api/v1/ToDo/PlanList"));
                 Assert.Equal(1, (int)waiting(lab, "api/v1/ToDo/" + m.Xm + "/PlanList")["total"]);
                 Assert.Empty(Ok(lab.Get("api/v1/ToDo/" + Guid.NewGuid() + "/PlanList")));
+
+                // a plan that supervision sends back waits for the construction company
+                var back = m.NewPlan(admin, m.Work["W1"]);
+                Ok(admin.Send(Patch, "api/v1/TPlan/" + m.Work["W1"] + "/" + back + "/VerifyUnPass", new { message = "退回" }));
+                Assert.NotNull(Ok(sg.Get("api/v1/ToDo/PlanList")).SingleOrDefault(p => (string)p["projectId"] == m.Work["W1"]));
             }
         }
 

@@ -71,8 +71,8 @@ namespace TaldaFen.Tests
             }
         }
 
-        /// <summary>The writer enters K30 readings at DK012+360 and +380, an Evd and a K reading at +360; the verifier reviews them when asked.</summary>
-        public void EnterData(string serialNo, bool review = true)
+        /// <summary>The writer enters K30 readings at DK012+360 and +380, an Evd and a K reading at +360; the verifier reviews them.</summary>
+        public void EnterData(string serialNo)
         {
             var ids = new List<string>();
             using (var w = As(Writer))
@@ -87,10 +87,9 @@ namespace TaldaFen.Tests
                     KysDesign = 0.95, KysReal = 0.97, Result = 1, GpsIsValid = 0, StartTime = "2024-05-03T11:00:00", Temperature = 23, Humidity = 50, Psr = 12.5, Pdmax = 2.21, Mr3 = 100, Mr4 = 200, Mr5 = 300, Msr = 150,
                     Vp = 1000, Mpr = 2100, Mr = 2050, Mp = 2000, P0 = 5, W = 6.2, Pd = 2.14 }))["dataKey"]);
             }
-            if (review)
-                using (var v = As(Verifier))
-                    foreach (var id in ids)
-                        Ok(v.Send(Patch, "api/v1/" + id + "/Review", new { flowFlag = 3, message = "ok" }));
+            using (var v = As(Verifier))
+                foreach (var id in ids)
+                    Ok(v.Send(Patch, "api/v1/" + id + "/Review", new { flowFlag = 3, message = "ok" }));
         }
 
         /// <summary>A new report body for the plan, tested by the writer.</summary>
@@ -159,7 +158,7 @@ namespace TaldaFen.Tests
         {
             var waiting = w.NewPlan(accept: false);
             var plan = w.NewPlan();
-            w.EnterData(plan.serialNo, review: false);
+            w.EnterData(plan.serialNo);
             using (var writer = As(w.Writer))
             {
                 var refused = writer.Get("api/v1/TResult/" + w.Work + "/" + waiting.code + "/ResultByPlanCode");

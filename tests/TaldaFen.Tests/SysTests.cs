@@ -273,7 +273,7 @@ namespace TaldaFen.Tests
                 Assert.Equal("sys模块改" + user.U, (string)info["moduleName"]);
                 Assert.Equal(new[] { "ADD", "BROWSE" }, info["authorityTag"].Select(t => (string)t).OrderBy(t => t));
                 Assert.Equal(new[] { "BROWSE" }, site.Get("api/v1/RoleGrant/" + user.RoleId)["data"].Select(t => (string)t["Item2"]));
-                Assert.Equal(2, site.Get($"api/v1/Module/{id}/OperationLog")["data"].Count());
+                Assert.Equal(new[] { "编辑", "新增" }, site.Get($"api/v1/Module/{id}/OperationLog")["data"].Select(t => (string)t["authorityName"]));
 
                 Assert.Equal(0, (int)site.Delete("api/v1/Module/" + id)["code"]);
                 Assert.Equal(HttpStatusCode.NotFound, site.Http.GetAsync("api/v1/Module/" + id).Result.StatusCode);

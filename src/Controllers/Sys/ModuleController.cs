@@ -353,11 +353,9 @@ namespace TaldaFen.Controllers.Sys
 
                     db.SubmitChanges();
 
-                    // This is logged under the Add tag, not Edit, so readers of the log cannot
-                    // tell an update from an insert by the tag alone.
                     operationLog log = new operationLog
                     {
-                        authorityTag = RsTag.Add,
+                        authorityTag = RsTag.Edit,
                         moduleCode = moduleCode,
                         primaryKey = id.ToString(),
                         tableName = tableName,
