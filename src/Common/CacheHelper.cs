@@ -293,7 +293,10 @@ namespace TaldaFen.Common
                     DataCache.SetCache("ModuleDictCache", dict);
                 }
             }
-            catch { }
+            catch (Exception ex)
+            {
+                LogHelper.ERROR("缓存系统模块列表出错啦！", ex);
+            }
         }
         public static Dictionary<string, string> GetModuleDict()
         {
@@ -305,9 +308,9 @@ namespace TaldaFen.Common
                     LoadModule();
                     obj = DataCache.GetCache("ModuleDictCache");
                 }
-                // If loading failed, this cast returns null, and GetModuleNameByCode then throws
-                // on it.
-                return (Dictionary<string, string>)obj;
+                // If loading failed, an empty dictionary is returned, so GetModuleNameByCode gives
+                // its placeholder name.
+                return (Dictionary<string, string>)obj ?? new Dictionary<string, string>();
             }
             catch
             {
