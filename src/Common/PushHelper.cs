@@ -158,13 +158,13 @@ namespace TaldaFen.Common
             //TAGS标签动作触发
             if (model.tags != null && model.tags.Length > 0)
             {
-                payload.audience = cn.jpush.api.push.mode.Audience.s_tag(model.tags);
+                payload.audience = payload.audience == null ? cn.jpush.api.push.mode.Audience.s_tag(model.tags) : payload.audience.tag(model.tags);
             }
 
             //TAGS标签交集动作触发
             if (model.tags_and != null && model.tags_and.Length > 0)
             {
-                payload.audience = cn.jpush.api.push.mode.Audience.s_tag_and(model.tags_and);
+                payload.audience = payload.audience == null ? cn.jpush.api.push.mode.Audience.s_tag_and(model.tags_and) : payload.audience.tag_and(model.tags_and);
             }
 
             AndroidNotification adoridnotification = new AndroidNotification();

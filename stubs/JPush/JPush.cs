@@ -139,6 +139,19 @@ namespace cn.jpush.api.push.mode
         {
             return new Audience { value = new Dictionary<string, string[]> { { "tag_and", tags } } };
         }
+
+        // 在已有的目标人群上再加一个条件，各条件之间取交集
+        public Audience tag(string[] tags)
+        {
+            ((Dictionary<string, string[]>)value)["tag"] = tags;
+            return this;
+        }
+
+        public Audience tag_and(string[] tags)
+        {
+            ((Dictionary<string, string[]>)value)["tag_and"] = tags;
+            return this;
+        }
     }
 
     /// <summary>
