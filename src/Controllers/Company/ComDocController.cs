@@ -213,6 +213,11 @@ namespace TaldaFen.Controllers.Company
                     Common.ResourceHelper.Delete(files);
                     return Ok(ResponseHelper.ErrorByCodeParam(ResponseCode.CodeEnum.参数格式不正确, "文件所属单位Id"));
                 }
+                if (user.isLimit && comId != user.comId)
+                {
+                    Common.ResourceHelper.Delete(files);
+                    return Ok(ResponseHelper.NoAuthority());
+                }
                 DateTime docStartDate = new DateTime(1970, 1, 1);
                 if (dict.ContainsKey("docStartDate") && dict["docStartDate"] != null)
                 {
@@ -283,6 +288,9 @@ namespace TaldaFen.Controllers.Company
                     var info = ctx.rstb_ComDocument.Where(t => t.comDocId == docId).FirstOrDefault();
                     if (info == null)
                         return NotFound();
+                    AccountSession user = SessionHelper.GetAccountSession();
+                    if (user.isLimit && info.comId != user.comId)
+                        return Ok(ResponseHelper.NoAuthority());
 
                     ctx.rstb_ComDocument.DeleteOnSubmit(info);
 
