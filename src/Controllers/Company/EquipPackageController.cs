@@ -217,7 +217,7 @@ namespace TaldaFen.Controllers.Company
                 using (RailwayDbDataContext context = new RailwayDbDataContext())
                 {
                     //验证编号是否已经存在
-                    int count = context.rstb_EquipPackage.Where(t => t.packageNo.Equals(model.packageNo) && t.packageFlag.Equals((byte)1)).Count();
+                    int count = context.rstb_EquipPackage.Where(t => t.packageNo.Equals(model.packageNo) && t.packageFlag.Equals((byte)1) && t.comId.Equals(comId)).Count();
 
                     if (count != 0)
                     {
