@@ -390,6 +390,11 @@ namespace TaldaFen.Controllers.Company
                     }
 
                     bool autoaccepted = CacheHelper.GetAppSetting().TestPersonAutoVerify;
+                    if (!railwayDb.rsview_sysRole.Any(t => t.roleId == entity.roleId && t.RoleGroupCode.ToUpper() != "SA" &&
+                        (string.IsNullOrEmpty(session.comType) || t.RoleGroupCode == session.comType)))
+                    {
+                        return Ok(ResponseHelper.NoAuthority());
+                    }
                     //数据添加区
                     Guid id = Guid.NewGuid();
 
@@ -746,6 +751,11 @@ namespace TaldaFen.Controllers.Company
                     {
                         return Ok(ResponseHelper.ErrorByCodeParam(ResponseCode.CodeEnum.数据已存在, "登录账户"));
                     }
+                    if (!railwayDb.rsview_sysRole.Any(t => t.roleId == entity.roleId && t.RoleGroupCode.ToUpper() != "SA" &&
+                        (string.IsNullOrEmpty(session.comType) || t.RoleGroupCode == session.comType)))
+                    {
+                        return Ok(ResponseHelper.NoAuthority());
+                    }
 
                     #region 登录账户数据添加区
 
@@ -901,7 +911,11 @@ namespace TaldaFen.Controllers.Company
                     bool autoaccepted = CacheHelper.GetAppSetting().TestPersonAutoVerify;
                     //检测数据身份是否存在
                     var id = personId;
-                    var info = railwayDb.rstb_Person.Where(t => t.personId == id).FirstOrDefault();
+                    if (session.comId != Guid.Empty && entity.comId != session.comId)
+                    {
+                        return Ok(ResponseHelper.NoAuthority());
+                    }
+                    var info = railwayDb.rstb_Person.Where(t => t.personId == id && (session.comId == Guid.Empty || t.comId == session.comId)).FirstOrDefault();
                     //检测信息合法性
                     if (info == null)
                     {
@@ -1089,7 +1103,7 @@ namespace TaldaFen.Controllers.Company
                 var session = SessionHelper.GetAccountSession();
                 using (var railwayDb = new RailwayDbDataContext())
                 {
-                    var info = railwayDb.rstb_Person.Where(t => t.personId == personId).FirstOrDefault();
+                    var info = railwayDb.rstb_Person.Where(t => t.personId == personId && (session.comId == Guid.Empty || t.comId == session.comId)).FirstOrDefault();
                     //检测信息合法性
                     if (info == null)
                     {
@@ -1247,12 +1261,12 @@ namespace TaldaFen.Controllers.Company
 
                 using (var railwayDb = new RailwayDbDataContext())
                 {
-                    var person = railwayDb.rstb_Person.Where(t => t.personId == personId).FirstOrDefault();
+                    var session = SessionHelper.GetAccountSession();
+                    var person = railwayDb.rstb_Person.Where(t => t.personId == personId && (session.comId == Guid.Empty || t.comId == session.comId)).FirstOrDefault();
                     if (person == null)
                     {
                         return NotFound();
                     }
-                    var session = SessionHelper.GetAccountSession();
                     if (session.accountId == person.personId)
                     {
                         return Ok(ResponseHelper.Error(ResponseCode.CodeEnum.操作失败, "自己不能删除自己的信息"));
