@@ -108,7 +108,7 @@ namespace TaldaFen.DAL
 
         public EDDataViewModel GetEvdDataView(Guid projectId, Guid basicInfoId, bool showStamp)
         {
-            var tr = _ctx.rsview_EvdData.Where(t => t.BasicInfoId == basicInfoId).FirstOrDefault();
+            var tr = _ctx.rsview_EvdData.Where(t => t.BasicInfoId == basicInfoId && t.projectId == projectId).FirstOrDefault();
             if (tr == null)
             {
                 throw new CustomDataNullException("basicInfoId");

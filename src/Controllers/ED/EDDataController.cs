@@ -449,8 +449,13 @@ namespace TaldaFen.Controllers.ED
             {
                 throw new CustomAuthorityException(RsTag.View);
             }
-            // Logs are looked up by module code and record id only; projId serves just the
-            // permission check.
+            var dal = new EDData();
+            if (dal.GetEvdDataView(projId, basicInfoId, false) == null)
+            {
+                throw new CustomAuthorityException(RsTag.View);
+            }
+            // Logs are looked up by module code and record id only; projId serves the
+            // permission check and the project-scoped record lookup above.
             var result = OperationLogController.ModuleLogList(moduleCode, basicInfoId);
             return Ok(result);
         }
