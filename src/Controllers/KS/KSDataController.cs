@@ -364,6 +364,8 @@ namespace TaldaFen.Controllers.KS
                 throw new CustomAuthorityException(RsTag.Delete);
 
             var dal = new DAL.KSData();
+            if (dal.GetKSDataViewModel(projectId, basicInfoId, false, false) == null)
+                throw new CustomArgumentException("数据不存在");
             dal.Delete(basicInfoId);
 
             var log = new operationLog()
