@@ -216,6 +216,12 @@ namespace TaldaFen.Controllers.Project
                     return Ok(ResponseHelper.ErrorByCodeParam(ResponseCode.CodeEnum.参数格式不正确, "单位Id"));
                 }
 
+                if (user.isLimit && comId != user.comId)   //只允许上传单位内的项目文档
+                {
+                    ResourceHelper.Delete(files);
+                    return Ok(ResponseHelper.NoAuthority());
+                }
+
                 //类型名
                 var docTypeName = CacheHelper.GetAppDictValue(AppDictType.XMDocType, docTypeId.ToString()) ?? "未知";
 
