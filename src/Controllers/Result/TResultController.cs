@@ -133,6 +133,12 @@ namespace TaldaFen.Controllers.Result
         {
             try
             {
+                //模块权限
+                if (AccountHandle.ValidationModuleHandle(projectId, moduleCode, RsTag.View) == false)
+                {
+                    return Ok(ResponseHelper.NoAuthority());
+                }
+
                 using (RailwayDbDataContext dc = new RailwayDbDataContext())
                 {
                     var temp = dc.rstb_TestPlan.Where(t => t.projectId == projectId && (t.planCode == planCode || t.serialNo == planCode)).Select(t=>new { planId = t.planId, planFlag = t.planFlag }).FirstOrDefault();
