@@ -112,7 +112,7 @@ namespace TaldaFen.Controllers.Sys
                     // Only changes to configValue are logged. Changes to order and description are
                     // saved without a log entry.
                     List<opEditLog> logs = new List<opEditLog>();
-                    if (!entity.configValue.Equals(model.configValue))
+                    if (!Equals(entity.configValue, model.configValue))
                     {
                         opEditLog log = new opEditLog()
                         {
@@ -129,7 +129,7 @@ namespace TaldaFen.Controllers.Sys
                         model.configOrder = entity.configOrder;
                     }
 
-                    if (!entity.configDescription.Equals(model.configDescription))
+                    if (!Equals(entity.configDescription, model.configDescription))
                     {
                         model.configDescription = entity.configDescription;
                     }
