@@ -230,8 +230,8 @@ namespace TaldaFen.Controllers.Sys
                         fieldLogList.Add(new rstb_sysOperationLogDetails() { fieldKey = "moduleTypeName", fieldName = "分类名称", prevValue = dataModel.moduleTypeName, afterValue = entity.moduleTypeName });
                         dataModel.moduleTypeName = entity.moduleTypeName;
                     }
-                    // Only this row's path is rebuilt when the parent changes; paths already
-                    // stored on its descendants still carry the old ancestry.
+                    // When the parent changes, this row's path is rebuilt and the paths stored
+                    // on its descendants are rebased onto it.
                     if (dataModel.moduleTypeParentId != entity.moduleTypeParentId)
                     {
                         string modulePath = string.Empty;
@@ -244,7 +244,17 @@ namespace TaldaFen.Controllers.Sys
                         }
                         // The id from the route is used rather than a body value, so the path
                         // always ends with the row being edited.
+                        var oldPath = dataModel.moduleTypePath;
                         dataModel.moduleTypePath = $"{modulePath}{id}".ToUpper();
+                        if (!string.IsNullOrEmpty(oldPath))
+                        {
+                            var oldPrefix = oldPath + ",";
+                            var descendantList = rwdb.rstb_sysModuleType.Where(t => t.moduleTypePath.StartsWith(oldPrefix)).ToList();
+                            foreach (var child in descendantList)
+                            {
+                                child.moduleTypePath = dataModel.moduleTypePath + child.moduleTypePath.Substring(oldPath.Length);
+                            }
+                        }
                         // The before value is read here, ahead of the assignment below, otherwise
                         // the log would record the new parent twice.
                         fieldLogList.Add(new rstb_sysOperationLogDetails() { fieldKey = "moduleTypeParentId", fieldName = "上级分类ID", prevValue = dataModel.moduleTypeParentId.ToString(), afterValue = entity.moduleTypeParentId.ToString() });
