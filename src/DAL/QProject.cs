@@ -173,7 +173,7 @@ namespace TaldaFen.DAL
 				xmName = model.projectXMName,
 				projectCode = model.projectCode,
 				projectName = model.projectName,
-				lc = (model.projectLC / 1000f).ToString("000000.###"),
+				lc = (model.projectLC / 1000m).ToString("000000.###"),
 				lcFlag = model.projectLCFlag,
 				length = model.projectLength / 1000f,
 				address = model.projectAddress,
