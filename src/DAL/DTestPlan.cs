@@ -187,7 +187,7 @@ namespace TaldaFen.DAL
                 throw new CustomDataNullException("projectId");
             }
             // Names are merged from the per-xm table and the app dictionary. A code present in
-            // both makes Add throw.
+            // both keeps its per-xm name.
             var dictTestMode = new Dictionary<string, string>();
             var sqlTestMode = _ctx.rstb_XMBuildTestQuotaMode
                 .Where(t => t.xmId == plan.xmId && t.BuildTypeCode == buildTypeCode)
@@ -200,7 +200,7 @@ namespace TaldaFen.DAL
             var dictTestModeBuild = CacheHelper.GetAppDict(AppDictType.JZTestType);
             foreach (var key in dictTestModeBuild.Keys)
             {
-                dictTestMode.Add(key, dictTestModeBuild[key]);
+                if (!dictTestMode.ContainsKey(key)) dictTestMode.Add(key, dictTestModeBuild[key]);
             }
             var data = new DTestPlanViewModel();
             data.xmName = project.projectXMName;
@@ -303,7 +303,7 @@ namespace TaldaFen.DAL
                 if (item.comTypeCode == ComTypeTag.检测) sgCount++;
                 if (item.comTypeCode == ComTypeTag.监理) sgCount++;
             }
-            if (sgCount != 3)
+            if (sgCount != 3 || comlist.Where(t => t.comTypeCode == ComTypeTag.施工 || t.comTypeCode == ComTypeTag.检测 || t.comTypeCode == ComTypeTag.监理).Select(t => t.comTypeCode).Distinct().Count() != 3)
             {
                 throw new CustomDataNullException("请完善当前工程的参建单位(施工/监理/检测)信息");
             }
@@ -466,6 +466,10 @@ namespace TaldaFen.DAL
             plan.planFlag = (byte)nextDataState;
             if (plan.planCode != model.planCode)
             {
+                if (_ctx.rstb_TestPlan.Any(t => t.planCode == model.planCode && t.planId != planId))
+                {
+                    throw new CustomExistenceException("planCode");
+                }
                 logDetails.Add(new rstb_sysOperationLogDetails
                 {
                     fieldKey = "planCode",

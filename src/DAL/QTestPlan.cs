@@ -291,9 +291,8 @@ namespace TaldaFen.DAL
                 if (item.comTypeCode == ComTypeTag.检测) writeCom++;
                 if (item.comTypeCode == ComTypeTag.监理) writeCom++;
             }
-            // The count is of rows, not distinct types, and any total other than three rejects the
-            // insert.
-            if (writeCom != 3) { throw new CustomDataNullException("请完善当前工程的参建单位(施工/监理/检测)信息"); }
+            // Exactly one row of each of the three types is needed; any other mix rejects the insert.
+            if (writeCom != 3 || comList.Where(t => t.comTypeCode == ComTypeTag.施工 || t.comTypeCode == ComTypeTag.检测 || t.comTypeCode == ComTypeTag.监理).Select(t => t.comTypeCode).Distinct().Count() != 3) { throw new CustomDataNullException("请完善当前工程的参建单位(施工/监理/检测)信息"); }
             // 报检单数
             var planNum = _ctx.rstb_TestPlan.Where(t => t.projectId == projectId).OrderByDescending(t => t.planNum)
                 .Select(t => t.planNum).FirstOrDefault();
@@ -451,9 +450,12 @@ namespace TaldaFen.DAL
             // The returned list is the change log, and it is empty when nothing differed.
             if (planData.planCode != model.planCode)
             {
+                if (_ctx.rstb_TestPlan.Any(t => t.planCode == model.planCode && t.planId != planId))
+                {
+                    throw new CustomExistenceException("planCode");
+                }
                 logDetails.Add(new rstb_sysOperationLogDetails() { fieldKey = "planCode", fieldName = "报检单编号", prevValue = planData.planCode, afterValue = model.planCode });
-                // Unlike Insert, an edited planCode is not checked for uniqueness, and serialNo is
-                // not rebuilt.
+                // As on insert, the code must be unique; serialNo is not rebuilt.
                 planData.planCode = model.planCode;
             }
             if (planData.testWay != model.testWay)

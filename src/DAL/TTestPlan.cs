@@ -379,7 +379,7 @@ namespace TaldaFen.DAL
             }
             // The count must be exactly 3. A missing type fails, and so does a duplicate of any
             // type, even if all three types are present.
-            if (compCount != 3)
+            if (compCount != 3 || comlist.Where(t => t.comTypeCode == ComTypeTag.施工 || t.comTypeCode == ComTypeTag.检测 || t.comTypeCode == ComTypeTag.监理).Select(t => t.comTypeCode).Distinct().Count() != 3)
             {
                 throw new CustomException("请完善当前工程的参建单位(施工/监理/检测)信息");
             }
@@ -611,6 +611,10 @@ namespace TaldaFen.DAL
             //类型
             if (planObj.planCode != model.planCode)
             {
+                if (_ctx.rstb_TestPlan.Any(t => t.planCode == model.planCode && t.planId != planId))
+                {
+                    throw new CustomExistenceException("planCode");
+                }
                 // Each changed field adds a log entry with its old and new text and then
                 // overwrites the entity. Unchanged fields add nothing.
                 detailList.Add(new rstb_sysOperationLogDetails { fieldKey = "planCode", fieldName = "报检单编号", prevValue = planObj.planCode, afterValue = model.planCode });
