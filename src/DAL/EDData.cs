@@ -373,6 +373,11 @@ namespace TaldaFen.DAL
                 throw new CustomDataNullException("basicInfoId");
             }
 
+            if (user.comCode != data.ComCode)
+            {
+                throw new CustomAuthorityException("不能修改其它单位的数据");
+            }
+
             var dataFlow = _ctx.rstb_EvdFlowData.Where(t => t.BasicInfoId == basicInfoId).FirstOrDefault();
             if (dataFlow != null)
             {
