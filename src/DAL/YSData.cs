@@ -378,6 +378,17 @@ namespace TaldaFen.DAL
             {
                 throw new CustomDataNullException("basicInfoId");
             }
+            //验证编制单位
+            if (user.comCode != oldData.ComCode)
+            {
+                throw new CustomAuthorityException("不能修改其它单位的数据");
+            }
+            //判断检测数据所属项目，用户是否参建
+            var person = _ctx.rsview_XMPersonJcbProject.Where(t => t.projectCode == oldData.SerialNo.Substring(0, 11) && t.personId == user.accountId).FirstOrDefault();
+            if (person == null)
+            {
+                throw new CustomAuthorityException("不能修改未参建项目的数据");
+            }
 
             var flowInfo = _ctx.rstb_YSFlowData.Where(t => t.BasicInfoId == basicInfoId).FirstOrDefault();
             if (flowInfo!=null)
