@@ -58,7 +58,7 @@ namespace TaldaFen.Models
         /// Start is a non-nullable int, so Required never fails and a missing value binds as 0.
         /// </summary>
         [Required(ErrorMessage ="缺少参数Start")]
-        [MinLength(0,ErrorMessage = "起始显示记录数不能小于0")]
+        [Range(0, int.MaxValue, ErrorMessage = "起始显示记录数不能小于0")]
         public int Start { get; set; }
 
         /// <summary>
@@ -66,7 +66,7 @@ namespace TaldaFen.Models
         /// it.
         /// </summary>
         [Required(ErrorMessage = "缺少参数Length")]
-        [MinLength(1, ErrorMessage = "每页显示记录数不能小于1")]
+        [Range(1, int.MaxValue, ErrorMessage = "每页显示记录数不能小于1")]
         public int Length { get; set; }
 
         public DTSearch Search { get; set; }
