@@ -40,9 +40,9 @@ namespace TaldaFen.Utility
                 byte[] _byteValue = GetValue(2);
                 if (_byteValue != null)
                 {
-                    Double _latit = System.BitConverter.ToSingle(_byteValue, 0) / System.BitConverter.ToSingle(_byteValue, 4);
-                    _latit += (double)(System.BitConverter.ToSingle(_byteValue, 8) / System.BitConverter.ToSingle(_byteValue, 12) / 60);
-                    _latit += (double)(System.BitConverter.ToSingle(_byteValue, 16) / System.BitConverter.ToSingle(_byteValue, 20) / 3600);
+                    Double _latit = (double)System.BitConverter.ToUInt32(_byteValue, 0) / System.BitConverter.ToUInt32(_byteValue, 4);
+                    _latit += (double)System.BitConverter.ToUInt32(_byteValue, 8) / System.BitConverter.ToUInt32(_byteValue, 12) / 60;
+                    _latit += (double)System.BitConverter.ToUInt32(_byteValue, 16) / System.BitConverter.ToUInt32(_byteValue, 20) / 3600;
                     return _latit;
                 }
                 return 0.0;
@@ -58,9 +58,9 @@ namespace TaldaFen.Utility
                 byte[] _byteValue = GetValue(4);
                 if (_byteValue != null)
                 {
-                    Double _longit = System.BitConverter.ToSingle(_byteValue, 0) / System.BitConverter.ToSingle(_byteValue, 4);
-                    _longit += (double)(System.BitConverter.ToSingle(_byteValue, 8) / System.BitConverter.ToSingle(_byteValue, 12) / 60);
-                    _longit += (double)(System.BitConverter.ToSingle(_byteValue, 16) / System.BitConverter.ToSingle(_byteValue, 20) / 3600);
+                    Double _longit = (double)System.BitConverter.ToUInt32(_byteValue, 0) / System.BitConverter.ToUInt32(_byteValue, 4);
+                    _longit += (double)System.BitConverter.ToUInt32(_byteValue, 8) / System.BitConverter.ToUInt32(_byteValue, 12) / 60;
+                    _longit += (double)System.BitConverter.ToUInt32(_byteValue, 16) / System.BitConverter.ToUInt32(_byteValue, 20) / 3600;
                     return _longit;
                 }
                 return 0.0;
@@ -76,7 +76,7 @@ namespace TaldaFen.Utility
                 byte[] _byteValue = GetValue(6);
                 if (_byteValue != null)
                 {
-                    int _val = (int)(System.BitConverter.ToSingle(_byteValue, 0) / System.BitConverter.ToSingle(_byteValue, 4));
+                    int _val = (int)((double)System.BitConverter.ToUInt32(_byteValue, 0) / System.BitConverter.ToUInt32(_byteValue, 4));
                     return _val;
                 }
                 return 0;
