@@ -71,7 +71,7 @@ namespace TaldaFen.Filters
 
         private string FormatReturnMessage(ResponseCode.CodeEnum code, string message)
         {
-            return "{" + string.Format("\"code\":{0},\"message\":\"{1}\"", (int)code, message) + "}";
+            return "{" + string.Format("\"code\":{0},\"message\":{1}", (int)code, Newtonsoft.Json.JsonConvert.ToString(message)) + "}";
         }
     }
 }
