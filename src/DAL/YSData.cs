@@ -101,7 +101,7 @@ namespace TaldaFen.DAL
         public YSDataViewModel GetYSDataViewModel(System.Guid projectId, System.Guid basicInfoId, bool showStamp)
         {
             //试验数据
-            var testData = _ctx.rsview_YSData.Where(t=>t.BasicInfoId==basicInfoId).FirstOrDefault();
+            var testData = _ctx.rsview_YSData.Where(t=>t.BasicInfoId==basicInfoId && t.projectId==projectId).FirstOrDefault();
             if (testData==null)
             {
                 throw new CustomDataNullException("basicInfoId");

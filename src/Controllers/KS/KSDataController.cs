@@ -458,6 +458,9 @@ namespace TaldaFen.Controllers.KS
         {
             if (!AccountHandle.ValidationModuleHandle(projectId, moduleCode, RsTag.View))
                 throw new CustomAuthorityException(RsTag.View);
+            var dal = new DAL.KSData();
+            if (dal.GetKSDataViewModel(projectId, basicInfoId, false, false) == null)
+                throw new CustomAuthorityException(RsTag.View);
             var resultdto = OperationLogController.ModuleLogList(moduleCode, basicInfoId);
             return Ok(resultdto);
         }

@@ -456,6 +456,11 @@ namespace TaldaFen.Controllers.YS
             {
                 throw new CustomAuthorityException(RsTag.View);
             }
+            var dal = new YSData();
+            if (dal.GetYSDataViewModel(projId, basicInfoId, false) == null)
+            {
+                throw new CustomAuthorityException(RsTag.View);
+            }
 
             // The log list is filtered by this module code and the record id, so only this
             // module's entries for the record are returned.
