@@ -17,7 +17,8 @@ namespace TaldaFen.Tests
     public class CompanyWorld
     {
         public const string TestEquipModule = "d37b7758-1e6e-5b7b-8a2e-c61269b20892", EquipDocModule = "eb287b6c-8222-564f-9c14-b85cbe4f2b77",
-            ComDocModule = "dfbdef3c-b1b2-5736-b493-642dba21f7ad", CompanyModule = "89bf7b37-20c0-55c0-9f18-7d6652ac24e9";
+            ComDocModule = "dfbdef3c-b1b2-5736-b493-642dba21f7ad", CompanyModule = "89bf7b37-20c0-55c0-9f18-7d6652ac24e9",
+            PersonModule = "e7a534a4-5099-5086-8222-fc1457be728b", SaRole = "d6df9044-a138-5ac8-b05a-0677b2c62df5";
         public readonly string R = Unique();
         public readonly string JcCom, RoleId, Tester;
 
@@ -151,6 +152,18 @@ namespace TaldaFen.Tests
                 var second = admin.Get("api/v1/Person/1/2/ListByPage?comId=" + w.JcCom + "&realName=" + Uri.EscapeDataString(u));
                 Assert.Equal(new[] { "乙" + u + "改", "甲" + u }, page["data"].Concat(second["data"]).Select(t => (string)t["accountRealName"]).OrderBy(t => t, StringComparer.Ordinal));
                 Assert.Equal(4, Ok(admin.Get("api/v1/Person/" + bare + "/OperationLog")).Count());
+
+                // a company's account gives no system administrator role and reaches no other company's people
+                var other = admin.NewCompany("SG", "company" + u + "o");
+                var stranger = (string)Ok(admin.Post("api/v1/Person", new { realName = "丙" + u, comId = other }))["dataKey"];
+                admin.NewPerson(w.JcCom, "人" + u, "company" + u + "h", admin.NewRole("company人事" + u, JcGroup, (CompanyWorld.PersonModule, "BROWSE,VIEW,ADD,EDIT,DELETE")));
+                using (var tester = As("company" + u + "h"))
+                {
+                    Assert.Equal(-4, (int)tester.Post("api/v1/Person/PersonAccount", new { realName = "丁" + u, comId = w.JcCom, accountName = "company" + u + "s", roleId = CompanyWorld.SaRole })["code"]);
+                    Assert.Equal(-4, (int)tester.Put("api/v1/Person/" + stranger, new { realName = "丙" + u + "改", comId = other })["code"]);
+                    Assert.Equal(HttpStatusCode.NotFound, tester.Raw(HttpMethod.Delete, "api/v1/Person/" + stranger + "/Delete").StatusCode);
+                }
+                Assert.Equal("丙" + u, (string)Ok(admin.Get("api/v1/Person/" + stranger))["personBase"]["realName"]);
             }
         }
 
@@ -257,6 +270,14 @@ namespace TaldaFen.Tests
             {
                 var no = "cP" + Unique();
                 var e = new[] { 1, 2 }.Select(t => (string)Ok(site.Post("api/v1/TestEquip", new { equipTypeId = t, equipNo = no + "-" + t, equipSpec = "S", equipVerifyFlag = 0 }))["dataKey"]).ToArray();
+                using (var admin = Admin())
+                {
+                    // another company's package of the same number does not stand in the way
+                    var account = "company" + Unique() + "p";
+                    admin.NewPerson(admin.NewCompany("JC", "company" + Unique() + "q"), "他" + Unique(), account, w.RoleId);
+                    using (var other = As(account))
+                        Ok(other.Post("api/v1/EquipPackage", new { packageTypeId = 1, packageNo = no, remark = "他套" }));
+                }
                 var id = (string)Ok(site.Post("api/v1/EquipPackage", new { packageTypeId = 1, packageNo = no, remark = "套", equipIdList = new[] { e[0] } }))["dataKey"];
                 Assert.Equal(e[0], (string)Ok(site.Get("api/v1/EquipPackage/" + no + "/ByPackageNo"))["equipList"].Single()["equipId"]);
                 Assert.Contains(Ok(site.Get("api/v1/EquipPackage/1/LiteListByTypeId")), t => (string)t["value"] == id);
@@ -310,6 +331,15 @@ namespace TaldaFen.Tests
                 Assert.Equal(new[] { "营业执照", "2028-01-01", "资质", Md5(bytes) }, new[] { (string)doc["docTypeName"], (string)doc["docEndDate"], (string)doc["docRemark"], (string)doc["hash"] });
                 Assert.Equal(bytes, Download(site, $"api/v1/ComDoc/{doc["docId"]}/{doc["hash"]}"));
                 Download(site, $"api/v1/ComDoc/{doc["docId"]}/bad-hash", HttpStatusCode.BadRequest);
+                // another company's documents are neither added nor deleted by this company's account
+                using (var admin = Admin())
+                {
+                    var other = admin.NewCompany("SG", "company" + Unique() + "d");
+                    Assert.Equal(-4, (int)Json(site.Upload("api/v1/ComDoc", name, RandomBytes(100), "docTypeId", "1", "comId", other))["code"]);
+                    Ok(Json(admin.Upload("api/v1/ComDoc", "其它" + name, RandomBytes(100), "docTypeId", "1", "comId", other)));
+                    var foreign = admin.Get("api/v1/ComDoc/10/1/ListByPage?docName=" + Uri.EscapeDataString("其它" + name))["data"].Single();
+                    Assert.Equal(-4, (int)site.Delete("api/v1/ComDoc/" + foreign["docId"])["code"]);
+                }
 
                 Ok(site.Delete("api/v1/ComDoc/" + doc["docId"]));
                 Assert.Equal(0, (int)site.Get("api/v1/ComDoc/10/1/ListByPage?docName=" + Uri.EscapeDataString(name))["total"]);

@@ -125,6 +125,8 @@ namespace TaldaFen.Tests
                 Assert.Equal(2, (int)info["Result"]);
                 Assert.DoesNotContain(site.Get(prefix + w.Work + "/50/1/ListByPage?result=1")["data"], r => (string)r["BasicInfoId"] == id);
                 Assert.Equal(new[] { "编辑人工数据", "人工录入数据" }, Ok(site.Get(prefix + w.Work + "/" + id + "/OperationLog")).Select(l => (string)l["oprationContent"]));
+                using (var admin = Admin())
+                    Answer(admin.Raw(HttpMethod.Get, prefix + Guid.NewGuid() + "/" + id + "/OperationLog"), HttpStatusCode.NotFound);
 
                 Ok(site.Delete(prefix + w.Work + "/" + id));
                 Assert.DoesNotContain(site.Get(prefix + w.Work + "/50/1/ListByPage")["data"], r => (string)r["BasicInfoId"] == id);

@@ -99,6 +99,10 @@ namespace TaldaFen.Tests
                 Assert.Equal("备注乙", (string)info["planRemark"]);
                 Assert.Equal(new[] { "ADD", "EDIT" }, Steps(site, path));
                 Assert.Equal(2, site.Get(path + "/OperationLog")["data"].Count());
+                // another plan can't take that code on edit
+                var other = PlanPath(kind, NewPlan(site, kind));
+                Assert.Equal(-12, (int)site.Put(other, Body(kind, code))["code"]);
+                Ok(site.Delete(other));
 
                 Ok(site.Delete(path));
                 Answer(site.Raw(HttpMethod.Get, path), HttpStatusCode.NotFound);

@@ -180,6 +180,9 @@ namespace TaldaFen.Tests
                 var info = Ok(site.Get("api/v1/" + kind + "Project/" + id));
                 Assert.Equal(name + "改/图2", info["projectName"] + "/" + info["drawNo"]);
                 Assert.Equal(2, Ok(site.Get("api/v1/" + kind + "Project/" + id + "/OperationLog")).Count());
+                // the edit form gives the mileage to the millimetre
+                Ok(site.Put("api/v1/" + kind + "Project/" + id, m.WorkBody(kind, 12345678, name + "改")));
+                Assert.Equal("012345.678", (string)Ok(site.Get("api/v1/" + kind + "Project/" + id))["lc"]);
 
                 Ok(site.Delete("api/v1/" + kind + "Project/" + id));
                 Assert.Equal(HttpStatusCode.NotFound, site.Raw(HttpMethod.Get, "api/v1/" + kind + "Project/" + id).StatusCode);

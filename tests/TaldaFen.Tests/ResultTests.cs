@@ -176,6 +176,8 @@ namespace TaldaFen.Tests
                 Assert.Equal(new[] { "215.5", "45.5", "0.97" }, new[] { (string)row["ksReal"], (string)row["edReal"], (string)row["ysReal"] });
                 Assert.Equal("230", (string)preview["resultData"].Single(r => (string)r["mileage"] == "DK012+380左")["ksReal"]);
             }
+            using (var builder = As("res" + w.R + "SG"))
+                Assert.Equal(-4, (int)builder.Get("api/v1/TResult/" + w.Work + "/" + plan.serialNo + "/ResultByPlanCode")["code"]);
         }
 
         [Fact]

@@ -327,6 +327,9 @@ namespace TaldaFen.Tests
                     setting["configValue"] = "1";
                     Assert.Equal(0, (int)site.Put("api/v1/AppSetting", setting)["code"]);
                     Assert.Equal("1", (string)JArray.Parse(site.Http.GetStringAsync("api/v1/AppSetting").Result).First(t => (string)t["configKey"] == "TestPersonAutoVerify")["configValue"]);
+                    var bare = (JObject)setting.DeepClone();
+                    bare.Remove("configDescription");
+                    Assert.Equal(0, (int)site.Put("api/v1/AppSetting", bare)["code"]);
                     Assert.False(autoVerified("甲" + user.U));
                     Assert.Equal(0, (int)site.Put("api/v1/AppCache/Config", null)["code"]);
                     Assert.True(autoVerified("乙" + user.U));
