@@ -69,7 +69,7 @@ namespace TaldaFen.Tests
     }
 
     /// <summary>
-    /// Manual test data (JOBS.md §8: KSData, EdData, YSData) and their ledgers (§9: KSLedger, YSLedger, EDLedger).
+    /// Manual test data (KSData, EdData, YSData) and their ledgers (KSLedger, YSLedger, EDLedger).
     /// </summary>
     public class ManualDataTests : IClassFixture<ManualDataWorks>
     {

@@ -58,7 +58,7 @@ namespace TaldaFen.Tests
     }
 
     /// <summary>
-    /// Projects, sections, works, project documents, the business workspace, to-dos and the monitor (JOBS.md §4–§5).
+    /// Projects, sections, works, project documents, the business workspace, to-dos and the monitor.
     /// </summary>
     public class ProjectTests : IClassFixture<ProjectMembers>
     {

@@ -107,7 +107,7 @@ namespace TaldaFen.Tests
     }
 
     /// <summary>
-    /// Result reports (JOBS.md §7, TResultController): browse, preview from an accepted plan, create/edit, delete, the
+    /// Result reports (TResultController): browse, preview from an accepted plan, create/edit, delete, the
     /// submit → verify → approve workflow with its stamps, voiding, the allowed next actions, the logs and the PDF.
     /// </summary>
     public class ResultTests : IClassFixture<ResultWorks>

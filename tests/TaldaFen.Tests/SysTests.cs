@@ -11,7 +11,7 @@ using static TaldaFen.Tests.Site;
 namespace TaldaFen.Tests
 {
     /// <summary>
-    /// Sign-in and system administration (JOBS.md §1–§2): Portal, Profile, Initialize, modules, roles and grants,
+    /// Sign-in and system administration: Portal, Profile, Initialize, modules, roles and grants,
     /// dictionaries, settings and caches, logs, announcements, API clients.
     /// </summary>
     public class SysTests
