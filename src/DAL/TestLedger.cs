@@ -9,6 +9,9 @@ using System.Linq.Expressions;
 
 namespace TaldaFen.DAL
 {
+    /// <summary>
+    /// 试验台账数据层操作类
+    /// </summary>
     public partial class TestLedger : BaseDAL, ITestLedger
     {
         #region 获取扣树台账数据
