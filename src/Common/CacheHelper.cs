@@ -246,10 +246,10 @@ namespace TaldaFen.Common
                 List<Dictionary<string, string>> dicts = new List<Dictionary<string, string>>();
                 // This uses the same "doctype" test as LoadAppDict, so the FileExt dictionary
                 // looked up here is the one that was cached.
-                bool notice = key.ToLower().LastIndexOf("doctype")>0;//如果是文档类型；需要返回：fileExt值
+                bool isDocType = key.ToLower().LastIndexOf("doctype")>0;//如果是文档类型；需要返回：fileExt值
                 Dictionary<string, string> dictFile = CacheHelper.GetAppDict(key);
                 Dictionary<string, string> dictExt = new Dictionary<string, string>();
-                if (notice)
+                if (isDocType)
                 {
                     dictExt = CacheHelper.GetAppDict(key + "FileExt");
                 }
@@ -260,7 +260,7 @@ namespace TaldaFen.Common
                         Dictionary<string, string> d = new Dictionary<string, string>();
                         d.Add("code", t);
                         d.Add("name", dictFile[t]);
-                        if (notice)
+                        if (isDocType)
                         {
                             // The indexer throws if a document type code has no matching FileExt
                             // row, or if that dictionary is null.

@@ -41,14 +41,14 @@ namespace TaldaFen.Common
         /// <summary>
         /// 全平台全用户推送消息
         /// </summary>
-        /// <param name="alter">消息内容</param>
+        /// <param name="alert">消息内容</param>
         /// <returns></returns>
-        public static cn.jpush.api.push.MessageResult PushObject_All_All_Alert(string alter)
+        public static cn.jpush.api.push.MessageResult PushObject_All_All_Alert(string alert)
         {
             cn.jpush.api.push.mode.PushPayload payload = new cn.jpush.api.push.mode.PushPayload();
             payload.platform = cn.jpush.api.push.mode.Platform.all();
             payload.audience = cn.jpush.api.push.mode.Audience.all();
-            payload.notification = new cn.jpush.api.push.mode.Notification().setAlert(alter);
+            payload.notification = new cn.jpush.api.push.mode.Notification().setAlert(alert);
             return PushObject(payload);
         }
 
@@ -56,14 +56,14 @@ namespace TaldaFen.Common
         /// 全平台用户的别名推送消息
         /// </summary>
         /// <param name="alias">用户的别名</param>
-        /// <param name="alter">消息内容</param>
+        /// <param name="alert">消息内容</param>
         /// <returns></returns>
-        public static cn.jpush.api.push.MessageResult PushObject_All_Alia_Alert(string alias, string alter)
+        public static cn.jpush.api.push.MessageResult PushObject_All_Alia_Alert(string alias, string alert)
         {
             cn.jpush.api.push.mode.PushPayload payload = new cn.jpush.api.push.mode.PushPayload();
             payload.platform = cn.jpush.api.push.mode.Platform.all();
             payload.audience = cn.jpush.api.push.mode.Audience.s_alias(new string[] { alias });
-            payload.notification = new cn.jpush.api.push.mode.Notification().setAlert(alter);
+            payload.notification = new cn.jpush.api.push.mode.Notification().setAlert(alert);
             return PushObject(payload);
         }
 
@@ -71,14 +71,14 @@ namespace TaldaFen.Common
         /// 全平台用户的别名集合推送消息
         /// </summary>
         /// <param name="alias">用户的别名集合</param>
-        /// <param name="alter">消息内容</param>
+        /// <param name="alert">消息内容</param>
         /// <returns></returns>
-        public static cn.jpush.api.push.MessageResult PushObject_All_Alias_Alert(string[] alias, string alter)
+        public static cn.jpush.api.push.MessageResult PushObject_All_Alias_Alert(string[] alias, string alert)
         {
             cn.jpush.api.push.mode.PushPayload payload = new cn.jpush.api.push.mode.PushPayload();
             payload.platform = cn.jpush.api.push.mode.Platform.all();
             payload.audience = cn.jpush.api.push.mode.Audience.s_alias(alias);
-            payload.notification = new cn.jpush.api.push.mode.Notification().setAlert(alter);
+            payload.notification = new cn.jpush.api.push.mode.Notification().setAlert(alert);
             return PushObject(payload);
         }
 
@@ -86,14 +86,14 @@ namespace TaldaFen.Common
         /// 全平台针对标签的动作
         /// </summary>
         /// <param name="tags">标签</param>
-        /// <param name="alter">消息内容</param>
+        /// <param name="alert">消息内容</param>
         /// <returns></returns>
-        public static cn.jpush.api.push.MessageResult PushObject_All_Tag_Alert(string[] tags, string alter)
+        public static cn.jpush.api.push.MessageResult PushObject_All_Tag_Alert(string[] tags, string alert)
         {
             cn.jpush.api.push.mode.PushPayload payload = new cn.jpush.api.push.mode.PushPayload();
             payload.platform = cn.jpush.api.push.mode.Platform.all();
             payload.audience = cn.jpush.api.push.mode.Audience.s_tag(tags);//标签
-            payload.notification = new cn.jpush.api.push.mode.Notification().setAlert(alter);
+            payload.notification = new cn.jpush.api.push.mode.Notification().setAlert(alert);
             return PushObject(payload);
         }
 
@@ -101,14 +101,14 @@ namespace TaldaFen.Common
         /// 全平台针对标签的交集动作
         /// </summary>
         /// <param name="tags">标签交集</param>
-        /// <param name="alter">消息内容</param>
+        /// <param name="alert">消息内容</param>
         /// <returns></returns>
-        public static cn.jpush.api.push.MessageResult PushObject_All_TagAnd_Alert(string[] tags, string alter)
+        public static cn.jpush.api.push.MessageResult PushObject_All_TagAnd_Alert(string[] tags, string alert)
         {
             cn.jpush.api.push.mode.PushPayload payload = new cn.jpush.api.push.mode.PushPayload();
             payload.platform = cn.jpush.api.push.mode.Platform.all();
             payload.audience = cn.jpush.api.push.mode.Audience.s_tag_and(tags);//交集! && 表示AND交集操作
-            payload.notification = new cn.jpush.api.push.mode.Notification().setAlert(alter);
+            payload.notification = new cn.jpush.api.push.mode.Notification().setAlert(alert);
             return PushObject(payload);
         }
 

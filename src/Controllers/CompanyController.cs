@@ -111,8 +111,8 @@ namespace TaldaFen.Controllers
 
                     List<CompanyQueryViewModel> data = querys.Skip(param.pageSize * (param.pageIndex - 1)).Take(param.pageSize).ToList();
                     queryHttpParam = $"/api/v1/Company/{{0}}/{{1}}/ListByPage{queryHttpParam}";
-                    var listlist = new returnOkListModel<List<CompanyQueryViewModel>>(querys.Count(), param.pageSize, param.pageIndex, queryHttpParam, data);
-                    return Ok(ResponseHelper<List<CompanyQueryViewModel>>.OkListData(listlist));
+                    var pageData = new returnOkListModel<List<CompanyQueryViewModel>>(querys.Count(), param.pageSize, param.pageIndex, queryHttpParam, data);
+                    return Ok(ResponseHelper<List<CompanyQueryViewModel>>.OkListData(pageData));
                 }
             }
             catch (Exception ex)

@@ -22,10 +22,10 @@ namespace TaldaFen.Filters
                 return;
             // The token is the Authorization header parameter, the part after the scheme; in
             // "Bearer abc" it is "abc".
-            var cookies = actionContext.Request.Headers.Authorization;
-            if (cookies != null && cookies.Parameter != null)
+            var authorization = actionContext.Request.Headers.Authorization;
+            if (authorization != null && authorization.Parameter != null)
             {
-                var token = cookies.Parameter;
+                var token = authorization.Parameter;
                 if (Common.AuthorizeHelper.ValidateTicket(token))
                     base.IsAuthorized(actionContext);
                 else

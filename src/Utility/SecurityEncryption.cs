@@ -304,22 +304,22 @@ namespace TaldaFen.Utility
         /// <summary>
         /// AES解密
         /// </summary>
-        /// <param name="showText">密文</param>
+        /// <param name="cipherText">密文</param>
         /// <returns>明文</returns>
-        public static string AESDecrypt(string showText)
+        public static string AESDecrypt(string cipherText)
         {
-            return AESDecrypt(showText, AES_KEY);
+            return AESDecrypt(cipherText, AES_KEY);
         }
 
         /// <summary>
         /// AES解密
         /// </summary>
-        /// <param name="showText">密文</param>
+        /// <param name="cipherText">密文</param>
         /// <param name="key">密钥</param>
         /// <returns>明文</returns>
-        public static string AESDecrypt(string showText, string key)
+        public static string AESDecrypt(string cipherText, string key)
         {
-            byte[] cipherBytes = Convert.FromBase64String(showText);
+            byte[] cipherBytes = Convert.FromBase64String(cipherText);
             SymmetricAlgorithm aes = Rijndael.Create();
             aes.Key = GetAESKey(key);
             aes.IV = AES_IV;

@@ -152,67 +152,67 @@ namespace TaldaFen.Controllers.Company
                 string comTypeCode = string.IsNullOrEmpty(user.comType) ? ComTypeTag.检测 : user.comType;
                 using (RailwayDbDataContext db = new RailwayDbDataContext())
                 {
-                    IQueryable<ValueNameViewModel> value001;
+                    IQueryable<ValueNameViewModel> personOptions;
                     switch (comTypeCode.ToUpper())
                     {
                         case "SG":
-                            value001 = db.rsview_XMPersonSgbProject.Where(t => t.projectId == projectId).Select(t => new ValueNameViewModel()
+                            personOptions = db.rsview_XMPersonSgbProject.Where(t => t.projectId == projectId).Select(t => new ValueNameViewModel()
                             {
                                 value = t.personId.ToString(),
                                 name = t.realName
                             });
                             break;
                         case "SJ":
-                            value001 = db.rsview_XMPersonSjbProject.Where(t => t.projectId == projectId).Select(t => new ValueNameViewModel()
+                            personOptions = db.rsview_XMPersonSjbProject.Where(t => t.projectId == projectId).Select(t => new ValueNameViewModel()
                             {
                                 value = t.personId.ToString(),
                                 name = t.realName
                             });
                             break;
                         case "JS":
-                            value001 = db.rsview_XMPersonJsbProject.Where(t => t.projectId == projectId).Select(t => new ValueNameViewModel()
+                            personOptions = db.rsview_XMPersonJsbProject.Where(t => t.projectId == projectId).Select(t => new ValueNameViewModel()
                             {
                                 value = t.personId.ToString(),
                                 name = t.realName
                             });
                             break;
                         case "JC":
-                            value001 = db.rsview_XMPersonJcbProject.Where(t => t.projectId == projectId).Select(t => new ValueNameViewModel()
+                            personOptions = db.rsview_XMPersonJcbProject.Where(t => t.projectId == projectId).Select(t => new ValueNameViewModel()
                             {
                                 value = t.personId.ToString(),
                                 name = t.realName
                             });
                             break;
                         case "JD":
-                            value001 = db.rsview_XMPersonJdbProject.Where(t => t.projectId == projectId).Select(t => new ValueNameViewModel()
+                            personOptions = db.rsview_XMPersonJdbProject.Where(t => t.projectId == projectId).Select(t => new ValueNameViewModel()
                             {
                                 value = t.personId.ToString(),
                                 name = t.realName
                             });
                             break;
                         case "JL":
-                            value001 = db.rsview_XMPersonJlbProject.Where(t => t.projectId == projectId).Select(t => new ValueNameViewModel()
+                            personOptions = db.rsview_XMPersonJlbProject.Where(t => t.projectId == projectId).Select(t => new ValueNameViewModel()
                             {
                                 value = t.personId.ToString(),
                                 name = t.realName
                             });
                             break;
                         case "ZX":
-                            value001 = db.rsview_XMPersonZxbProject.Where(t => t.projectId == projectId).Select(t => new ValueNameViewModel()
+                            personOptions = db.rsview_XMPersonZxbProject.Where(t => t.projectId == projectId).Select(t => new ValueNameViewModel()
                             {
                                 value = t.personId.ToString(),
                                 name = t.realName
                             });
                             break;
                         default:
-                            value001 = db.rsview_XMPersonSgbProject.Where(t => false).Select(t => new ValueNameViewModel()
+                            personOptions = db.rsview_XMPersonSgbProject.Where(t => false).Select(t => new ValueNameViewModel()
                             {
                                 value = t.personId.ToString(),
                                 name = t.realName
                             });
                             break;
                     }
-                    var entitys = value001.OrderBy(v => v.name).ToList();
+                    var entitys = personOptions.OrderBy(v => v.name).ToList();
                     return Ok(ResponseHelper<List<ValueNameViewModel>>.OkData(entitys));
                 }
             }

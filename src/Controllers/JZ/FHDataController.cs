@@ -72,31 +72,31 @@ namespace TaldaFen.Controllers.JZ
                 throw new CustomAuthorityException(RsTag.Browse);
             }
 
-            var mothodArgs = string.Empty;
+            var queryString = string.Empty;
             if (!String.IsNullOrWhiteSpace(param.machineId))
             {
-                mothodArgs += string.Format("{0}machineId={1}", mothodArgs.Length > 0 ? "&" : "?", param.machineId);
+                queryString += string.Format("{0}machineId={1}", queryString.Length > 0 ? "&" : "?", param.machineId);
             }
 
             if (param.result != null)
             {
-                mothodArgs += string.Format("{0}result={1}", mothodArgs.Length > 0 ? "&" : "?", param.result ?? 0);
+                queryString += string.Format("{0}result={1}", queryString.Length > 0 ? "&" : "?", param.result ?? 0);
             }
 
             if (param.isValid != null)
             {
-                mothodArgs += string.Format("{0}isValid={1}", mothodArgs.Length > 0 ? "&" : "?", param.isValid ?? 1);
+                queryString += string.Format("{0}isValid={1}", queryString.Length > 0 ? "&" : "?", param.isValid ?? 1);
             }
             if (param.flowFlag > 0)
             {
-                mothodArgs += string.Format("{0}flowFlag={1}", mothodArgs.Length > 0 ? "&" : "?", param.flowFlag);
+                queryString += string.Format("{0}flowFlag={1}", queryString.Length > 0 ? "&" : "?", param.flowFlag);
             }
 
             var rowCount = 0; //符合条件的记录总数
-            JYData callg = new JYData();
-            List<FHDataQueryViewModel> list = callg.FHListByPage(param, out rowCount);
+            JYData bllData = new JYData();
+            List<FHDataQueryViewModel> list = bllData.FHListByPage(param, out rowCount);
             String modelUrl = string.Format("/api/v1/FHData/{0}/", param.projectId);
-            modelUrl += "{0}/{1}/ListByPage" + mothodArgs;
+            modelUrl += "{0}/{1}/ListByPage" + queryString;
 
             returnOkListModel<List<FHDataQueryViewModel>> result = new returnOkListModel<List<FHDataQueryViewModel>>(rowCount, param.pageSize, param.pageIndex, modelUrl, list);
             return Ok(ResponseHelper<List<FHDataQueryViewModel>>.OkListData(result));
@@ -800,11 +800,11 @@ namespace TaldaFen.Controllers.JZ
             if (model.imageHeight > 10 && model.imageHeight < 5000)
                 jyDoc.ImageHeight = model.imageHeight ?? 640;
 
-            var qsImage = jyDoc.MakeSlgtImage();
+            var slgtImage = jyDoc.MakeSlgtImage();
 
             var name = string.Format("{0}.png", "slgt");
             //返回图像内容
-            var result = ResourceHelper.Download(name, qsImage);
+            var result = ResourceHelper.Download(name, slgtImage);
             return result;
         } // ResultSlgtImage()
 

@@ -60,9 +60,9 @@ namespace TaldaFen.Controllers.JZ
             {
                 throw new CustomAuthorityException(RsTag.Browse);
             }
-            var logic = new TestLedger();
-            var logs = logic.QJZLedger(projectId);
-            return Ok(ResponseHelper<List<QJZLedger>>.OkData(logs));
+            var dal = new TestLedger();
+            var result = dal.QJZLedger(projectId);
+            return Ok(ResponseHelper<List<QJZLedger>>.OkData(result));
         }
 
         #endregion

@@ -175,8 +175,8 @@ namespace TaldaFen.Controllers.Project
             // End mileage must be greater than start mileage. Equal values are rejected too: lc
             // 100 and endlc 100 give 0, which fails. This check runs before the rights check, so
             // bad input fails even for users without Add rights.
-            int setup = (model.endlc - model.lc);
-            if (setup <= 0)
+            int mileageLength = (model.endlc - model.lc);
+            if (mileageLength <= 0)
             {
                 throw new CustomArgumentException("截止里程不能比起始里程数小");
             }
@@ -229,8 +229,8 @@ namespace TaldaFen.Controllers.Project
             }
             // The same rule as on insert: end mileage must be strictly greater than start mileage,
             // checked before the rights check.
-            int setup = (model.endlc - model.lc);
-            if (setup <= 0)
+            int mileageLength = (model.endlc - model.lc);
+            if (mileageLength <= 0)
             {
                 throw new CustomArgumentException("截止里程不能比起始里程数小");
             }

@@ -31,10 +31,10 @@ namespace TaldaFen.Controllers.Project
         /// <returns></returns>
         private List<rstb_BDProject> formatBDModel(Guid xmId, string typecode, string typename, string realname, List<string> codelist)
         {
-            List<rstb_BDProject> faciList2 = new List<rstb_BDProject>();
+            List<rstb_BDProject> newBdList = new List<rstb_BDProject>();
             foreach (string item in codelist)
             {
-                faciList2.Add(new rstb_BDProject
+                newBdList.Add(new rstb_BDProject
                 {
                     bdId = Guid.NewGuid(),
                     xmId = xmId,
@@ -49,7 +49,7 @@ namespace TaldaFen.Controllers.Project
                     createTime = DateTime.Now
                 });
             }
-            return faciList2;
+            return newBdList;
         }
         /// <summary>
         /// 格式化检测标

@@ -41,10 +41,10 @@ namespace TaldaFen.Controllers.SC
         /// </summary>
         /// <returns></returns>
         [HttpGet, Route("{projectId}/QList"), ResponseType(typeof(returnOkModel<List<QWZXLedger>>))]
-        public IHttpActionResult DList([FromUri] Guid projectId)
+        public IHttpActionResult QList([FromUri] Guid projectId)
         {
-            bool isExists = AccountHandle.ValidationModuleHandle(projectId, moduleCode, RsTag.Browse);
-            if (!isExists)
+            bool hasAuthority = AccountHandle.ValidationModuleHandle(projectId, moduleCode, RsTag.Browse);
+            if (!hasAuthority)
             {
                 throw new CustomAuthorityException(RsTag.Browse);
             }

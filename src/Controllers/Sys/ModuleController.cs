@@ -118,14 +118,14 @@ namespace TaldaFen.Controllers.Sys
                     }).ToList();
                     // Module nodes have isParent false, and their pId is the type id, which places
                     // each module under its type.
-                    List<zTreeViewModel> gg = db.rstb_sysModule.OrderBy(t => t.moduleTypeId).ThenBy(t => t.moduleOrder).Select(t => new zTreeViewModel
+                    List<zTreeViewModel> moduleNodes = db.rstb_sysModule.OrderBy(t => t.moduleTypeId).ThenBy(t => t.moduleOrder).Select(t => new zTreeViewModel
                     {
                         id = t.moduleId.ToString(),
                         pId = t.moduleTypeId.ToString(),
                         name = t.moduleName,
                         isParent = false
                     }).ToList();
-                    nodes.AddRange(gg);
+                    nodes.AddRange(moduleNodes);
                     return Ok(ResponseHelper<List<zTreeViewModel>>.OkData(nodes));
                 }
             }
