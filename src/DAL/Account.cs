@@ -400,8 +400,8 @@ namespace TaldaFen.DAL
                 throw new CustomDataNullException("personId");
             }
             List<rstb_sysOperationLogDetails> logDetails = new List<rstb_sysOperationLogDetails>();
-            var newBirday = !string.IsNullOrWhiteSpace(entity.personBirthDay) ? DateTime.Parse(entity.personBirthDay) : (DateTime?)null;
-            if (p.birthDay != newBirday)
+            var newBirthDay = !string.IsNullOrWhiteSpace(entity.personBirthDay) ? DateTime.Parse(entity.personBirthDay) : (DateTime?)null;
+            if (p.birthDay != newBirthDay)
             {
                 logDetails.Add(new rstb_sysOperationLogDetails
                 {
@@ -410,7 +410,7 @@ namespace TaldaFen.DAL
                     prevValue = p.birthDay == null ? "" : (p.birthDay ?? DateTime.Parse("1970-1-1")).ToString("yyyy-MM-dd"),
                     afterValue = entity.personBirthDay
                 });
-                p.birthDay = newBirday;
+                p.birthDay = newBirthDay;
             }
             if (p.cardNo != entity.cardNo)
             {

@@ -95,10 +95,10 @@ namespace TaldaFen.DAL
 			// The session user decides which sections are listed; this method depends on a live
 			// session.
 			AccountSession user = SessionHelper.GetAccountSession();
-            List<MenuViewModel> t1 = new List<MenuViewModel>();
-			List<MenuViewModel> t2 = new List<MenuViewModel>();
+            List<MenuViewModel> projects = new List<MenuViewModel>();
+			List<MenuViewModel> sections = new List<MenuViewModel>();
 			//项目
-			t1 = _ctx.rstb_XMProject.Select(t => new MenuViewModel
+			projects = _ctx.rstb_XMProject.Select(t => new MenuViewModel
 			{
 				type = typeId,
 				code = t.projectXMId.ToString(),
@@ -109,7 +109,7 @@ namespace TaldaFen.DAL
 			{
 				// Unrestricted users, and users with no company, see every section whose type is
 				// ComTypeTag.检测, ordered by section code.
-				t2 = _ctx.rstb_BDProject.Where(t => t.bdTypeCode == ComTypeTag.检测).OrderBy(t => t.bdCode).Select(t => new MenuViewModel
+				sections = _ctx.rstb_BDProject.Where(t => t.bdTypeCode == ComTypeTag.检测).OrderBy(t => t.bdCode).Select(t => new MenuViewModel
 				{
 					type = t.xmId.ToString(),
 					code = t.bdId.ToString(),
@@ -124,7 +124,7 @@ namespace TaldaFen.DAL
 				// Within a company, a master sees all of the company's sections, and any other
 				// person sees only the sections assigned to them.
 				if(user.isMaster){
-					t2 = _ctx.rsview_XMComBD.Where(t => t.comId == user.comId).OrderBy(t => t.bdCode).Select(t => new MenuViewModel
+					sections = _ctx.rsview_XMComBD.Where(t => t.comId == user.comId).OrderBy(t => t.bdCode).Select(t => new MenuViewModel
                     {
 						type = t.xmId.ToString(),
 						code = t.bdId.ToString(),
@@ -135,7 +135,7 @@ namespace TaldaFen.DAL
 				}
                 else
 				{
-					t2 = _ctx.rsview_XMPersonBD.Where(t => t.comId == user.comId && t.personId == user.accountId).OrderBy(t => t.bdCode).Select(t => new MenuViewModel
+					sections = _ctx.rsview_XMPersonBD.Where(t => t.comId == user.comId && t.personId == user.accountId).OrderBy(t => t.bdCode).Select(t => new MenuViewModel
 					{
 						type = t.xmId.ToString(),
 						code = t.bdId.ToString(),
@@ -147,7 +147,7 @@ namespace TaldaFen.DAL
 			}
 			// Each section already carries the Business module url, so every section leaf links to
 			// the same page.
-			return GetModule(t1, t2, typeId);
+			return GetModule(projects, sections, typeId);
 		}
 		/// <summary>
 		/// Builds the menu for one project within xmId. It returns an empty list when the project
@@ -169,13 +169,13 @@ namespace TaldaFen.DAL
 				return new List<MenuViewModel>();
             AccountSession user = SessionHelper.GetAccountSession();
 
-            List<MenuViewModel> t1 = new List<MenuViewModel>();
-			List<MenuViewModel> t2 = new List<MenuViewModel>();
+            List<MenuViewModel> moduleTypes = new List<MenuViewModel>();
+			List<MenuViewModel> modules = new List<MenuViewModel>();
 			// Fixed id of the root module type. Only types directly under it are loaded, so the
 			// menu is two type levels deep at most: the root and its children.
 			Guid moduleTypeParentId = new Guid("11111111-1111-1111-1111-111111111111");
 			//获取类型
-			t1 = _ctx.rstb_sysModuleType.Where(t => t.moduleTypeParentId == moduleTypeParentId).OrderBy(t => t.moduleTypeParentId).ThenBy(t => t.moduleTypeOrder).Select(t => new MenuViewModel
+			moduleTypes = _ctx.rstb_sysModuleType.Where(t => t.moduleTypeParentId == moduleTypeParentId).OrderBy(t => t.moduleTypeParentId).ThenBy(t => t.moduleTypeOrder).Select(t => new MenuViewModel
             {
                 type = t.moduleTypeParentId.ToString(),
                 code = t.moduleTypeId.ToString(),
@@ -190,7 +190,7 @@ namespace TaldaFen.DAL
 				// modes, or when its code is the method's Plan, Result or PlanLedger page. For
 				// example, with a method code of "X", "XPlan" is kept. Unrestricted users get
 				// every enabled menu module that passes this filter.
-				t2 = _ctx.rstb_sysModule.Where(t => t.isMenu == 1 && t.isEnable == 1 && (testMode.Contains(t.moduleCode.Substring(0, 2)) || t.moduleCode == $"{buildTypeCode}Plan" || t.moduleCode == $"{buildTypeCode}Result" || t.moduleCode == $"{buildTypeCode}PlanLedger")).OrderBy(t => t.moduleTypeId).ThenBy(t => t.moduleOrder).Select(t => new MenuViewModel
+				modules = _ctx.rstb_sysModule.Where(t => t.isMenu == 1 && t.isEnable == 1 && (testMode.Contains(t.moduleCode.Substring(0, 2)) || t.moduleCode == $"{buildTypeCode}Plan" || t.moduleCode == $"{buildTypeCode}Result" || t.moduleCode == $"{buildTypeCode}PlanLedger")).OrderBy(t => t.moduleTypeId).ThenBy(t => t.moduleOrder).Select(t => new MenuViewModel
                 {
                     type = t.moduleTypeId.ToString(),
                     code = t.moduleCode,
@@ -240,7 +240,7 @@ namespace TaldaFen.DAL
 				
                 // Applies the same module-code filter as above, but limited to the menus granted
                 // to the resolved role.
-                t2 = _ctx.rsview_sysRoleMenu.Where(t => t.roleId == roleId && (testMode.Contains(t.moduleCode.Substring(0, 2)) || t.moduleCode == $"{buildTypeCode}Plan" || t.moduleCode == $"{buildTypeCode}Result" || t.moduleCode == $"{buildTypeCode}PlanLedger")).OrderBy(t => t.moduleTypeId).ThenBy(t => t.moduleOrder).Select(t => new MenuViewModel
+                modules = _ctx.rsview_sysRoleMenu.Where(t => t.roleId == roleId && (testMode.Contains(t.moduleCode.Substring(0, 2)) || t.moduleCode == $"{buildTypeCode}Plan" || t.moduleCode == $"{buildTypeCode}Result" || t.moduleCode == $"{buildTypeCode}PlanLedger")).OrderBy(t => t.moduleTypeId).ThenBy(t => t.moduleOrder).Select(t => new MenuViewModel
                 {
                     type = t.moduleTypeId.ToString(),
                     code = t.moduleCode,
@@ -249,9 +249,9 @@ namespace TaldaFen.DAL
                 }).ToList();
             }
 
-            // The root id string must match the type value that was set on t1 items, or GetModule
+            // The root id string must match the type value that was set on moduleTypes items, or GetModule
             // finds no top-level types.
-            return GetModule(t1, t2, moduleTypeParentId.ToString());
+            return GetModule(moduleTypes, modules, moduleTypeParentId.ToString());
         }
         #region 查询
         /// <summary>

@@ -539,17 +539,17 @@ namespace TaldaFen.DAL
             }
             // Length is recomputed from the new mileages, so a change to either end can add a
             // length entry as well.
-            int ll = model.endlc - model.lc;
-            if (prj.projectLength != ll)
+            int projectLength = model.endlc - model.lc;
+            if (prj.projectLength != projectLength)
             {
                 changelog.Add(new rstb_sysOperationLogDetails
                 {
                     fieldKey = "projectLength",
                     fieldName = "工程长度(mm)",
                     prevValue = prj.projectLength.ToString(),
-                    afterValue = ll.ToString()
+                    afterValue = projectLength.ToString()
                 });
-                prj.projectLength = ll;
+                prj.projectLength = projectLength;
             }
 
             if (prj.projectDrawNo != model.drawNo)
@@ -769,8 +769,8 @@ namespace TaldaFen.DAL
             // The new value is turned into stored thousandths before comparing, so a value that
             // rounds to the stored integer does not count as a change. The log shows both values
             // in the original units.
-            int zxeit = (int)(model.zxExt * 1000);
-            if (prjDetails.zxExt != zxeit)
+            int zxExt = (int)(model.zxExt * 1000);
+            if (prjDetails.zxExt != zxExt)
             {
                 changelog.Add(new rstb_sysOperationLogDetails
                 {
@@ -779,7 +779,7 @@ namespace TaldaFen.DAL
                     prevValue = (prjDetails.zxExt / 1000f).ToString(),
                     afterValue = model.zxExt.ToString()
                 });
-                prjDetails.zxExt = zxeit;
+                prjDetails.zxExt = zxExt;
             }
             // Every change above is sent in one submit. The change list is returned for the caller
             // to save and is not written by this method.

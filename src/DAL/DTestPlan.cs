@@ -294,16 +294,16 @@ namespace TaldaFen.DAL
             {
                 throw new CustomDataNullException("projectId");
             }
-            int sgCount = 0;
+            int compCount = 0;
             // Counts rows of the three required unit types. Exactly three are needed, so a project
             // with a unit type missing or repeated is rejected.
             foreach (var item in comlist)
             {
-                if (item.comTypeCode == ComTypeTag.施工) sgCount++;
-                if (item.comTypeCode == ComTypeTag.检测) sgCount++;
-                if (item.comTypeCode == ComTypeTag.监理) sgCount++;
+                if (item.comTypeCode == ComTypeTag.施工) compCount++;
+                if (item.comTypeCode == ComTypeTag.检测) compCount++;
+                if (item.comTypeCode == ComTypeTag.监理) compCount++;
             }
-            if (sgCount != 3 || comlist.Where(t => t.comTypeCode == ComTypeTag.施工 || t.comTypeCode == ComTypeTag.检测 || t.comTypeCode == ComTypeTag.监理).Select(t => t.comTypeCode).Distinct().Count() != 3)
+            if (compCount != 3 || comlist.Where(t => t.comTypeCode == ComTypeTag.施工 || t.comTypeCode == ComTypeTag.检测 || t.comTypeCode == ComTypeTag.监理).Select(t => t.comTypeCode).Distinct().Count() != 3)
             {
                 throw new CustomDataNullException("请完善当前工程的参建单位(施工/监理/检测)信息");
             }

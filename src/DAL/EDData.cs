@@ -120,16 +120,16 @@ namespace TaldaFen.DAL
                 plan = new rsview_TTestPlan();
             }
 
-            var pnr = _ctx.rsview_XMProjectCom.Where(t => t.projectId == projectId && t.comTypeCode == ComTypeTag.施工).FirstOrDefault();
+            var sgProjectCom = _ctx.rsview_XMProjectCom.Where(t => t.projectId == projectId && t.comTypeCode == ComTypeTag.施工).FirstOrDefault();
             var xmName = _ctx.rstb_XMProject.Where(t => t.projectXMId == plan.xmId).Select(t => t.projectXMName).FirstOrDefault();
 
             var result = new EDDataViewModel
             {
                 xmName = xmName ?? "",
 
-                ProjectName = pnr == null ? "" : pnr.projectName,
-                sgXmComId = pnr == null ? Guid.Empty : pnr.xmComId,
-                sgXmComName = pnr == null ? "" : pnr.comXMName,
+                ProjectName = sgProjectCom == null ? "" : sgProjectCom.projectName,
+                sgXmComId = sgProjectCom == null ? Guid.Empty : sgProjectCom.xmComId,
+                sgXmComName = sgProjectCom == null ? "" : sgProjectCom.comXMName,
 
                 MachineId = tr.MachineId,
                 SerialNo = tr.SerialNo,
@@ -311,7 +311,7 @@ namespace TaldaFen.DAL
 
             Guid id = Guid.NewGuid();
 
-            var modelWithNG = new rstb_EvdData()
+            var newData = new rstb_EvdData()
             {
                 BasicInfoId = id,
                 SerialNo = plan.serialNo + TestModeCodeTag.ED,
@@ -341,7 +341,7 @@ namespace TaldaFen.DAL
                 CreateTime = DateTime.Now,
                 Bearing = model.Bearing.ToString(),
             };
-            _ctx.rstb_EvdData.InsertOnSubmit(modelWithNG);
+            _ctx.rstb_EvdData.InsertOnSubmit(newData);
 
             var dataFlow = new rstb_EvdFlowData()
             {
@@ -481,17 +481,17 @@ namespace TaldaFen.DAL
                 data.PointMileageFlag = model.PointMileageFlag;
             }
 
-            var _m = (int)(model.PointMileageNum * 1000);
-            if (data.PointMileage != _m)
+            var pointMileage = (int)(model.PointMileageNum * 1000);
+            if (data.PointMileage != pointMileage)
             {
                 list.Add(new rstb_sysOperationLogDetails
                 {
                     fieldKey = "PointMileage",
                     fieldName = "里程",
                     prevValue = data.PointMileage.ToString(),
-                    afterValue = _m.ToString()
+                    afterValue = pointMileage.ToString()
                 });
-                data.PointMileage = _m;
+                data.PointMileage = pointMileage;
             }
 
             if (data.Direction != model.Direction)
@@ -568,30 +568,30 @@ namespace TaldaFen.DAL
                 data.TestWay = model.TestWay;
             }
 
-            var _ed = (int)(model.EvdDesign * 1000);
-            if (data.EvdDesign != _ed)
+            var evdDesign = (int)(model.EvdDesign * 1000);
+            if (data.EvdDesign != evdDesign)
             {
                 list.Add(new rstb_sysOperationLogDetails
                 {
                     fieldKey = "EvdDesign",
                     fieldName = "设计值",
                     prevValue = data.EvdDesign.ToString(),
-                    afterValue = _ed.ToString()
+                    afterValue = evdDesign.ToString()
                 });
-                data.EvdDesign = _ed;
+                data.EvdDesign = evdDesign;
             }
 
-            var _er = (int)(model.EvdReal * 1000);
-            if (data.EvdReal != _er)
+            var evdReal = (int)(model.EvdReal * 1000);
+            if (data.EvdReal != evdReal)
             {
                 list.Add(new rstb_sysOperationLogDetails
                 {
                     fieldKey = "EvdReal",
                     fieldName = "实际值",
                     prevValue = data.EvdReal.ToString(),
-                    afterValue = _er.ToString()
+                    afterValue = evdReal.ToString()
                 });
-                data.EvdReal = _er;
+                data.EvdReal = evdReal;
             }
 
             if (data.Result != model.Result)
@@ -688,9 +688,9 @@ namespace TaldaFen.DAL
                 _ctx.rstb_EvdFlowData.DeleteOnSubmit(dataFlow);
             }
 
-            var xmVer = _ctx.rsview_XMPersonJcbProject.Where(t => t.projectCode == data.SerialNo.Substring(0, 11)
+            var person = _ctx.rsview_XMPersonJcbProject.Where(t => t.projectCode == data.SerialNo.Substring(0, 11)
                                                             && t.personId == user.accountId).FirstOrDefault();
-            if (xmVer == null)
+            if (person == null)
             {
                 throw new CustomAuthorityException("不能删除未参建项目的数据");
             }

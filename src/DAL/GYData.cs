@@ -298,10 +298,9 @@ namespace TaldaFen.DAL
             }
 
             var query = _ctx.rstb_DcFlowData.Where(t => t.BaseInfoId == baseInfoId);
-            var qurey1 = _dtx.Gy_Result.Where(t => t.BasicInfoId == model.BasicInfoId);
 
             var dcFlowData = query.FirstOrDefault();
-            var dc1FlowData=qurey1.FirstOrDefault();
+            var gyResult = _dtx.Gy_Result.Where(t => t.BasicInfoId == model.BasicInfoId).FirstOrDefault();
             var moreModel = new GYTestDataReViewAndDataFlagMoreViewModel();
             moreModel.isValid = model.IsValid;
 
@@ -312,13 +311,13 @@ namespace TaldaFen.DAL
                 moreModel.reviewTime = dcFlowData.reviewTime;
                 moreModel.reviewName = dcFlowData.reviewName;
             }
-            if (dc1FlowData != null)
+            if (gyResult != null)
             {
-                moreModel.pileGrade = dc1FlowData.PileGrade;
-                moreModel.realValue = dc1FlowData.RealValue;
-                moreModel.result = dc1FlowData.Result;
-                moreModel.AnalysisName = dc1FlowData.CreateName;
-                moreModel.AnalysisTime = dc1FlowData.CreateTime;
+                moreModel.pileGrade = gyResult.PileGrade;
+                moreModel.realValue = gyResult.RealValue;
+                moreModel.result = gyResult.Result;
+                moreModel.AnalysisName = gyResult.CreateName;
+                moreModel.AnalysisTime = gyResult.CreateTime;
             }
             return moreModel;
 

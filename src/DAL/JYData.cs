@@ -465,63 +465,63 @@ namespace TaldaFen.DAL
             }
 
 
-            var d = _ctx.rstb_JyFlowData.Where(t => t.BaseInfoId == baseInfoId).FirstOrDefault();
+            var flowData = _ctx.rstb_JyFlowData.Where(t => t.BaseInfoId == baseInfoId).FirstOrDefault();
 
-            byte newdatas = 0;
-            if (d != null)
+            byte nextState = 0;
+            if (flowData != null)
             {
                 // The current flowFlag is passed in so the transition depends on where the record
                 // is now. The same event code can give different next states.
-                newdatas = WorkflowHelper.GetTestDataNextState(eventCode, d.flowFlag);
+                nextState = WorkflowHelper.GetTestDataNextState(eventCode, flowData.flowFlag);
 
                 // This early return also skips SubmitChanges. An event that the workflow maps to
                 // the same state leaves the row untouched.
-                if (d.flowFlag == newdatas)
+                if (flowData.flowFlag == nextState)
                 {
                     //状态未发生改变，不处理
                     return;
                 }
-                d.flowFlag = newdatas;
+                flowData.flowFlag = nextState;
                 // Any transition without review info wipes the previous reviewer's name, message,
                 // stamp and time. After an edit or a result save, the old review no longer shows
                 // against the record.
                 if (updateReviewInfo)
                 {
-                    d.reviewId = user.accountId;
-                    d.reviewMessage = reviewMessage;
-                    d.reviewName = user.accountName;
-                    d.reviewStamp = userStamp;
-                    d.reviewTime = DateTime.Now;
+                    flowData.reviewId = user.accountId;
+                    flowData.reviewMessage = reviewMessage;
+                    flowData.reviewName = user.accountName;
+                    flowData.reviewStamp = userStamp;
+                    flowData.reviewTime = DateTime.Now;
                 }
                 else
                 {
-                    d.reviewId = null;
-                    d.reviewMessage = null;
-                    d.reviewName = null;
-                    d.reviewStamp = null;
-                    d.reviewTime = null;
+                    flowData.reviewId = null;
+                    flowData.reviewMessage = null;
+                    flowData.reviewName = null;
+                    flowData.reviewStamp = null;
+                    flowData.reviewTime = null;
                 }
             }
             else
             {
                 // 获取下一个状态
-                newdatas = WorkflowHelper.GetTestDataNextState(eventCode, newdatas);
+                nextState = WorkflowHelper.GetTestDataNextState(eventCode, nextState);
 
-                d = new rstb_JyFlowData();
-                d.BaseInfoId = baseInfoId;
-                d.flowFlag = newdatas;
+                flowData = new rstb_JyFlowData();
+                flowData.BaseInfoId = baseInfoId;
+                flowData.flowFlag = nextState;
 
                 if (updateReviewInfo)
                 {
-                    d.reviewId = user.accountId;
-                    d.reviewMessage = reviewMessage;
-                    d.reviewName = user.accountName;
-                    d.reviewStamp = userStamp;
-                    d.reviewTime = DateTime.Now;
+                    flowData.reviewId = user.accountId;
+                    flowData.reviewMessage = reviewMessage;
+                    flowData.reviewName = user.accountName;
+                    flowData.reviewStamp = userStamp;
+                    flowData.reviewTime = DateTime.Now;
                 }
                 // The flow row lives in _ctx, not _dtx. Callers that also change _dtx data submit
                 // that context on their own, so the two writes are not committed together.
-                _ctx.rstb_JyFlowData.InsertOnSubmit(d);
+                _ctx.rstb_JyFlowData.InsertOnSubmit(flowData);
             }
 
             _ctx.SubmitChanges();
@@ -846,29 +846,29 @@ namespace TaldaFen.DAL
 
             var user = SessionHelper.GetAccountSession();
 
-            var fhd = _dtx.Jy_Result.Where(t => t.BasicInfoId == bid).FirstOrDefault();
+            var jyResult = _dtx.Jy_Result.Where(t => t.BasicInfoId == bid).FirstOrDefault();
 
-            if (fhd == null)
+            if (jyResult == null)
             {
-                fhd = new Jy_Result();
-                fhd.BasicInfoId = bid;
-                fhd.PileGrade = model.pileGrade;
-                fhd.CreateId = user.accountId.ToString();
-                fhd.CreateName = user.accountName;
-                fhd.CreateTime = DateTime.Now;
-                fhd.RealValue = model.realValue;
-                fhd.Result = model.result;
-                _dtx.Jy_Result.InsertOnSubmit(fhd);
+                jyResult = new Jy_Result();
+                jyResult.BasicInfoId = bid;
+                jyResult.PileGrade = model.pileGrade;
+                jyResult.CreateId = user.accountId.ToString();
+                jyResult.CreateName = user.accountName;
+                jyResult.CreateTime = DateTime.Now;
+                jyResult.RealValue = model.realValue;
+                jyResult.Result = model.result;
+                _dtx.Jy_Result.InsertOnSubmit(jyResult);
             }
             else
             {
                 //结果数据
-                fhd.Result = model.result;
-                fhd.RealValue = model.realValue;
-                fhd.PileGrade = model.pileGrade;
-                fhd.CreateId = user.accountId.ToString();
-                fhd.CreateName = user.accountName;
-                fhd.CreateTime = DateTime.Now;
+                jyResult.Result = model.result;
+                jyResult.RealValue = model.realValue;
+                jyResult.PileGrade = model.pileGrade;
+                jyResult.CreateId = user.accountId.ToString();
+                jyResult.CreateName = user.accountName;
+                jyResult.CreateTime = DateTime.Now;
             }
 
             _dtx.SubmitChanges();

@@ -543,7 +543,7 @@ namespace TaldaFen.DAL
                     sql = sql.Where(t => t.StartTime >= DateTime.Now.AddHours(-24));
                 }
 
-                var rstb_YSData = sql.Select(t => new
+                var rstb_EvdData = sql.Select(t => new
                 {
                     t.BasicInfoId,
                     t.TestCode,
@@ -564,7 +564,7 @@ namespace TaldaFen.DAL
                 var rstb_Project = _ctx.rstb_Project.Where(t => t.buildTypeCode == "T" && projectIds.Contains(t.projectId));
                 var rstb_TestPlan = _ctx.rstb_TestPlan.Where(t => t.buildTypeCode == "T" && projectIds.Contains(t.projectId));
 
-                var rstb_YSTestPlan = rstb_Project.Join(rstb_TestPlan, rstb_Project => rstb_Project.projectId
+                var rstb_EvdTestPlan = rstb_Project.Join(rstb_TestPlan, rstb_Project => rstb_Project.projectId
                     , rstb_TestPlan => rstb_TestPlan.projectId
                     , (a, b) => new
                     {
@@ -580,7 +580,7 @@ namespace TaldaFen.DAL
 
                 // This join has the same meaning as in YSTestData: the first 15 characters of the
                 // record's SerialNo must equal the plan's serialNo.
-                var data = rstb_YSData.Join(rstb_YSTestPlan, d => d.SerialNo.Substring(0, 15)
+                var data = rstb_EvdData.Join(rstb_EvdTestPlan, d => d.SerialNo.Substring(0, 15)
                     , p => p.serialNo
                     , (d, p) => new
                     {

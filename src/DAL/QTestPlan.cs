@@ -284,15 +284,15 @@ namespace TaldaFen.DAL
             // The project needs at least one participating company, and the check below requires
             // the 施工, 检测 and 监理 rows to number exactly three.
             if (comList.Count == 0) { throw new CustomDataNullException("projectId"); }
-            var writeCom = 0;
+            var compCount = 0;
             foreach (var item in comList)
             {
-                if (item.comTypeCode == ComTypeTag.施工) writeCom++;
-                if (item.comTypeCode == ComTypeTag.检测) writeCom++;
-                if (item.comTypeCode == ComTypeTag.监理) writeCom++;
+                if (item.comTypeCode == ComTypeTag.施工) compCount++;
+                if (item.comTypeCode == ComTypeTag.检测) compCount++;
+                if (item.comTypeCode == ComTypeTag.监理) compCount++;
             }
             // Exactly one row of each of the three types is needed; any other mix rejects the insert.
-            if (writeCom != 3 || comList.Where(t => t.comTypeCode == ComTypeTag.施工 || t.comTypeCode == ComTypeTag.检测 || t.comTypeCode == ComTypeTag.监理).Select(t => t.comTypeCode).Distinct().Count() != 3) { throw new CustomDataNullException("请完善当前工程的参建单位(施工/监理/检测)信息"); }
+            if (compCount != 3 || comList.Where(t => t.comTypeCode == ComTypeTag.施工 || t.comTypeCode == ComTypeTag.检测 || t.comTypeCode == ComTypeTag.监理).Select(t => t.comTypeCode).Distinct().Count() != 3) { throw new CustomDataNullException("请完善当前工程的参建单位(施工/监理/检测)信息"); }
             // 报检单数
             var planNum = _ctx.rstb_TestPlan.Where(t => t.projectId == projectId).OrderByDescending(t => t.planNum)
                 .Select(t => t.planNum).FirstOrDefault();

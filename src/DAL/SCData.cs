@@ -319,28 +319,28 @@ namespace TaldaFen.DAL
             }
 
 
-            var session6 = SessionHelper.GetAccountSession();
-            var rsult = _dtx.Sb_Result.Where(t => t.BasicInfoId == basicInfoId).FirstOrDefault();
-            if (rsult == null)
+            var session = SessionHelper.GetAccountSession();
+            var result = _dtx.Sb_Result.Where(t => t.BasicInfoId == basicInfoId).FirstOrDefault();
+            if (result == null)
             {
-                rsult = new Sb_Result();
-                rsult.BasicInfoId = basicInfoId;
-                rsult.CreateId = session6.accountId.ToString();
-                rsult.CreateName = session6.accountName;
-                rsult.CreateTime = DateTime.Now;
-                rsult.Result = model.result;
-                rsult.PileGrade = model.pileGrade;
-                _dtx.Sb_Result.InsertOnSubmit(rsult);
+                result = new Sb_Result();
+                result.BasicInfoId = basicInfoId;
+                result.CreateId = session.accountId.ToString();
+                result.CreateName = session.accountName;
+                result.CreateTime = DateTime.Now;
+                result.Result = model.result;
+                result.PileGrade = model.pileGrade;
+                _dtx.Sb_Result.InsertOnSubmit(result);
             }
             else
             {
                 // An existing result is overwritten in place, and its creator and time are reset
                 // to the current user, so only the latest analyst is kept.
-                rsult.CreateId = session6.accountId.ToString();
-                rsult.CreateName = session6.accountName;
-                rsult.CreateTime = DateTime.Now;
-                rsult.Result = model.result;
-                rsult.PileGrade = model.pileGrade;
+                result.CreateId = session.accountId.ToString();
+                result.CreateName = session.accountName;
+                result.CreateTime = DateTime.Now;
+                result.Result = model.result;
+                result.PileGrade = model.pileGrade;
             }
             _dtx.SubmitChanges();
 
@@ -368,23 +368,23 @@ namespace TaldaFen.DAL
             var rFlag = _ctx.rstb_SbFlowData.Where(t => t.BaseInfoId == baseInfoId).FirstOrDefault();
             var result = _dtx.Sb_Result.Where(t => t.BasicInfoId == model.BasicInfoId).FirstOrDefault();
 
-            var tdt = new TestDataReViewAndDataFlagMoreViewModel();
-            tdt.isValid = model.IsValid;
+            var moreModel = new TestDataReViewAndDataFlagMoreViewModel();
+            moreModel.isValid = model.IsValid;
             if (rFlag != null)
             {
-                tdt.flowFlag = rFlag.flowFlag;
-                tdt.message = rFlag.reviewMessage;
-                tdt.reviewTime = rFlag.reviewTime;
-                tdt.reviewName = rFlag.reviewName;
+                moreModel.flowFlag = rFlag.flowFlag;
+                moreModel.message = rFlag.reviewMessage;
+                moreModel.reviewTime = rFlag.reviewTime;
+                moreModel.reviewName = rFlag.reviewName;
             }
             if (result != null)
             {
-                tdt.pileGrade = result.PileGrade;
-                tdt.result = result.Result;
-                tdt.AnalysisName = result.CreateName;
-                tdt.AnalysisTime = result.CreateTime;
+                moreModel.pileGrade = result.PileGrade;
+                moreModel.result = result.Result;
+                moreModel.AnalysisName = result.CreateName;
+                moreModel.AnalysisTime = result.CreateTime;
             }
-            return tdt;
+            return moreModel;
         }
     }
 }

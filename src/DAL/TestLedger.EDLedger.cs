@@ -63,7 +63,7 @@ namespace TaldaFen.DAL
             }
 
             //分组后的数据列表
-            var convert = dataList.GroupBy(t => new { t.TestDate, t.SerialNo, t.TestName, t.UploadMode })
+            var dayCounts = dataList.GroupBy(t => new { t.TestDate, t.SerialNo, t.TestName, t.UploadMode })
                 .Select(g => new { g.Key, TestNumber = g.Count() })
                 .GroupJoin(dataList.Where(t => (t.Result != 1) && (t.Result != 2)).GroupBy(t => new { t.TestDate, t.SerialNo, t.TestName, t.UploadMode }).Select(g => new { g.Key, Oth = g.Count() }),
                 t => t.Key,
@@ -90,7 +90,7 @@ namespace TaldaFen.DAL
                 .ToList();
 
             //试验计划数据
-            var meta = _ctx.rstb_TestPlan
+            var edPlans = _ctx.rstb_TestPlan
                 .Join(_ctx.rstb_TestPlanTestQuota,
                 p => p.planId,
                 q => q.planId,
@@ -114,7 +114,7 @@ namespace TaldaFen.DAL
             // group's Qualified (Result 1), Unqualified (Result 2) and Oth (any other value)
             // default to 0 through the left joins, so TestNumber always equals their sum. The day
             // strings sort the same way as dates, so the newest day comes first.
-            var x = meta.Join(convert,
+            var ledgerRows = edPlans.Join(dayCounts,
                 p => p.serialNo + TestModeCodeTag.ED,
                 d => d.Key.SerialNo,
                 (p, d) => new { p, d }).OrderByDescending(a => a.d.Key.TestDate)
@@ -136,7 +136,7 @@ namespace TaldaFen.DAL
                 .ToList();
 
             List<TTestLedger> result = new List<TTestLedger>();
-            foreach (var item in x)
+            foreach (var item in ledgerRows)
             {
                 // The mileage has the flag in front of both ends, and metres are shown as
                 // kilometres with a literal '+'. For example, 12345 becomes "000+012.345", and

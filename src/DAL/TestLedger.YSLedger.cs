@@ -86,7 +86,7 @@ namespace TaldaFen.DAL
             // A plan matches a record only when the record's serial equals the plan serial with
             // the YS mode code appended, so records under any other serial are dropped. A plan
             // with several YS quota rows repeats each matching day once per row.
-            var testPlan2 = (from p in testPlan.ToList()
+            var ledgerRows = (from p in testPlan.ToList()
                              join d in data on p.serialNo + TestModeCodeTag.YS equals d.Key.SerialNo
                              select new { p, d }).OrderByDescending(a => a.d.Key.TestDate).Select(a => new
                              {
@@ -106,7 +106,7 @@ namespace TaldaFen.DAL
 
             var testLedger = new List<TTestLedger>();
 
-            foreach (var t in testPlan2)
+            foreach (var t in ledgerRows)
             {
                 testLedger.Add(new TTestLedger()
                 {

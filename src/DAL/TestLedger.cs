@@ -30,16 +30,16 @@ namespace TaldaFen.DAL
 
             // Records belong to the project when their serial number begins with the project code.
             // With no project code, nothing can match, so the method returns early.
-            var viewKeSongData = _ctx.rsview_KSData.Where(t => t.SerialNo.StartsWith(projectCode));
+            var ksData = _ctx.rsview_KSData.Where(t => t.SerialNo.StartsWith(projectCode));
             if (!string.IsNullOrWhiteSpace(model.serialNo))
             {
-                viewKeSongData = viewKeSongData.Where(t => t.SerialNo.StartsWith(model.serialNo.Trim()));
+                ksData = ksData.Where(t => t.SerialNo.StartsWith(model.serialNo.Trim()));
             }
             if (model.testDate != null)
             {
                 // Matches on the calendar day of StartTime only. The fallback date is never used,
                 // because this branch runs only when testDate has a value.
-                viewKeSongData = viewKeSongData.Where(t => t.StartTime.Date == (model.testDate ?? DateTime.Parse("1970-1-1")).Date);
+                ksData = ksData.Where(t => t.StartTime.Date == (model.testDate ?? DateTime.Parse("1970-1-1")).Date);
             }
             // The mileage filter only applies when the start is positive; a start of zero or less
             // ignores both bounds.
@@ -51,13 +51,12 @@ namespace TaldaFen.DAL
                     // For example, start 500 and end 0 filter 500 to 501.
                     model.endMileage = model.startMileage + 1;
                 }
-                viewKeSongData = viewKeSongData.Where(t => t.PointMileage >= model.startMileage && t.PointMileage <= model.endMileage);
+                ksData = ksData.Where(t => t.PointMileage >= model.startMileage && t.PointMileage <= model.endMileage);
             }
 
-            var viewKeSongDataCopy = viewKeSongData;
             // Records with a known creator name count as real-time uploads; the name "unknown"
             // marks manual entry.
-            var testDatas = viewKeSongDataCopy.Select(t => new
+            var testDatas = ksData.Select(t => new
             {
                 t.BasicInfoId,
                 t.SerialNo,
@@ -110,7 +109,7 @@ namespace TaldaFen.DAL
             // Each row is one day, serial number, tester and upload mode. Qualified counts every
             // result that is neither unqualified nor timed out, so Qualified + Unqualified + Oth
             // always equals TestNumber.
-            var gps =
+            var dayGroups =
              from g in viewDatas.GroupBy(t => new { t.TestDate, t.SerialNo, t.TestName, t.UploadMode }).Select(
                  g => new { g.Key, TestNumber = g.Count() })
              join g0 in viewDatas.Where(t => t.Result != Convert.ToByte(PointResult.Unqualified) && t.Result != Convert.ToByte(PointResult.Timeout)).GroupBy(
@@ -143,7 +142,7 @@ namespace TaldaFen.DAL
             // A plan's serial number plus the KS code must equal the record's serial number
             // exactly, so records whose serial has no matching plan drop out of the ledger. A plan
             // with several KS quotas repeats every matching row, once per design value.
-            var tqs = from h in plansWithKSQuota join g in gps on h.serialNo + TestModeCodeTag.KS equals g.SerialNo
+            var ledgerRows = from h in plansWithKSQuota join g in dayGroups on h.serialNo + TestModeCodeTag.KS equals g.SerialNo
                       select new
                       {
                           mileageFlag = h.mileageFlag,
@@ -162,15 +161,15 @@ namespace TaldaFen.DAL
 
             // The total is counted before paging so the caller gets the full row count, not just
             // the size of one page.
-            totalRows = tqs.Count();
-            tqs = tqs.OrderByDescending(d => d.TestDate);
+            totalRows = ledgerRows.Count();
+            ledgerRows = ledgerRows.OrderByDescending(d => d.TestDate);
             // Paging applies only when both size and index are positive; otherwise every row is
             // returned. Page 3 of size 20 skips 40 rows.
             if (model.pageSize > 0 && model.pageIndex > 0)
             {
-                tqs = tqs.Skip(model.pageSize * (model.pageIndex - 1)).Take(model.pageSize);
+                ledgerRows = ledgerRows.Skip(model.pageSize * (model.pageIndex - 1)).Take(model.pageSize);
             }
-            var data = tqs.ToList();
+            var data = ledgerRows.ToList();
 
             var list = new List<TTestLedger>();
             foreach (var item in data)
