@@ -9,7 +9,7 @@ sealed record ColHint(string CastType, List<string> Names);
 static class Hints
 {
     /// <summary>Select-list hints of a SELECT statement (tokens after TOP/APPLY rewriting); null when unknown (e.g. '*').</summary>
-    public static List<ColHint> Read(List<T> t)
+    public static List<ColHint> Read(List<Token> t)
     {
         int i = 0, depth = 0;
         for (; i < t.Count; i++)
@@ -20,14 +20,14 @@ static class Hints
         if (i >= t.Count) return null;
         i++;
         if (i < t.Count && (t[i].Is("DISTINCT") || t[i].Is("ALL"))) i++;
-        var items = new List<List<T>>(); var cur = new List<T>();
+        var items = new List<List<Token>>(); var cur = new List<Token>();
         depth = 0;
         for (; i < t.Count; i++)
         {
             var x = t[i];
             if (x.IsOp("(")) depth++; else if (x.IsOp(")")) depth--;
             if (depth == 0 && (x.Is("FROM") || x.Is("INTO") || x.Is("WHERE") || x.Is("UNION") || x.Is("ORDER") || x.Is("GROUP") || x.IsOp(";"))) break;
-            if (depth == 0 && x.IsOp(",")) { items.Add(cur); cur = new List<T>(); continue; }
+            if (depth == 0 && x.IsOp(",")) { items.Add(cur); cur = new List<Token>(); continue; }
             cur.Add(x);
         }
         items.Add(cur);
@@ -36,16 +36,16 @@ static class Hints
         {
             if (it.Count == 0) return null;
             if (it[^1].IsOp("*") && (it.Count == 1 || it[^2].IsOp("."))) return null;
-            hints.Add(new ColHint(CastType(it), it.Where(x => x.K == TK.QIdent || x.K == TK.Word || x.K == TK.Param).Select(x => x.K == TK.Param ? x.V.ToLowerInvariant() : x.V).ToList()));
+            hints.Add(new ColHint(CastType(it), it.Where(x => x.Kind == TokenKind.QIdent || x.Kind == TokenKind.Word || x.Kind == TokenKind.Param).Select(x => x.Kind == TokenKind.Param ? x.Text.ToLowerInvariant() : x.Text).ToList()));
         }
         return hints;
     }
 
-    static string CastType(List<T> it)
+    static string CastType(List<Token> it)
     {
-        if (it.Count < 3 || it[0].K != TK.Word || !it[1].IsOp("(")) return null;
-        string f = it[0].V.ToUpperInvariant();
-        if (f is "CONVERT" or "TRY_CONVERT") return it[2].V.ToLowerInvariant();
+        if (it.Count < 3 || it[0].Kind != TokenKind.Word || !it[1].IsOp("(")) return null;
+        string f = it[0].Text.ToUpperInvariant();
+        if (f is "CONVERT" or "TRY_CONVERT") return it[2].Text.ToLowerInvariant();
         if (f is not ("CAST" or "TRY_CAST")) return null;
         int close = Lexer.Match(it, 1), depth = 0, asAt = -1;
         for (int k = 2; k < close; k++)
@@ -53,7 +53,7 @@ static class Hints
             if (it[k].IsOp("(")) depth++; else if (it[k].IsOp(")")) depth--;
             else if (depth == 0 && it[k].Is("AS")) asAt = k;
         }
-        return asAt > 0 && asAt + 1 < close ? it[asAt + 1].V.ToLowerInvariant() : null;
+        return asAt > 0 && asAt + 1 < close ? it[asAt + 1].Text.ToLowerInvariant() : null;
     }
 
     /// <summary>The type to report for a computed column that PostgreSQL calls smallint.</summary>

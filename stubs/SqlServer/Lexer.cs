@@ -5,22 +5,22 @@ using System.Text;
 
 namespace SqlServerStandIn;
 
-enum TK { Word, QIdent, Str, Num, Param, Var, Op, Raw }
+enum TokenKind { Word, QIdent, Str, Num, Param, Var, Op, Raw }
 
-sealed class T
+sealed class Token
 {
-    public TK K; public string V; public bool Sp;
-    public T(TK k, string v, bool sp = true) { K = k; V = v; Sp = sp; }
-    public bool Is(string word) => K == TK.Word && string.Equals(V, word, StringComparison.OrdinalIgnoreCase);
-    public bool IsOp(string op) => K == TK.Op && V == op;
-    public override string ToString() => V;
+    public TokenKind Kind; public string Text; public bool SpaceBefore;
+    public Token(TokenKind kind, string text, bool spaceBefore = true) { Kind = kind; Text = text; SpaceBefore = spaceBefore; }
+    public bool Is(string word) => Kind == TokenKind.Word && string.Equals(Text, word, StringComparison.OrdinalIgnoreCase);
+    public bool IsOp(string op) => Kind == TokenKind.Op && Text == op;
+    public override string ToString() => Text;
 }
 
 static class Lexer
 {
-    public static List<T> Tokens(string sql)
+    public static List<Token> Tokens(string sql)
     {
-        var list = new List<T>();
+        var list = new List<Token>();
         int i = 0, n = sql.Length; bool sp = false;
         while (i < n)
         {
@@ -42,7 +42,7 @@ static class Lexer
                     if (sql[i] == close) { if (i + 1 < n && sql[i + 1] == close) { sb.Append(close); i += 2; continue; } i++; break; }
                     sb.Append(sql[i++]);
                 }
-                list.Add(new T(TK.QIdent, sb.ToString(), sp));
+                list.Add(new Token(TokenKind.QIdent, sb.ToString(), sp));
             }
             else if (c == '\'' || ((c == 'N' || c == 'n') && i + 1 < n && sql[i + 1] == '\''))
             {
@@ -53,21 +53,21 @@ static class Lexer
                     if (sql[i] == '\'') { if (i + 1 < n && sql[i + 1] == '\'') { sb.Append('\''); i += 2; continue; } i++; break; }
                     sb.Append(sql[i++]);
                 }
-                list.Add(new T(TK.Str, sb.ToString(), sp));
+                list.Add(new Token(TokenKind.Str, sb.ToString(), sp));
             }
             else if (char.IsDigit(c) || (c == '.' && i + 1 < n && char.IsDigit(sql[i + 1])))
             {
                 if (c == '0' && i + 1 < n && (sql[i + 1] == 'x' || sql[i + 1] == 'X'))
                 {
                     i += 2; while (i < n && Uri.IsHexDigit(sql[i])) i++;
-                    list.Add(new T(TK.Raw, "'\\x" + sql.Substring(start + 2, i - start - 2) + "'::bytea", sp));
+                    list.Add(new Token(TokenKind.Raw, "'\\x" + sql.Substring(start + 2, i - start - 2) + "'::bytea", sp));
                 }
                 else
                 {
                     while (i < n && (char.IsDigit(sql[i]) || sql[i] == '.')) i++;
                     if (i < n && (sql[i] == 'e' || sql[i] == 'E') && i + 1 < n && (char.IsDigit(sql[i + 1]) || sql[i + 1] == '-' || sql[i + 1] == '+'))
                     { i += 2; while (i < n && char.IsDigit(sql[i])) i++; }
-                    list.Add(new T(TK.Num, sql.Substring(start, i - start), sp));
+                    list.Add(new Token(TokenKind.Num, sql.Substring(start, i - start), sp));
                 }
             }
             else if (c == '@')
@@ -75,18 +75,18 @@ static class Lexer
                 bool isVar = i + 1 < n && sql[i + 1] == '@';
                 i += isVar ? 2 : 1;
                 while (i < n && IsWordChar(sql[i])) i++;
-                list.Add(new T(isVar ? TK.Var : TK.Param, sql.Substring(start, i - start), sp));
+                list.Add(new Token(isVar ? TokenKind.Var : TokenKind.Param, sql.Substring(start, i - start), sp));
             }
             else if (char.IsLetter(c) || c == '_' || c == '#')
             {
                 while (i < n && IsWordChar(sql[i])) i++;
-                list.Add(new T(TK.Word, sql.Substring(start, i - start), sp));
+                list.Add(new Token(TokenKind.Word, sql.Substring(start, i - start), sp));
             }
             else
             {
                 string two = i + 1 < n ? sql.Substring(i, 2) : null;
-                if (two is "<=" or ">=" or "<>" or "!=" or "!<" or "!>" or "||" or "::") { list.Add(new T(TK.Op, two, sp)); i += 2; }
-                else { list.Add(new T(TK.Op, c.ToString(), sp)); i++; }
+                if (two is "<=" or ">=" or "<>" or "!=" or "!<" or "!>" or "||" or "::") { list.Add(new Token(TokenKind.Op, two, sp)); i += 2; }
+                else { list.Add(new Token(TokenKind.Op, c.ToString(), sp)); i++; }
             }
             sp = false;
         }
@@ -96,7 +96,7 @@ static class Lexer
     static bool IsWordChar(char c) => char.IsLetterOrDigit(c) || c == '_' || c == '$' || c == '#';
 
     /// <summary>Index of the ')' that closes the '(' at <paramref name="open"/>.</summary>
-    public static int Match(List<T> t, int open)
+    public static int Match(List<Token> t, int open)
     {
         int depth = 0;
         for (int i = open; i < t.Count; i++)
@@ -112,10 +112,10 @@ static class Lexer
       "ROLLBACK", "IF", "EXEC", "EXECUTE", "PRINT", "USE", "TRUNCATE", "SAVE", "MERGE" };
 
     /// <summary>Splits a batch into statements: at ';' and where a statement keyword starts a new one at depth 0.</summary>
-    public static List<List<T>> Statements(List<T> toks)
+    public static List<List<Token>> Statements(List<Token> toks)
     {
-        var result = new List<List<T>>();
-        var cur = new List<T>();
+        var result = new List<List<Token>>();
+        var cur = new List<Token>();
         int depth = 0; bool selectSeen = false, valuesSeen = false;
         for (int i = 0; i < toks.Count; i++)
         {
@@ -125,13 +125,13 @@ static class Lexer
             if (depth == 0 && t.IsOp(";"))
             {
                 if (cur.Count > 0) result.Add(cur);
-                cur = new List<T>(); selectSeen = valuesSeen = false;
+                cur = new List<Token>(); selectSeen = valuesSeen = false;
                 continue;
             }
-            if (depth == 0 && cur.Count > 0 && t.K == TK.Word && Starters.Contains(t.V) && StartsNew(cur, t, selectSeen, valuesSeen))
+            if (depth == 0 && cur.Count > 0 && t.Kind == TokenKind.Word && Starters.Contains(t.Text) && StartsNew(cur, t, selectSeen, valuesSeen))
             {
                 result.Add(cur);
-                cur = new List<T>(); selectSeen = valuesSeen = false;
+                cur = new List<Token>(); selectSeen = valuesSeen = false;
             }
             if (depth == 0 && t.Is("SELECT")) selectSeen = true;
             if (depth == 0 && t.Is("VALUES")) valuesSeen = true;
@@ -141,10 +141,10 @@ static class Lexer
         return result;
     }
 
-    static bool StartsNew(List<T> cur, T t, bool selectSeen, bool valuesSeen)
+    static bool StartsNew(List<Token> cur, Token t, bool selectSeen, bool valuesSeen)
     {
         var first = cur[0]; var prev = cur[^1];
-        string w = t.V.ToUpperInvariant();
+        string w = t.Text.ToUpperInvariant();
         switch (w)
         {
             case "SELECT":
@@ -165,17 +165,17 @@ static class Lexer
     }
 
     /// <summary>Turns tokens back into SQL text (PostgreSQL quoting).</summary>
-    public static string Text(List<T> toks)
+    public static string Text(List<Token> toks)
     {
         var sb = new StringBuilder();
         foreach (var t in toks)
         {
-            if (sb.Length > 0 && (t.Sp || (IsWordChar(sb[^1]) && t.V.Length > 0 && (IsWordChar(t.V[0]) || t.K == TK.QIdent)))) sb.Append(' ');
-            switch (t.K)
+            if (sb.Length > 0 && (t.SpaceBefore || (IsWordChar(sb[^1]) && t.Text.Length > 0 && (IsWordChar(t.Text[0]) || t.Kind == TokenKind.QIdent)))) sb.Append(' ');
+            switch (t.Kind)
             {
-                case TK.QIdent: sb.Append('"').Append(t.V.Replace("\"", "\"\"")).Append('"'); break;
-                case TK.Str: sb.Append('\'').Append(t.V.Replace("'", "''")).Append('\''); break;
-                default: sb.Append(t.V); break;
+                case TokenKind.QIdent: sb.Append('"').Append(t.Text.Replace("\"", "\"\"")).Append('"'); break;
+                case TokenKind.Str: sb.Append('\'').Append(t.Text.Replace("'", "''")).Append('\''); break;
+                default: sb.Append(t.Text); break;
             }
         }
         return sb.ToString();
