@@ -29,8 +29,7 @@ namespace TaldaFen.Common
             dataTable.Locale = CultureInfo.InvariantCulture;
 
             // Get the type and properties of the type
-            var type = dataType;
-            var properties = type.GetProperties();
+            var properties = dataType.GetProperties();
 
             // Iterate each property and create a column in the table
             foreach (var property in properties)

@@ -16,9 +16,8 @@ namespace TaldaFen.DAL
         {
             // pageIndex is 1-based. Page 3 with pageSize 20 skips 40 rows and takes the next 20.
             // Rows are sorted newest first before paging so the pages stay stable.
-            var t1 = _ctx.rstb_sysOperationLog.OrderByDescending(t => t.createTime)
-                      .Skip(model.pageSize * (model.pageIndex - 1)).Take(model.pageSize);
-            return t1.ToList();
+            return _ctx.rstb_sysOperationLog.OrderByDescending(t => t.createTime)
+                      .Skip(model.pageSize * (model.pageIndex - 1)).Take(model.pageSize).ToList();
         }
 
         /// <summary>
@@ -28,9 +27,8 @@ namespace TaldaFen.DAL
         {
             // Ordering by fieldKey gives the changed fields of one log a fixed order on every
             // read.
-            var t1 = _ctx.rstb_sysOperationLogDetails.Where(t => t.logId == logId)
-                     .OrderBy(t => t.fieldKey);
-            return t1.ToList();
+            return _ctx.rstb_sysOperationLogDetails.Where(t => t.logId == logId)
+                     .OrderBy(t => t.fieldKey).ToList();
         }
 
         /// <summary>
@@ -40,9 +38,8 @@ namespace TaldaFen.DAL
         {
             // Same paging rule as the unfiltered overload, applied only to the logs of the given
             // account.
-            var t1 = _ctx.rstb_sysOperationLog.Where(t => t.accountId == accountId)
-                     .OrderByDescending(t => t.createTime).Skip(model.pageSize * (model.pageIndex - 1)).Take(model.pageSize);
-            return t1.ToList();
+            return _ctx.rstb_sysOperationLog.Where(t => t.accountId == accountId)
+                     .OrderByDescending(t => t.createTime).Skip(model.pageSize * (model.pageIndex - 1)).Take(model.pageSize).ToList();
         }
 
         /// <summary>

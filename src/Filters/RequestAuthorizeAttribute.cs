@@ -16,8 +16,7 @@ namespace TaldaFen.Filters
         {
             // Actions or controllers marked AllowAnonymous pass, and so does a session that already
             // holds the signed-in account (the browser's login through api/v1/Portal/logon).
-            var attributes = actionContext.ActionDescriptor.GetCustomAttributes<AllowAnonymousAttribute>().OfType<AllowAnonymousAttribute>();
-            bool isAnonymous = attributes.Any(a => a != null) || actionContext.ControllerContext.ControllerDescriptor.GetCustomAttributes<AllowAnonymousAttribute>().Any();
+            bool isAnonymous = actionContext.ActionDescriptor.GetCustomAttributes<AllowAnonymousAttribute>().Any() || actionContext.ControllerContext.ControllerDescriptor.GetCustomAttributes<AllowAnonymousAttribute>().Any();
             if (isAnonymous || Common.SessionHelper.CheckAccountSession())
                 return;
             // The token is the Authorization header parameter, the part after the scheme; in

@@ -36,7 +36,7 @@ static class Catalog
         using var r = cmd.ExecuteReader();
         while (r.Read())
         {
-            types[((uint)r.GetFieldValue<uint>(0), r.GetInt16(2))] = r.GetString(4);
+            types[(r.GetFieldValue<uint>(0), r.GetInt16(2))] = r.GetString(4);
             Name(r.GetString(1)); Name(r.GetString(3));
             var st = FromPgName(r.GetString(4));
             byCol[r.GetString(3)] = byCol.TryGetValue(r.GetString(3), out var had) && had != st ? null : st;

@@ -910,12 +910,11 @@ namespace TaldaFen.Controllers.Company
                 {
                     bool autoaccepted = CacheHelper.GetAppSetting().TestPersonAutoVerify;
                     //检测数据身份是否存在
-                    var id = personId;
                     if (session.comId != Guid.Empty && entity.comId != session.comId)
                     {
                         return Ok(ResponseHelper.NoAuthority());
                     }
-                    var info = railwayDb.rstb_Person.Where(t => t.personId == id && (session.comId == Guid.Empty || t.comId == session.comId)).FirstOrDefault();
+                    var info = railwayDb.rstb_Person.Where(t => t.personId == personId && (session.comId == Guid.Empty || t.comId == session.comId)).FirstOrDefault();
                     //检测信息合法性
                     if (info == null)
                     {
@@ -1049,7 +1048,7 @@ namespace TaldaFen.Controllers.Company
                             authorityTag = RsTag.Edit,
                             moduleCode = moduleCode,
                             tableName = tableName,
-                            primaryKey = id.ToString(),
+                            primaryKey = personId.ToString(),
                             fieldLogs = fieldLogList,
                             opContent = "修改人员基本信息",
                         };

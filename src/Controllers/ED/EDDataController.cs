@@ -95,18 +95,14 @@ namespace TaldaFen.Controllers.ED
             }
             if (param.result != null)
             {
-                // The null branch cannot run inside this guard, so the cast always uses the
-                // supplied value.
-                int resultValue = param.result == null ? 0 : (int)param.result;
-                query += $"{(query.Length > 0 ? "&" : "?")}result={resultValue}";
+                query += $"{(query.Length > 0 ? "&" : "?")}result={param.result}";
             }
             if (param.isValid != null)
             {
-                int isValid = param.isValid == null ? 0 : (int)param.isValid;
-                query += $"{(query.Length > 0 ? "&" : "?")}isValid={isValid}";
+                query += $"{(query.Length > 0 ? "&" : "?")}isValid={param.isValid}";
             }
             // A flowFlag of zero or below is left out of the link, the same as when it is absent.
-            if (param.flowFlag != null && (int?)param.flowFlag > 0)
+            if (param.flowFlag != null && param.flowFlag > 0)
             {
                 query += $"{(query.Length > 0 ? "&" : "?")}flowFlag={param.flowFlag}";
             }

@@ -111,7 +111,7 @@ namespace TaldaFen.Controllers.JZ
                 paramQs += string.Format("{0}isValid={1}", (paramQs.Length > 0 ? "&" : "?"), isValid);
             }
             //流程状态
-            if (param.flowFlag != null && (byte?)param.flowFlag > 0)
+            if (param.flowFlag != null && param.flowFlag > 0)
             {
                 paramQs += string.Format("{0}flowFlag={1}", (paramQs.Length > 0 ? "&" : "?"), param.flowFlag);
             }

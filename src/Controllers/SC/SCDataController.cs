@@ -75,7 +75,7 @@ namespace TaldaFen.Controllers.SC
             {
                 urlparam += string.Format("{0}isValid={1}", urlparam.Length > 0 ? "&" : "?", param.isValid ?? 1);
             }
-            if (param.flowFlag != null && (byte?)param.flowFlag > 0)
+            if (param.flowFlag != null && param.flowFlag > 0)
             {
                 urlparam += string.Format("{0}flowFlag={1}", urlparam.Length > 0 ? "&" : "?", param.flowFlag);
             }
