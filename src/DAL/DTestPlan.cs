@@ -80,12 +80,12 @@ namespace TaldaFen.DAL
                 else if (authSession.comType == ComTypeTag.监理)//[planFlag != 99 & != 11]
                 {
                     // Supervision units see every state except 99 and 11.
-                    sql0 = sql0.Where(t => t.planFlag != 99 && t.planFlag != 11);
+                    sql0 = sql0.Where(t => t.planFlag != (byte)EnumPlanFlag.作废 && t.planFlag != (byte)EnumPlanFlag.草稿);
                 }
                 else if (authSession.comType == ComTypeTag.检测)//[planFlag in(45,56,16)]
                 {
                     // Testing units see only states 45, 56 and 16.
-                    sql0 = sql0.Where(t => t.planFlag == 45 || t.planFlag == 56 || t.planFlag == 16);
+                    sql0 = sql0.Where(t => t.planFlag == (byte)EnumPlanFlag.审核通过 || t.planFlag == (byte)EnumPlanFlag.受理通过 || t.planFlag == (byte)EnumPlanFlag.受理驳回);
                 }
                 else//不允许查看任何内容；
                 {

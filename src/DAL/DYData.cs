@@ -234,10 +234,10 @@ namespace TaldaFen.DAL
         {
             // Only flowFlag 2 (reject) and 3 (pass) are accepted; any other value throws before
             // the workflow row is read or changed.
-            if (model.flowFlag == 2) {
+            if (model.flowFlag == (byte)TestDataFlowFlag.复核驳回) {
                 UpdateFlowFlag(baseInfoId, TestDataActionEventCode.REVIEWBACK, true, model.message);
             }
-            else if (model.flowFlag == 3) {
+            else if (model.flowFlag == (byte)TestDataFlowFlag.已复核) {
                 UpdateFlowFlag(baseInfoId, TestDataActionEventCode.REVIEWPASS, true, model.message);
             }
             else {

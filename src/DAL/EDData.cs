@@ -346,7 +346,7 @@ namespace TaldaFen.DAL
             var dataFlow = new rstb_EvdFlowData()
             {
                 BasicInfoId = id,
-                flowFlag = 1,
+                flowFlag = (byte)TestDataFlowFlag.待复核,
                 reviewId = null,
                 reviewName = null,
                 reviewStamp = null,
@@ -381,12 +381,12 @@ namespace TaldaFen.DAL
             var dataFlow = _ctx.rstb_EvdFlowData.Where(t => t.BasicInfoId == basicInfoId).FirstOrDefault();
             if (dataFlow != null)
             {
-                if (dataFlow.flowFlag == 9)
+                if (dataFlow.flowFlag == (byte)TestDataFlowFlag.已编制报告)
                 {
                     throw new CustomException("数据因已编制报告而锁定");
                 }
 
-                dataFlow.flowFlag = 1;
+                dataFlow.flowFlag = (byte)TestDataFlowFlag.待复核;
                 dataFlow.reviewId = null;
                 dataFlow.reviewName = null;
                 dataFlow.reviewStamp = null;
@@ -397,7 +397,7 @@ namespace TaldaFen.DAL
                 dataFlow = new rstb_EvdFlowData()
                 {
                     BasicInfoId = basicInfoId,
-                    flowFlag = 1,
+                    flowFlag = (byte)TestDataFlowFlag.待复核,
                     reviewId = null,
                     reviewName = null,
                     reviewStamp = null,
@@ -684,7 +684,7 @@ namespace TaldaFen.DAL
             var dataFlow = _ctx.rstb_EvdFlowData.Where(t => t.BasicInfoId == basicInfoId).FirstOrDefault();
             if (dataFlow != null)
             {
-                if (dataFlow.flowFlag == 9) throw new CustomException("数据因已编制报告而锁定");
+                if (dataFlow.flowFlag == (byte)TestDataFlowFlag.已编制报告) throw new CustomException("数据因已编制报告而锁定");
                 _ctx.rstb_EvdFlowData.DeleteOnSubmit(dataFlow);
             }
 
@@ -719,11 +719,11 @@ namespace TaldaFen.DAL
 
         public bool ReView(Guid baseInfoId, TestDataReViewBindingModel model)
         {
-            if (model.flowFlag == 2)
+            if (model.flowFlag == (byte)TestDataFlowFlag.复核驳回)
             {
                 UpdateFlowFlag(baseInfoId, TestDataActionEventCode.REVIEWBACK, true, model.message);
             }
-            else if (model.flowFlag == 3)
+            else if (model.flowFlag == (byte)TestDataFlowFlag.已复核)
             {
                 UpdateFlowFlag(baseInfoId, TestDataActionEventCode.REVIEWPASS, true, model.message);
             }

@@ -230,11 +230,11 @@ namespace TaldaFen.DAL
         /// <param name="model">复核结果</param>
         public bool ReView(Guid baseInfoId, TestDataReViewBindingModel model)
         {
-            if (model.flowFlag == 2)
+            if (model.flowFlag == (byte)TestDataFlowFlag.复核驳回)
             {
                 UpdateFlowFlag(baseInfoId, TestDataActionEventCode.REVIEWBACK, true, model.message);
             }
-            else if (model.flowFlag == 3)
+            else if (model.flowFlag == (byte)TestDataFlowFlag.已复核)
             {
                 UpdateFlowFlag(baseInfoId, TestDataActionEventCode.REVIEWPASS, true, model.message);
             }

@@ -559,11 +559,11 @@ namespace TaldaFen.DAL
         public bool ReView(Guid baseInfoId, TestDataReViewBindingModel model)
         {
             //存储复判意见
-            if (model.flowFlag == 2)
+            if (model.flowFlag == (byte)TestDataFlowFlag.复核驳回)
             {
                 UpdateFlowFlag(baseInfoId, TestDataActionEventCode.REVIEWBACK, true, model.message);
             }
-            else if (model.flowFlag == 3)
+            else if (model.flowFlag == (byte)TestDataFlowFlag.已复核)
             {
                 UpdateFlowFlag(baseInfoId, TestDataActionEventCode.REVIEWPASS, true, model.message);
             }

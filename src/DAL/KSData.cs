@@ -576,7 +576,7 @@ namespace TaldaFen.DAL
             var flowRow = new rstb_KSFlowData()
             {
                 basicInfoId = infoId,
-                flowFlag = 1,
+                flowFlag = (byte)TestDataFlowFlag.待复核,
                 reviewId = null,
                 reviewName = null,
                 reviewStamp = null,
@@ -630,10 +630,10 @@ namespace TaldaFen.DAL
 
             if (flowRow != null)
             {
-                if (flowRow.flowFlag == 9) { 
+                if (flowRow.flowFlag == (byte)TestDataFlowFlag.已编制报告) { 
                     throw new CustomException("数据因已编制报告而锁定"); 
                 }
-                flowRow.flowFlag = 1;
+                flowRow.flowFlag = (byte)TestDataFlowFlag.待复核;
 
                 flowRow.reviewId = null;
                 flowRow.reviewName = null;
@@ -645,7 +645,7 @@ namespace TaldaFen.DAL
                 flowRow = new rstb_KSFlowData()
                 {
                     basicInfoId = basicInfoId,
-                    flowFlag = 1,
+                    flowFlag = (byte)TestDataFlowFlag.待复核,
                     reviewId = null,
                     reviewName = null,
                     reviewStamp = null,
@@ -979,7 +979,7 @@ namespace TaldaFen.DAL
 
             if (flowRow != null)
             {
-                if (flowRow.flowFlag == 9) throw new CustomException("数据因已编制报告而锁定");
+                if (flowRow.flowFlag == (byte)TestDataFlowFlag.已编制报告) throw new CustomException("数据因已编制报告而锁定");
                 _ctx.rstb_KSFlowData.DeleteOnSubmit(flowRow);
             }
 
@@ -1024,11 +1024,11 @@ namespace TaldaFen.DAL
 
         public bool ReView(Guid baseInfoId, TestDataReViewBindingModel model)
         {
-            if (model.flowFlag == 2)
+            if (model.flowFlag == (byte)TestDataFlowFlag.复核驳回)
             {
                 UpdateFlowFlag(baseInfoId, TestDataActionEventCode.REVIEWBACK, true, model.message);
             }
-            else if (model.flowFlag == 3)
+            else if (model.flowFlag == (byte)TestDataFlowFlag.已复核)
             {
                 UpdateFlowFlag(baseInfoId, TestDataActionEventCode.REVIEWPASS, true, model.message);
             }

@@ -263,11 +263,11 @@ namespace TaldaFen.DAL
         {
             // Only flowFlag 2 (send back) and 3 (pass) are accepted; any other value is rejected
             // as an unknown state.
-            if (model.flowFlag == 2)
+            if (model.flowFlag == (byte)TestDataFlowFlag.复核驳回)
             {
                 UpdateFlowFlag(baseInfoId, TestDataActionEventCode.REVIEWBACK, true, model.message);
             }
-            else if (model.flowFlag == 3)
+            else if (model.flowFlag == (byte)TestDataFlowFlag.已复核)
             {
                 UpdateFlowFlag(baseInfoId, TestDataActionEventCode.REVIEWPASS, true, model.message);
             }

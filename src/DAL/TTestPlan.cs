@@ -116,12 +116,12 @@ namespace TaldaFen.DAL
                 else if (sessionInfo.comType == ComTypeTag.监理)
                 {
                     // Supervision accounts never see plans in status 99 or 11.
-                    query = query.Where(t => t.planFlag != 99 && t.planFlag != 11);
+                    query = query.Where(t => t.planFlag != (byte)EnumPlanFlag.作废 && t.planFlag != (byte)EnumPlanFlag.草稿);
                 }
                 else if (sessionInfo.comType == ComTypeTag.检测)
                 {
                     // Testing accounts see only plans in statuses 45, 56 and 16.
-                    query = query.Where(t => t.planFlag == 45 || t.planFlag == 56 || t.planFlag == 16);
+                    query = query.Where(t => t.planFlag == (byte)EnumPlanFlag.审核通过 || t.planFlag == (byte)EnumPlanFlag.受理通过 || t.planFlag == (byte)EnumPlanFlag.受理驳回);
                 }
                 else
                 {

@@ -37,7 +37,7 @@ namespace TaldaFen.DAL
                     SerialNo = p.SerialNo,
                     TestDate = p.CreateTime,
                     Result = p.Result,
-                    UploadMode = p.CreaterName != "unknown" ? "实时" : "人工",
+                    UploadMode = p.CreaterName != FactCode.Unknown ? "实时" : "人工",
                     testName = p.testName,
                     testName2 = p.testName2,
                 })
@@ -65,17 +65,17 @@ namespace TaldaFen.DAL
             //分组后的数据列表
             var dayCounts = dataList.GroupBy(t => new { t.TestDate, t.SerialNo, t.TestName, t.UploadMode })
                 .Select(g => new { g.Key, TestNumber = g.Count() })
-                .GroupJoin(dataList.Where(t => (t.Result != 1) && (t.Result != 2)).GroupBy(t => new { t.TestDate, t.SerialNo, t.TestName, t.UploadMode }).Select(g => new { g.Key, Oth = g.Count() }),
+                .GroupJoin(dataList.Where(t => (t.Result != (byte)TestResultTag.Q) && (t.Result != (byte)TestResultTag.OF)).GroupBy(t => new { t.TestDate, t.SerialNo, t.TestName, t.UploadMode }).Select(g => new { g.Key, Oth = g.Count() }),
                 t => t.Key,
                 g => g.Key,
                 (t, tg) => new { t, tg })
                 .SelectMany(a => a.tg.DefaultIfEmpty(), (a, t0) => new { a.t, t0 })
-                .GroupJoin(dataList.Where(t => t.Result == 1).GroupBy(t => new { t.TestDate, t.SerialNo, t.TestName, t.UploadMode }).Select(g => new { g.Key, Qualified = g.Count() }),
+                .GroupJoin(dataList.Where(t => t.Result == (byte)TestResultTag.Q).GroupBy(t => new { t.TestDate, t.SerialNo, t.TestName, t.UploadMode }).Select(g => new { g.Key, Qualified = g.Count() }),
                 a => a.t.Key,
                 g => g.Key,
                 (a, tg0) => new { a, tg0 })
                 .SelectMany(a => a.tg0.DefaultIfEmpty(), (a, t1) => new { a.a, t1 })
-                .GroupJoin(dataList.Where(t => t.Result == 2).GroupBy(t => new { t.TestDate, t.SerialNo, t.TestName, t.UploadMode }).Select(g => new { g.Key, Unqualified = g.Count() }),
+                .GroupJoin(dataList.Where(t => t.Result == (byte)TestResultTag.OF).GroupBy(t => new { t.TestDate, t.SerialNo, t.TestName, t.UploadMode }).Select(g => new { g.Key, Unqualified = g.Count() }),
                 a => a.a.t.Key,
                 g => g.Key,
                 (a, tg1) => new { a, tg1 })

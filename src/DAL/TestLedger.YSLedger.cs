@@ -28,7 +28,7 @@ namespace TaldaFen.DAL
                     SerialNo = p.SerialNo,
                     TestDate = p.CreateTime,
                     Result = p.Result,
-                    UploadMode = p.CreaterName != "unknown" ? "实时" : "人工",
+                    UploadMode = p.CreaterName != FactCode.Unknown ? "实时" : "人工",
                     testName = p.testName,
                     testName2 = p.testName2
                 }).ToList();

@@ -62,7 +62,7 @@ namespace TaldaFen.DAL
                 t.SerialNo,
                 TestDate = t.CreatTime,
                 t.Result,
-                UploadMode = (t.CreaterName != "unknown" ? "实时" : "人工"),
+                UploadMode = (t.CreaterName != FactCode.Unknown ? "实时" : "人工"),
                 TestName = t.ShangGangZheng
             }).ToList();
             // An empty list returns early, so totalRows stays 0.

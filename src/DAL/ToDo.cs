@@ -50,13 +50,13 @@ namespace TaldaFen.DAL
                     // The ?? Guid.Empty keeps Contains from comparing against null, so a plan with
                     // no section for this role only matches if bdlist holds Guid.Empty; an empty
                     // bdlist matches nothing.
-                    query = query.Where(t => t.planFlag == 11 && bdlist.Contains(t.SgbId ?? Guid.Empty));
+                    query = query.Where(t => t.planFlag == (byte)EnumPlanFlag.草稿 && bdlist.Contains(t.SgbId ?? Guid.Empty));
                     break;
                 case "JL":
-                    query = query.Where(t => t.planFlag == 23 && bdlist.Contains(t.JlbId ?? Guid.Empty));
+                    query = query.Where(t => t.planFlag == (byte)EnumPlanFlag.已提交 && bdlist.Contains(t.JlbId ?? Guid.Empty));
                     break;
                 case "JC":
-                    query = query.Where(t => t.planFlag == 45 && bdlist.Contains(t.JcbId ?? Guid.Empty));
+                    query = query.Where(t => t.planFlag == (byte)EnumPlanFlag.审核通过 && bdlist.Contains(t.JcbId ?? Guid.Empty));
                     break;
                 default:
                     // Any unknown company type gets an always-false filter, so the result is empty
@@ -115,13 +115,13 @@ namespace TaldaFen.DAL
             switch (user.comType)
             {
                 case "SG":
-                    query = query.Where(t => t.planFlag == 11 && bdlist.Contains(t.SgbId ?? Guid.Empty));
+                    query = query.Where(t => t.planFlag == (byte)EnumPlanFlag.草稿 && bdlist.Contains(t.SgbId ?? Guid.Empty));
                     break;
                 case "JL":
-                    query = query.Where(t => t.planFlag == 23 && bdlist.Contains(t.JlbId ?? Guid.Empty));
+                    query = query.Where(t => t.planFlag == (byte)EnumPlanFlag.已提交 && bdlist.Contains(t.JlbId ?? Guid.Empty));
                     break;
                 case "JC":
-                    query = query.Where(t => t.planFlag == 45 && bdlist.Contains(t.JcbId ?? Guid.Empty));
+                    query = query.Where(t => t.planFlag == (byte)EnumPlanFlag.审核通过 && bdlist.Contains(t.JcbId ?? Guid.Empty));
                     break;
                 default:
                     query = query.Where(t => false);

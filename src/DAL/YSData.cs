@@ -347,7 +347,7 @@ namespace TaldaFen.DAL
             rstb_YSFlowData ysInfo = new rstb_YSFlowData()
             {
                 BasicInfoId = testInfoId,
-                flowFlag = 1,
+                flowFlag = (byte)TestDataFlowFlag.待复核,
                 reviewId=null,
                 reviewName=null,
                 reviewStamp=null,
@@ -394,11 +394,11 @@ namespace TaldaFen.DAL
             if (flowInfo!=null)
             {
                 //已编制报告，数据锁定
-                if (flowInfo.flowFlag == 9)
+                if (flowInfo.flowFlag == (byte)TestDataFlowFlag.已编制报告)
                 {
                     throw new CustomException("数据因已编制报告而锁定");
                 }
-                flowInfo.flowFlag = 1;
+                flowInfo.flowFlag = (byte)TestDataFlowFlag.待复核;
                 flowInfo.reviewId = null;
                 flowInfo.reviewName = null;
                 flowInfo.reviewStamp = null;
@@ -410,7 +410,7 @@ namespace TaldaFen.DAL
                 flowInfo = new rstb_YSFlowData()
                 {
                     BasicInfoId = basicInfoId,
-                    flowFlag = 1,
+                    flowFlag = (byte)TestDataFlowFlag.待复核,
                     reviewId = null,
                     reviewName = null,
                     reviewStamp = null,
@@ -558,7 +558,7 @@ namespace TaldaFen.DAL
             if (flowInfo!=null)
             {
                 //已编制报告，数据锁定
-                if (flowInfo.flowFlag == 9)
+                if (flowInfo.flowFlag == (byte)TestDataFlowFlag.已编制报告)
                 {
                     throw new CustomException("数据因已编制报告而锁定");
                 }
@@ -590,11 +590,11 @@ namespace TaldaFen.DAL
 
         public bool ReView(System.Guid baseInfoId, TestDataReViewBindingModel model)
         {
-            if (model.flowFlag == 2)
+            if (model.flowFlag == (byte)TestDataFlowFlag.复核驳回)
             {
                 UpdateFlowFlag(baseInfoId, TestDataActionEventCode.REVIEWBACK, true, model.message);
             }
-            else if (model.flowFlag == 3)
+            else if (model.flowFlag == (byte)TestDataFlowFlag.已复核)
             {
                 UpdateFlowFlag(baseInfoId, TestDataActionEventCode.REVIEWPASS, true, model.message);
             }
