@@ -25,6 +25,15 @@ namespace TaldaFen.Controllers.Company
         private static readonly string defaultPwd = "1234567";
 
         /// <summary>
+        /// 账户可分配的角色：系统管理组以外，有单位类型时限于同类型的角色组
+        /// </summary>
+        private static IQueryable<rsview_sysRole> AssignableRoles(RailwayDbDataContext db, AccountSession user)
+        {
+            return db.rsview_sysRole.Where(t => t.RoleGroupCode.ToUpper() != "SA" &&
+                (string.IsNullOrEmpty(user.comType) || t.RoleGroupCode == user.comType));
+        }
+
+        /// <summary>
         /// 初始化人员档案
         /// </summary>
         /// <remarks>
@@ -87,8 +96,7 @@ namespace TaldaFen.Controllers.Company
                     }
 
 
-                    var roles = db.rsview_sysRole.Where(t => t.RoleGroupCode.ToUpper() != "SA" &&
-                        (string.IsNullOrEmpty(user.comType) || t.RoleGroupCode == user.comType))
+                    var roles = AssignableRoles(db, user)
                         .Select(t => new { t.roleId, t.roleName, t.RoleGroupCode }).ToList();
                     data.Add("roles", roles);
 
@@ -390,8 +398,7 @@ namespace TaldaFen.Controllers.Company
                     }
 
                     bool autoaccepted = CacheHelper.GetAppSetting().TestPersonAutoVerify;
-                    if (!railwayDb.rsview_sysRole.Any(t => t.roleId == entity.roleId && t.RoleGroupCode.ToUpper() != "SA" &&
-                        (string.IsNullOrEmpty(session.comType) || t.RoleGroupCode == session.comType)))
+                    if (!AssignableRoles(railwayDb, session).Any(t => t.roleId == entity.roleId))
                     {
                         return Ok(ResponseHelper.NoAuthority());
                     }
@@ -751,8 +758,7 @@ namespace TaldaFen.Controllers.Company
                     {
                         return Ok(ResponseHelper.ErrorByCodeParam(ResponseCode.CodeEnum.数据已存在, "登录账户"));
                     }
-                    if (!railwayDb.rsview_sysRole.Any(t => t.roleId == entity.roleId && t.RoleGroupCode.ToUpper() != "SA" &&
-                        (string.IsNullOrEmpty(session.comType) || t.RoleGroupCode == session.comType)))
+                    if (!AssignableRoles(railwayDb, session).Any(t => t.roleId == entity.roleId))
                     {
                         return Ok(ResponseHelper.NoAuthority());
                     }
