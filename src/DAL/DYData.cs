@@ -104,6 +104,14 @@ namespace TaldaFen.DAL
             return result_list;
         }
 
+        /// <summary>
+        /// 记录所属项目的Id，记录不存在时为Guid.Empty
+        /// </summary>
+        public Guid GetProjectIdByInfoId(Guid baseInfoId)
+        {
+            return _ctx.rsview_DyData.Where(t => t.BaseInfoId == baseInfoId).Select(t => t.projectId).FirstOrDefault();
+        }
+
         public DcDoc GetDataByInfoId(Guid baseInfoId)
         {
             var bq = _dtx.Dc_BasicInfo.Where(t => t.BaseInfoId == baseInfoId);

@@ -119,6 +119,14 @@ namespace TaldaFen.DAL
         }
 
         /// <summary>
+        /// 记录所属项目的Id，记录不存在时为Guid.Empty
+        /// </summary>
+        public Guid GetProjectIdByInfoId(Guid baseInfoId)
+        {
+            return _ctx.rsview_GyData.Where(t => t.BaseInfoId == baseInfoId).Select(t => t.projectId).FirstOrDefault();
+        }
+
+        /// <summary>
         /// 获取波形数据
         /// </summary>
         /// <param name="baseInfoId"></param>

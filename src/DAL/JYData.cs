@@ -338,6 +338,14 @@ namespace TaldaFen.DAL
         #region  静载数据上传功能
 
         /// <summary>
+        /// 记录所属项目的Id，记录不存在时为Guid.Empty
+        /// </summary>
+        public Guid GetProjectIdByInfoId(Guid baseInfoId)
+        {
+            return _ctx.rsview_JyData.Where(t => t.BaseInfoId == baseInfoId).Select(t => t.projectId).FirstOrDefault();
+        }
+
+        /// <summary>
         /// Loads the basic info row and all raw readings of a record into one document. The
         /// BasicInfoId 0 check turns an unknown BaseInfoId into a data-null error before Rows[0] is
         /// read.

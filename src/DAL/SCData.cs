@@ -97,6 +97,14 @@ namespace TaldaFen.DAL
         }
 
         /// <summary>
+        /// 记录所属项目的Id，记录不存在时为Guid.Empty
+        /// </summary>
+        public Guid GetProjectIdByInfoId(Guid baseInfoId)
+        {
+            return _ctx.rsview_SbData.Where(t => t.BaseInfoId == baseInfoId).Select(t => t.projectId).FirstOrDefault();
+        }
+
+        /// <summary>
         /// 获取采集数据基础数据项
         /// </summary>
         /// <param name="BaseInfoId">数据标识id</param>

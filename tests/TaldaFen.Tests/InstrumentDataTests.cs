@@ -325,6 +325,8 @@ namespace TaldaFen.Tests
                     var review = Ok(site.Get("api/v1/" + c + "/" + w.Q + "/" + id + "/ReviewInfo"));
                     Assert.Equal(1, (int)review["isValid"]);
                     Assert.Equal(0, (int)review["flowFlag"]);
+                    // the record of the bridge work is not reached under the foundation work
+                    Assert.Equal(-6, (int)site.Get("api/v1/" + c + "/" + w.D + "/" + id)["code"]);
                 }
                 // a low strain record is not a high strain one
                 Assert.Equal(-6, (int)site.Get("api/v1/GyData/" + w.Q + "/" + dy + "/ReviewInfo")["code"]);
@@ -371,6 +373,7 @@ namespace TaldaFen.Tests
                     var text = response.Content.ReadAsStringAsync().Result;
                     Assert.Contains("SerialNo=" + serial, text);
                     Assert.Contains(Convert.ToBase64String(InstrumentWorks.Floats(InstrumentWorks.Wave(50, 0))), text);
+                    Assert.Equal(HttpStatusCode.NotFound, site.Raw(HttpMethod.Get, "api/v1/" + c + "/" + w.D + "/" + id + "/SSSData").StatusCode);
                 }
             }
         }
@@ -403,6 +406,7 @@ namespace TaldaFen.Tests
                 Assert.Equal(1, (int)site.Get("api/v1/DyData/" + w.Q + "/10/1/ListByPage?result=2&machineId=E" + t)["total"]);
 
                 var gy = InstrumentWorks.Dc(w.Plan(site, true, "GY"), "E" + t, 1, InstrumentWorks.Wave(100, 0));
+                Assert.Equal(-6, (int)site.Put("api/v1/GyData/" + w.D + "/" + gy + "/Result", new { pileGrade = 4, realValue = 1f, result = "x" })["code"]);
                 Assert.Equal(0, (int)site.Put("api/v1/GyData/" + w.Q + "/" + gy + "/Result", new { pileGrade = 1, realValue = 6000f, result = "承载力满足" })["code"]);
                 review = Ok(site.Get("api/v1/GyData/" + w.Q + "/" + gy + "/ReviewInfo"));
                 Assert.Equal(6000, (float)review["realValue"]);
@@ -422,6 +426,7 @@ namespace TaldaFen.Tests
                 var serial = w.Plan(site, true, mode);
                 var id = mode == "SC" ? InstrumentWorks.Sb(serial, "V" + t, InstrumentWorks.Wave(64, 0)) : InstrumentWorks.Dc(serial, "V" + t, (byte)(mode == "GY" ? 1 : 0), InstrumentWorks.Wave(50, 0));
                 var root = "api/v1/" + c + "/" + w.Q + "/" + id;
+                Assert.Equal(-6, (int)site.Send(Patch, "api/v1/" + c + "/" + w.D + "/" + id + "/IsValid", new { isValid = 0, message = "x" })["code"]);
                 Assert.Equal(0, (int)site.Send(Patch, root + "/Review", new { flowFlag = 2, message = "重测" })["code"]);
                 var review = Ok(site.Get(root + "/ReviewInfo"));
                 Assert.Equal(2, (int)review["flowFlag"]);
@@ -434,6 +439,7 @@ namespace TaldaFen.Tests
                 Assert.Equal(1, (int)site.Get("api/v1/" + c + "/" + w.Q + "/10/1/ListByPage?isValid=0&flowFlag=1&machineId=V" + t)["total"]);
                 var history = Ok(site.Get(root + "/OperationLog"));
                 Assert.Equal(new[] { "变更说明：信号差", "复核意见：重测" }, history.Select(h => (string)h["oprationContent"]));
+                Assert.Equal(-4, (int)site.Get("api/v1/" + c + "/" + w.D + "/" + id + "/OperationLog")["code"]);
                 Assert.Equal(-13, (int)site.Send(Patch, root + "/Review", new { flowFlag = 0 })["code"]);
             }
         }
@@ -610,6 +616,9 @@ namespace TaldaFen.Tests
                 Assert.Equal(1, (int)Ok(admin.Get("api/v1/JzData/" + w.Q + "/" + a))["IsValid"]);
                 Assert.Equal(-4, (int)site.Get("api/v1/ScData/" + w.Q + "/10/1/ListByPage")["code"]);
                 Assert.Equal(HttpStatusCode.Unauthorized, site.Raw(HttpMethod.Get, "api/v1/ScData/" + w.Q + "/" + s + "/0/WaveTrain").StatusCode);
+                Assert.Equal(-4, (int)site.Get("api/v1/ScData/" + s + "/BaseData")["code"]);
+                Assert.Equal(-4, (int)site.Get("api/v1/ScData/" + s + "/SectionData")["code"]);
+                Assert.Equal(-6, (int)site.Get("api/v1/JzData/" + w.D + "/" + a)["code"]);
                 Assert.Equal(-4, (int)site.Get("api/v1/JZLedger/" + w.Q + "/QList")["code"]);
 
                 Assert.Equal(0, (int)admin.Post("api/v1/RoleGrant/" + roleId, new { moduleId = "522d698d-ff99-5e07-93dc-ddcb6c382923", authorityTag = "BROWSE" })["code"]);

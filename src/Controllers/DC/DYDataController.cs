@@ -103,6 +103,10 @@ namespace TaldaFen.Controllers.DC
             {
                 throw new CustomAuthorityException(RsTag.View);
             }
+            if (new DYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+            {
+                throw new CustomDataNullException(nameof(baseInfoId));
+            }
             #endregion
             DcDoc doc = new DYData().GetDataByInfoId(baseInfoId);
             var json = doc.ToJson();
@@ -124,6 +128,10 @@ namespace TaldaFen.Controllers.DC
             if (!AccountHandle.ValidationModuleHandle(projectId, DYDataController.moduleCode, RsTag.View))
             {
                 throw new CustomAuthorityException(RsTag.View);
+            }
+            if (new DYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+            {
+                throw new CustomDataNullException(nameof(baseInfoId));
             }
             #endregion
             DYTestDataReViewAndDataFlagMoreViewModel data = new DYData().GetDataFlagAndReviewInfo(baseInfoId);
@@ -150,6 +158,10 @@ namespace TaldaFen.Controllers.DC
             if (!AccountHandle.ValidationModuleHandle(model.projectId, DYDataController.moduleCode, RsTag.View))
             {
                 throw new CustomAuthorityException(RsTag.View);
+            }
+            if (new DYData().GetProjectIdByInfoId(model.baseInfoId) != model.projectId)
+            {
+                throw new CustomDataNullException(nameof(model.baseInfoId));
             }
             #endregion
             DcDoc doc = new DYData().GetDataByInfoId(model.baseInfoId);
@@ -179,6 +191,10 @@ namespace TaldaFen.Controllers.DC
             if (!AccountHandle.ValidationModuleHandle(projectId, DYDataController.moduleCode, RsTag.Download))
             {
                 return new HttpResponseMessage(System.Net.HttpStatusCode.Forbidden);
+            }
+            if (new DYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+            {
+                throw new CustomDataNullException(nameof(baseInfoId));
             }
             #endregion
             DcDoc doc = new DYData().GetDataByInfoId(baseInfoId);
@@ -211,6 +227,10 @@ namespace TaldaFen.Controllers.DC
             {
                 throw new CustomAuthorityException(RsTag.Edit);
             }
+            if (new DYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+            {
+                throw new CustomDataNullException(nameof(baseInfoId));
+            }
             #endregion
 
             var res = new DYData().SetIsValid(baseInfoId, model);
@@ -241,6 +261,10 @@ namespace TaldaFen.Controllers.DC
             {
                 throw new CustomAuthorityException(RsTag.Edit);
             }
+            if (new DYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+            {
+                throw new CustomDataNullException(nameof(baseInfoId));
+            }
             #endregion
 
             new DYData().UpdateChannelResult(baseInfoId, model);
@@ -260,6 +284,10 @@ namespace TaldaFen.Controllers.DC
             if (!AccountHandle.ValidationModuleHandle(projectId, DYDataController.moduleCode, RsTag.Edit))
             {
                 throw new CustomAuthorityException(RsTag.Edit);
+            }
+            if (new DYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+            {
+                throw new CustomDataNullException(nameof(baseInfoId));
             }
             #endregion
 
@@ -288,6 +316,10 @@ namespace TaldaFen.Controllers.DC
             {
                 throw new CustomAuthorityException(RsTag.Review);
             }
+            if (new DYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+            {
+                throw new CustomDataNullException(nameof(baseInfoId));
+            }
             #endregion
 
             var res = new DYData().ReView(baseInfoId, model);
@@ -315,7 +347,7 @@ namespace TaldaFen.Controllers.DC
         {
             try
             {
-                if (!AccountHandle.ValidationModuleHandle(projectId, DYDataController.moduleCode, RsTag.View))
+                if (!AccountHandle.ValidationModuleHandle(projectId, DYDataController.moduleCode, RsTag.View) || new DYData().GetProjectIdByInfoId(id) != projectId)
                 {
                     return Ok(ResponseHelper.NoAuthority());
                 }

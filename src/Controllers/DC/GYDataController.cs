@@ -100,6 +100,10 @@ namespace TaldaFen.Controllers.DC
             {
                 throw new CustomAuthorityException(RsTag.View);
             }
+            if (new GYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+            {
+                throw new CustomDataNullException(nameof(baseInfoId));
+            }
 
             var dal = new GYData();
             DcDoc doc = dal.GetDataByInfoId(baseInfoId);
@@ -124,6 +128,10 @@ namespace TaldaFen.Controllers.DC
             {
                 throw new CustomAuthorityException(RsTag.View);
             }
+            if (new GYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+            {
+                throw new CustomDataNullException(nameof(baseInfoId));
+            }
 
             var dal = new GYData();
             GYTestDataReViewAndDataFlagMoreViewModel model = dal.GetDataFlagAndReviewInfo(baseInfoId);
@@ -140,6 +148,10 @@ namespace TaldaFen.Controllers.DC
             if (!AccountHandle.ValidationModuleHandle(projectId, moduleCode, RsTag.Download))
             {
                 return new HttpResponseMessage(HttpStatusCode.Forbidden);
+            }
+            if (new GYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+            {
+                throw new CustomDataNullException(nameof(baseInfoId));
             }
 
             var dal = new GYData();
@@ -172,6 +184,10 @@ namespace TaldaFen.Controllers.DC
             {
                 throw new CustomAuthorityException(RsTag.Review);
             }
+            if (new GYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+            {
+                throw new CustomDataNullException(nameof(baseInfoId));
+            }
 
             var dal = new GYData();
             bool isOk = dal.ReView(baseInfoId, model);
@@ -196,7 +212,7 @@ namespace TaldaFen.Controllers.DC
         {
             try
             {
-                if (!AccountHandle.ValidationModuleHandle(projectId, moduleCode, RsTag.View))
+                if (!AccountHandle.ValidationModuleHandle(projectId, moduleCode, RsTag.View) || new GYData().GetProjectIdByInfoId(id) != projectId)
                 {
                     return Ok(ResponseHelper.NoAuthority());
                 }
@@ -227,6 +243,10 @@ namespace TaldaFen.Controllers.DC
             {
                 throw new CustomAuthorityException(RsTag.Edit);
             }
+            if (new GYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+            {
+                throw new CustomDataNullException(nameof(baseInfoId));
+            }
 
             var dal = new GYData();
             bool isOk = dal.SetIsValid(baseInfoId, model);
@@ -251,6 +271,10 @@ namespace TaldaFen.Controllers.DC
             if (!AccountHandle.ValidationModuleHandle(projectId, moduleCode, RsTag.Edit))
             {
                 throw new CustomAuthorityException(RsTag.Edit);
+            }
+            if (new GYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+            {
+                throw new CustomDataNullException(nameof(baseInfoId));
             }
             var dal = new GYData();
             dal.UpdateResult(baseInfoId, model);

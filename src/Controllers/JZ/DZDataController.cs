@@ -152,6 +152,10 @@ namespace TaldaFen.Controllers.JZ
             {
                 throw new CustomAuthorityException(RsTag.View);
             }
+            if (new JYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+            {
+                throw new CustomDataNullException(nameof(baseInfoId));
+            }
 
             //简要信息
             JYData dao = new JYData();
@@ -181,6 +185,10 @@ namespace TaldaFen.Controllers.JZ
             if (!AccountHandle.ValidationModuleHandle(model.projectId, moduleCode, RsTag.View))
             {
                 throw new CustomAuthorityException(RsTag.View);
+            }
+            if (new JYData().GetProjectIdByInfoId(model.baseInfoId) != model.projectId)
+            {
+                throw new CustomDataNullException(nameof(model.baseInfoId));
             }
 
             //查询数据
@@ -238,6 +246,10 @@ namespace TaldaFen.Controllers.JZ
             {
                 return new HttpResponseMessage(HttpStatusCode.Unauthorized);
             }
+            if (new JYData().GetProjectIdByInfoId(model.baseInfoId) != model.projectId)
+            {
+                throw new CustomDataNullException(nameof(model.baseInfoId));
+            }
 
             //查询数据
             JYData dao = new JYData();
@@ -284,6 +296,10 @@ namespace TaldaFen.Controllers.JZ
             if (!AccountHandle.ValidationModuleHandle(model.projectId, moduleCode, RsTag.View))
             {
                 return new HttpResponseMessage(HttpStatusCode.Unauthorized);
+            }
+            if (new JYData().GetProjectIdByInfoId(model.baseInfoId) != model.projectId)
+            {
+                throw new CustomDataNullException(nameof(model.baseInfoId));
             }
 
             //查询数据
@@ -332,6 +348,10 @@ namespace TaldaFen.Controllers.JZ
             {
                 return new HttpResponseMessage(HttpStatusCode.Unauthorized);
             }
+            if (new JYData().GetProjectIdByInfoId(model.baseInfoId) != model.projectId)
+            {
+                throw new CustomDataNullException(nameof(model.baseInfoId));
+            }
 
             //查询数据
             JYData dao = new JYData();
@@ -374,6 +394,10 @@ namespace TaldaFen.Controllers.JZ
             {
                 throw new CustomAuthorityException(RsTag.View);
             }
+            if (new JYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+            {
+                throw new CustomDataNullException(nameof(baseInfoId));
+            }
 
             //查询数据
             JYData dao = new JYData();
@@ -403,6 +427,10 @@ namespace TaldaFen.Controllers.JZ
             if (!AccountHandle.ValidationModuleHandle(projectId, moduleCode, RsTag.View))
             {
                 throw new CustomAuthorityException(RsTag.View);
+            }
+            if (new JYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+            {
+                throw new CustomDataNullException(nameof(baseInfoId));
             }
 
             //查询数据
@@ -434,6 +462,10 @@ namespace TaldaFen.Controllers.JZ
             {
                 throw new CustomAuthorityException(RsTag.View);
             }
+            if (new JYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+            {
+                throw new CustomDataNullException(nameof(baseInfoId));
+            }
 
             //查询数据
             JYData dao = new JYData();
@@ -464,6 +496,10 @@ namespace TaldaFen.Controllers.JZ
             {
                 throw new CustomAuthorityException(RsTag.View);
             }
+            if (new JYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+            {
+                throw new CustomDataNullException(nameof(baseInfoId));
+            }
 
             //查询数据
             JYData dao = new JYData();
@@ -493,6 +529,10 @@ namespace TaldaFen.Controllers.JZ
             if (!AccountHandle.ValidationModuleHandle(projectId, moduleCode, RsTag.View))
             {
                 throw new CustomAuthorityException(RsTag.View);
+            }
+            if (new JYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+            {
+                throw new CustomDataNullException(nameof(baseInfoId));
             }
 
             //查询数据
@@ -529,6 +569,10 @@ namespace TaldaFen.Controllers.JZ
             {
                 throw new CustomAuthorityException(RsTag.View);
             }
+            if (new JYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+            {
+                throw new CustomDataNullException(nameof(baseInfoId));
+            }
 
             JYData dao = new JYData();
             var view = dao.GetTestLogList(baseInfoId);
@@ -554,6 +598,10 @@ namespace TaldaFen.Controllers.JZ
             if (!AccountHandle.ValidationModuleHandle(projectId, moduleCode, RsTag.View))
             {
                 throw new CustomAuthorityException(RsTag.View);
+            }
+            if (new JYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+            {
+                throw new CustomDataNullException(nameof(baseInfoId));
             }
 
             //查询数据
@@ -591,6 +639,10 @@ namespace TaldaFen.Controllers.JZ
             if (!AccountHandle.ValidationModuleHandle(projectId, moduleCode, RsTag.Edit))
             {
                 throw new CustomAuthorityException(RsTag.Edit);
+            }
+            if (new JYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+            {
+                throw new CustomDataNullException(nameof(baseInfoId));
             }
 
             #endregion
@@ -638,6 +690,10 @@ namespace TaldaFen.Controllers.JZ
             {
                 throw new CustomAuthorityException(RsTag.Review);
             }
+            if (new JYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+            {
+                throw new CustomDataNullException(nameof(baseInfoId));
+            }
 
             #endregion
 
@@ -672,7 +728,7 @@ namespace TaldaFen.Controllers.JZ
             try
             {
                 //验证功能模块权限
-                if (!AccountHandle.ValidationModuleHandle(projectId, moduleCode, RsTag.View))
+                if (!AccountHandle.ValidationModuleHandle(projectId, moduleCode, RsTag.View) || new JYData().GetProjectIdByInfoId(id) != projectId)
                 {
                     return Ok(ResponseHelper.NoAuthority());
                 }
@@ -705,6 +761,10 @@ namespace TaldaFen.Controllers.JZ
             {
                 throw new CustomAuthorityException(RsTag.Browse);
             }
+            if (new JYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+            {
+                throw new CustomDataNullException(nameof(baseInfoId));
+            }
 
             //查询数据
             JYData dao = new JYData();
@@ -736,6 +796,10 @@ namespace TaldaFen.Controllers.JZ
             if (!AccountHandle.ValidationModuleHandle(model.projectId, moduleCode, RsTag.View))
             {
                 return new HttpResponseMessage(HttpStatusCode.Unauthorized);
+            }
+            if (new JYData().GetProjectIdByInfoId(model.baseInfoId) != model.projectId)
+            {
+                throw new CustomDataNullException(nameof(model.baseInfoId));
             }
 
             //查询数据
@@ -784,6 +848,10 @@ namespace TaldaFen.Controllers.JZ
             {
                 return new HttpResponseMessage(HttpStatusCode.Unauthorized);
             }
+            if (new JYData().GetProjectIdByInfoId(model.baseInfoId) != model.projectId)
+            {
+                throw new CustomDataNullException(nameof(model.baseInfoId));
+            }
 
             //查询数据
             JYData dao = new JYData();
@@ -825,6 +893,10 @@ namespace TaldaFen.Controllers.JZ
             {
                 throw new CustomAuthorityException(RsTag.Browse);
             }
+            if (new JYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+            {
+                throw new CustomDataNullException(nameof(baseInfoId));
+            }
 
             //查询数据
             JYData dao = new JYData();
@@ -853,6 +925,10 @@ namespace TaldaFen.Controllers.JZ
             if (!AccountHandle.ValidationModuleHandle(projectId, moduleCode, RsTag.Edit))
             {
                 throw new CustomAuthorityException(RsTag.Edit);
+            }
+            if (new JYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+            {
+                throw new CustomDataNullException(nameof(baseInfoId));
             }
 
             #endregion
@@ -883,6 +959,10 @@ namespace TaldaFen.Controllers.JZ
             {
                 throw new CustomAuthorityException(RsTag.Edit);
             }
+            if (new JYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+            {
+                throw new CustomDataNullException(nameof(baseInfoId));
+            }
 
             #endregion
 
@@ -908,6 +988,10 @@ namespace TaldaFen.Controllers.JZ
             if (!AccountHandle.ValidationModuleHandle(projectId, moduleCode, RsTag.View))
             {
                 throw new CustomAuthorityException(RsTag.View);
+            }
+            if (new JYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+            {
+                throw new CustomDataNullException(nameof(baseInfoId));
             }
 
             //获取信息

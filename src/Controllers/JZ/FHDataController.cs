@@ -127,6 +127,10 @@ namespace TaldaFen.Controllers.JZ
             {
                 throw new CustomAuthorityException(RsTag.View);
             }
+            if (new JYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+            {
+                throw new CustomDataNullException(nameof(baseInfoId));
+            }
 
             JYData bll = new JYData();
             var result = bll.GetLiteInfo(baseInfoId);
@@ -160,6 +164,10 @@ namespace TaldaFen.Controllers.JZ
             if (!AccountHandle.ValidationModuleHandle(model.projectId, moduleCode, RsTag.View))
             {
                 throw new CustomAuthorityException(RsTag.View);
+            }
+            if (new JYData().GetProjectIdByInfoId(model.baseInfoId) != model.projectId)
+            {
+                throw new CustomDataNullException(nameof(model.baseInfoId));
             }
 
             JYData bllData = new JYData();
@@ -214,6 +222,10 @@ namespace TaldaFen.Controllers.JZ
             {
                 return new HttpResponseMessage(HttpStatusCode.Unauthorized);
             }
+            if (new JYData().GetProjectIdByInfoId(model.baseInfoId) != model.projectId)
+            {
+                throw new CustomDataNullException(nameof(model.baseInfoId));
+            }
 
             JYData bllData = new JYData();
             var jyDoc = bllData.GetDetailsDataByInfoId(model.baseInfoId);
@@ -259,6 +271,10 @@ namespace TaldaFen.Controllers.JZ
             {
                 return new HttpResponseMessage(HttpStatusCode.Unauthorized);
             }
+            if (new JYData().GetProjectIdByInfoId(model.baseInfoId) != model.projectId)
+            {
+                throw new CustomDataNullException(nameof(model.baseInfoId));
+            }
 
             JYData bllData = new JYData();
             var jyDoc = bllData.GetDetailsDataByInfoId(model.baseInfoId);
@@ -303,6 +319,10 @@ namespace TaldaFen.Controllers.JZ
             if (!AccountHandle.ValidationModuleHandle(model.projectId, moduleCode, RsTag.View))
             {
                 return new HttpResponseMessage(HttpStatusCode.Unauthorized);
+            }
+            if (new JYData().GetProjectIdByInfoId(model.baseInfoId) != model.projectId)
+            {
+                throw new CustomDataNullException(nameof(model.baseInfoId));
             }
 
             JYData bllData = new JYData();
@@ -352,6 +372,10 @@ namespace TaldaFen.Controllers.JZ
             {
                 throw new CustomAuthorityException(RsTag.View);
             }
+            if (new JYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+            {
+                throw new CustomDataNullException(nameof(baseInfoId));
+            }
 
             JYData bllData = new JYData();
             var jyDoc = bllData.GetDetailsDataByInfoId(baseInfoId);
@@ -388,6 +412,10 @@ namespace TaldaFen.Controllers.JZ
             if (!AccountHandle.ValidationModuleHandle(projectId, moduleCode, RsTag.View))
             {
                 throw new CustomAuthorityException(RsTag.View);
+            }
+            if (new JYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+            {
+                throw new CustomDataNullException(nameof(baseInfoId));
             }
 
             JYData bllData = new JYData();
@@ -426,6 +454,10 @@ namespace TaldaFen.Controllers.JZ
             {
                 throw new CustomAuthorityException(RsTag.View);
             }
+            if (new JYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+            {
+                throw new CustomDataNullException(nameof(baseInfoId));
+            }
 
             JYData bllData = new JYData();
             var jyDoc = bllData.GetDetailsDataByInfoId(baseInfoId);
@@ -462,6 +494,10 @@ namespace TaldaFen.Controllers.JZ
             if (!AccountHandle.ValidationModuleHandle(projectId, moduleCode, RsTag.View))
             {
                 throw new CustomAuthorityException(RsTag.View);
+            }
+            if (new JYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+            {
+                throw new CustomDataNullException(nameof(baseInfoId));
             }
 
             JYData bllData = new JYData();
@@ -501,6 +537,10 @@ namespace TaldaFen.Controllers.JZ
             {
                 throw new CustomAuthorityException(RsTag.View);
             }
+            if (new JYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+            {
+                throw new CustomDataNullException(nameof(baseInfoId));
+            }
 
             JYData bllData = new JYData();
             var jyDoc = bllData.GetDetailsDataByInfoId(baseInfoId);
@@ -539,6 +579,10 @@ namespace TaldaFen.Controllers.JZ
             {
                 throw new CustomAuthorityException(RsTag.View);
             }
+            if (new JYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+            {
+                throw new CustomDataNullException(nameof(baseInfoId));
+            }
 
             JYData bllData = new JYData();
             var result = bllData.GetTestLogList(baseInfoId);
@@ -570,6 +614,10 @@ namespace TaldaFen.Controllers.JZ
             if (!AccountHandle.ValidationModuleHandle(projectId, moduleCode, RsTag.View))
             {
                 throw new CustomAuthorityException(RsTag.View);
+            }
+            if (new JYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+            {
+                throw new CustomDataNullException(nameof(baseInfoId));
             }
 
             JYData bllData = new JYData();
@@ -605,6 +653,10 @@ namespace TaldaFen.Controllers.JZ
             if (!hasAuthority)
             {
                 throw new CustomAuthorityException(RsTag.Edit);
+            }
+            if (new JYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+            {
+                throw new CustomDataNullException(nameof(baseInfoId));
             }
 
             JYData bllData = new JYData();
@@ -647,6 +699,10 @@ namespace TaldaFen.Controllers.JZ
             {
                 throw new CustomAuthorityException(RsTag.Review);
             }
+            if (new JYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+            {
+                throw new CustomDataNullException(nameof(baseInfoId));
+            }
 
             JYData bllData = new JYData();
             bool success = bllData.ReView(baseInfoId, model);
@@ -678,7 +734,7 @@ namespace TaldaFen.Controllers.JZ
             try
             {
                 //判断是否有权限
-                bool hasAuthority = AccountHandle.ValidationModuleHandle(projectId, moduleCode, RsTag.View);
+                bool hasAuthority = AccountHandle.ValidationModuleHandle(projectId, moduleCode, RsTag.View) && new JYData().GetProjectIdByInfoId(id) == projectId;
                 if (!hasAuthority)
                 {
                     return Ok(ResponseHelper.NoAuthority());
@@ -711,6 +767,10 @@ namespace TaldaFen.Controllers.JZ
             {
                 throw new CustomAuthorityException(RsTag.Browse);
             }
+            if (new JYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+            {
+                throw new CustomDataNullException(nameof(baseInfoId));
+            }
 
             JYData bllData = new JYData();
             var result = bllData.GetResultLiteSourceTable(baseInfoId);
@@ -739,6 +799,10 @@ namespace TaldaFen.Controllers.JZ
             if (!AccountHandle.ValidationModuleHandle(model.projectId, moduleCode, RsTag.View))
             {
                 return new HttpResponseMessage(HttpStatusCode.Unauthorized);
+            }
+            if (new JYData().GetProjectIdByInfoId(model.baseInfoId) != model.projectId)
+            {
+                throw new CustomDataNullException(nameof(model.baseInfoId));
             }
 
             JYData bllData = new JYData();
@@ -786,6 +850,10 @@ namespace TaldaFen.Controllers.JZ
             {
                 return new HttpResponseMessage(HttpStatusCode.Unauthorized);
             }
+            if (new JYData().GetProjectIdByInfoId(model.baseInfoId) != model.projectId)
+            {
+                throw new CustomDataNullException(nameof(model.baseInfoId));
+            }
 
             JYData bllData = new JYData();
             var jyDoc = bllData.getResultDetailsDataByInfoId(model.baseInfoId);
@@ -827,6 +895,10 @@ namespace TaldaFen.Controllers.JZ
             {
                 throw new CustomAuthorityException(RsTag.Browse);
             }
+            if (new JYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+            {
+                throw new CustomDataNullException(nameof(baseInfoId));
+            }
 
             JYData bllData = new JYData();
             var jyDoc = bllData.getResultDetailsDataByInfoId(baseInfoId);
@@ -851,6 +923,10 @@ namespace TaldaFen.Controllers.JZ
             {
                 throw new CustomAuthorityException(RsTag.Edit);
             }
+            if (new JYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+            {
+                throw new CustomDataNullException(nameof(baseInfoId));
+            }
 
             JYData bllData = new JYData();
             bllData.UpdateResultSourceData(baseInfoId, model);
@@ -874,6 +950,10 @@ namespace TaldaFen.Controllers.JZ
             {
                 throw new CustomAuthorityException(RsTag.Edit);
             }
+            if (new JYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+            {
+                throw new CustomDataNullException(nameof(baseInfoId));
+            }
 
             JYData bllData = new JYData();
             bllData.UpdateResult(baseInfoId, model);
@@ -896,6 +976,10 @@ namespace TaldaFen.Controllers.JZ
             if (!hasAuthority)
             {
                 throw new CustomAuthorityException(RsTag.View);
+            }
+            if (new JYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+            {
+                throw new CustomDataNullException(nameof(baseInfoId));
             }
 
             JYData bllData = new JYData();

@@ -111,6 +111,10 @@ namespace TaldaFen.Controllers.JZ
             {
                 throw new CustomAuthorityException(RsTag.View);
             }
+            if (new JYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+            {
+                throw new CustomDataNullException(nameof(baseInfoId));
+            }
             var dal = new JYData();
             var info = dal.GetLiteInfo(baseInfoId);
             if (info == null)
@@ -140,6 +144,10 @@ namespace TaldaFen.Controllers.JZ
             if (!Common.AccountHandle.ValidationModuleHandle(model.projectId, moduleCode, RsTag.View))
             {
                 throw new CustomAuthorityException(RsTag.View);
+            }
+            if (new JYData().GetProjectIdByInfoId(model.baseInfoId) != model.projectId)
+            {
+                throw new CustomDataNullException(nameof(model.baseInfoId));
             }
             var dal = new JYData();
             JyDoc doc = dal.GetDetailsDataByInfoId(model.baseInfoId);
@@ -187,6 +195,10 @@ namespace TaldaFen.Controllers.JZ
             {
                 return new HttpResponseMessage(HttpStatusCode.Unauthorized);
             }
+            if (new JYData().GetProjectIdByInfoId(model.baseInfoId) != model.projectId)
+            {
+                throw new CustomDataNullException(nameof(model.baseInfoId));
+            }
             var dal = new JYData();
             JyDoc doc = dal.GetDetailsDataByInfoId(model.baseInfoId);
             if (doc == null)
@@ -226,6 +238,10 @@ namespace TaldaFen.Controllers.JZ
             if (!Common.AccountHandle.ValidationModuleHandle(model.projectId, moduleCode, RsTag.View))
             {
                 return new HttpResponseMessage(HttpStatusCode.Unauthorized);
+            }
+            if (new JYData().GetProjectIdByInfoId(model.baseInfoId) != model.projectId)
+            {
+                throw new CustomDataNullException(nameof(model.baseInfoId));
             }
             var dal = new JYData();
             JyDoc doc = dal.GetDetailsDataByInfoId(model.baseInfoId);
@@ -267,6 +283,10 @@ namespace TaldaFen.Controllers.JZ
             {
                 return new HttpResponseMessage(HttpStatusCode.Unauthorized);
             }
+            if (new JYData().GetProjectIdByInfoId(model.baseInfoId) != model.projectId)
+            {
+                throw new CustomDataNullException(nameof(model.baseInfoId));
+            }
             var dal = new JYData();
             JyDoc doc = dal.GetDetailsDataByInfoId(model.baseInfoId);
             if (doc == null)
@@ -302,6 +322,10 @@ namespace TaldaFen.Controllers.JZ
             {
                 throw new CustomAuthorityException(RsTag.View);
             }
+            if (new JYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+            {
+                throw new CustomDataNullException(nameof(baseInfoId));
+            }
             var dal = new JYData();
             JyDoc doc = dal.GetDetailsDataByInfoId(baseInfoId);
             if (doc == null)
@@ -326,6 +350,10 @@ namespace TaldaFen.Controllers.JZ
             if (!Common.AccountHandle.ValidationModuleHandle(projectId, moduleCode, RsTag.View))
             {
                 throw new CustomAuthorityException(RsTag.View);
+            }
+            if (new JYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+            {
+                throw new CustomDataNullException(nameof(baseInfoId));
             }
             var dal = new JYData();
             JyDoc doc = dal.GetDetailsDataByInfoId(baseInfoId);
@@ -352,6 +380,10 @@ namespace TaldaFen.Controllers.JZ
             {
                 throw new CustomAuthorityException(RsTag.View);
             }
+            if (new JYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+            {
+                throw new CustomDataNullException(nameof(baseInfoId));
+            }
             var dal = new JYData();
             JyDoc doc = dal.GetDetailsDataByInfoId(baseInfoId);
             if (doc == null)
@@ -377,6 +409,10 @@ namespace TaldaFen.Controllers.JZ
             {
                 throw new CustomAuthorityException(RsTag.View);
             }
+            if (new JYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+            {
+                throw new CustomDataNullException(nameof(baseInfoId));
+            }
             var dal = new JYData();
             JyDoc doc = dal.GetDetailsDataByInfoId(baseInfoId);
             if (doc == null)
@@ -401,6 +437,10 @@ namespace TaldaFen.Controllers.JZ
             if (!Common.AccountHandle.ValidationModuleHandle(projectId, moduleCode, RsTag.View))
             {
                 throw new CustomAuthorityException(RsTag.View);
+            }
+            if (new JYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+            {
+                throw new CustomDataNullException(nameof(baseInfoId));
             }
             var dal = new JYData();
             JyDoc doc = dal.GetDetailsDataByInfoId(baseInfoId);
@@ -434,6 +474,10 @@ namespace TaldaFen.Controllers.JZ
             {
                 throw new CustomAuthorityException(RsTag.View);
             }
+            if (new JYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+            {
+                throw new CustomDataNullException(nameof(baseInfoId));
+            }
             var dal = new JYData();
             List<JZTestLogViewModel> logs = dal.GetTestLogList(baseInfoId);
             return Ok(ResponseHelper<List<JZTestLogViewModel>>.OkData(logs));
@@ -459,6 +503,10 @@ namespace TaldaFen.Controllers.JZ
             if (!Common.AccountHandle.ValidationModuleHandle(projectId, moduleCode, RsTag.View))
             {
                 throw new CustomAuthorityException(RsTag.View);
+            }
+            if (new JYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+            {
+                throw new CustomDataNullException(nameof(baseInfoId));
             }
             var dal = new DAL.JYData();
             JyDoc doc = dal.GetDataByInfoId(baseInfoId);
@@ -486,6 +534,10 @@ namespace TaldaFen.Controllers.JZ
             if (!Common.AccountHandle.ValidationModuleHandle(projectId, moduleCode, RsTag.Edit))
             {
                 throw new CustomAuthorityException(RsTag.Edit);
+            }
+            if (new JYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+            {
+                throw new CustomDataNullException(nameof(baseInfoId));
             }
             var dal = new JYData();
             var flag = dal.SetIsValid(baseInfoId, model);
@@ -521,6 +573,10 @@ namespace TaldaFen.Controllers.JZ
             {
                 throw new CustomAuthorityException(RsTag.Review);
             }
+            if (new JYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+            {
+                throw new CustomDataNullException(nameof(baseInfoId));
+            }
             var dal = new JYData();
             var flag = dal.ReView(baseInfoId, model);
             if (flag)
@@ -543,7 +599,7 @@ namespace TaldaFen.Controllers.JZ
         {
             try
             {
-                if (!Common.AccountHandle.ValidationModuleHandle(projectId, moduleCode, RsTag.View))
+                if (!Common.AccountHandle.ValidationModuleHandle(projectId, moduleCode, RsTag.View) || new JYData().GetProjectIdByInfoId(id) != projectId)
                 {
                     return Ok(ResponseHelper.NoAuthority());
                 }
@@ -565,6 +621,10 @@ namespace TaldaFen.Controllers.JZ
             if (!Common.AccountHandle.ValidationModuleHandle(projectId, moduleCode, RsTag.View))
             {
                 throw new CustomAuthorityException(RsTag.Browse);
+            }
+            if (new JYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+            {
+                throw new CustomDataNullException(nameof(baseInfoId));
             }
             var dal = new JYData();
             List<JZLiteSourceDataViewModel> testdata = dal.GetResultLiteSourceTable(baseInfoId);
@@ -590,6 +650,10 @@ namespace TaldaFen.Controllers.JZ
             if (!Common.AccountHandle.ValidationModuleHandle(model.projectId, moduleCode, RsTag.View))
             {
                 return new HttpResponseMessage(HttpStatusCode.Unauthorized);
+            }
+            if (new JYData().GetProjectIdByInfoId(model.baseInfoId) != model.projectId)
+            {
+                throw new CustomDataNullException(nameof(model.baseInfoId));
             }
             var dal = new JYData();
             JyDoc doc = dal.getResultDetailsDataByInfoId(model.baseInfoId);
@@ -630,6 +694,10 @@ namespace TaldaFen.Controllers.JZ
             {
                 return new HttpResponseMessage(HttpStatusCode.Unauthorized);
             }
+            if (new JYData().GetProjectIdByInfoId(model.baseInfoId) != model.projectId)
+            {
+                throw new CustomDataNullException(nameof(model.baseInfoId));
+            }
             var dal = new JYData();
             JyDoc doc = dal.getResultDetailsDataByInfoId(model.baseInfoId);
             if (doc == null)
@@ -660,6 +728,10 @@ namespace TaldaFen.Controllers.JZ
             {
                 throw new CustomAuthorityException(RsTag.Browse);
             }
+            if (new JYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+            {
+                throw new CustomDataNullException(nameof(baseInfoId));
+            }
             var dal = new JYData();
 
             JyDoc doc = dal.getResultDetailsDataByInfoId(baseInfoId);
@@ -674,6 +746,10 @@ namespace TaldaFen.Controllers.JZ
             {
                 throw new CustomAuthorityException(RsTag.Edit);
             }
+            if (new JYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+            {
+                throw new CustomDataNullException(nameof(baseInfoId));
+            }
             var dal = new JYData();
             dal.UpdateResultSourceData(baseInfoId, model);
             return Ok(ResponseHelper.Ok());
@@ -687,6 +763,10 @@ namespace TaldaFen.Controllers.JZ
             {
                 throw new CustomAuthorityException(RsTag.Edit);
             }
+            if (new JYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+            {
+                throw new CustomDataNullException(nameof(baseInfoId));
+            }
             var dal = new JYData();
             dal.UpdateResult(baseInfoId, model);
             return Ok(ResponseHelper.Ok());
@@ -699,6 +779,10 @@ namespace TaldaFen.Controllers.JZ
             if (!Common.AccountHandle.ValidationModuleHandle(projectId, moduleCode, RsTag.View))
             {
                 throw new CustomAuthorityException(RsTag.View);
+            }
+            if (new JYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+            {
+                throw new CustomDataNullException(nameof(baseInfoId));
             }
             var dal = new JYData();
             JZResultDataViewModel testdata = dal.GetResultInfo(baseInfoId);

@@ -101,6 +101,7 @@ namespace TaldaFen.Controllers.SC
         public IHttpActionResult BaseData([FromUri]Guid baseInfoId)
         {
             var dal = new TaldaFen.DAL.SCData();
+            if (!AccountHandle.ValidationModuleHandle(dal.GetProjectIdByInfoId(baseInfoId), moduleCode, RsTag.View)) { throw new CustomAuthorityException(RsTag.View); }
             Sb_BasicInfo sb_basicinfo = dal.GetScBaseData(baseInfoId);
             return Ok(ResponseHelper<Sb_BasicInfo>.OkData(sb_basicinfo));
         }
@@ -117,6 +118,7 @@ namespace TaldaFen.Controllers.SC
         public IHttpActionResult SectionInfo([FromUri]Guid baseInfoId)
         {
             var dal = new TaldaFen.DAL.SCData();
+            if (!AccountHandle.ValidationModuleHandle(dal.GetProjectIdByInfoId(baseInfoId), moduleCode, RsTag.View)) { throw new CustomAuthorityException(RsTag.View); }
             List<Sb_Section> sb_basicinfo = dal.GetScSectionData(baseInfoId);
             return Ok(ResponseHelper<List<Sb_Section>>.OkData(sb_basicinfo));
         }
@@ -130,6 +132,7 @@ namespace TaldaFen.Controllers.SC
             if (projectId == Guid.Empty) { throw new CustomArgumentException("projectId"); }
             if (baseInfoId == Guid.Empty) { throw new CustomArgumentException("baseInfoId"); }
             if (!AccountHandle.ValidationModuleHandle(projectId, moduleCode, RsTag.View)) { throw new CustomAuthorityException(RsTag.View); }
+            if (new DAL.SCData().GetProjectIdByInfoId(baseInfoId) != projectId) { throw new CustomDataNullException(nameof(baseInfoId)); }
             //获取波列
             var dal = new TaldaFen.DAL.SCData();
             SbDoc sbDoc = dal.GetScDoc(baseInfoId);
@@ -150,6 +153,10 @@ namespace TaldaFen.Controllers.SC
             if (!AccountHandle.ValidationModuleHandle(projectId, moduleCode, RsTag.View))
             {
                 return new HttpResponseMessage() { StatusCode = HttpStatusCode.Unauthorized };
+            }
+            if (new DAL.SCData().GetProjectIdByInfoId(baseInfoId) != projectId)
+            {
+                throw new CustomDataNullException(nameof(baseInfoId));
             }
             //获取波列
             var dal = new DAL.SCData();
@@ -189,6 +196,10 @@ namespace TaldaFen.Controllers.SC
             {
                 return new HttpResponseMessage() { StatusCode = HttpStatusCode.Unauthorized };
             }
+            if (new DAL.SCData().GetProjectIdByInfoId(baseInfoId) != projectId)
+            {
+                throw new CustomDataNullException(nameof(baseInfoId));
+            }
             //获取波列
             var dal = new DAL.SCData();
             SbDoc sbDoc = dal.GetScDoc(baseInfoId);
@@ -218,6 +229,10 @@ namespace TaldaFen.Controllers.SC
             {
                 return new HttpResponseMessage() { StatusCode = HttpStatusCode.Unauthorized };
             }
+            if (new DAL.SCData().GetProjectIdByInfoId(baseInfoId) != projectId)
+            {
+                throw new CustomDataNullException(nameof(baseInfoId));
+            }
             DAL.SCData dal = new DAL.SCData();
             //获取波列
             SbDoc sbDoc = dal.GetScDoc(baseInfoId);
@@ -242,6 +257,10 @@ namespace TaldaFen.Controllers.SC
             if (!AccountHandle.ValidationModuleHandle(projectId, moduleCode, RsTag.Edit))
             {
                 throw new CustomAuthorityException(RsTag.Edit);
+            }
+            if (new DAL.SCData().GetProjectIdByInfoId(baseInfoId) != projectId)
+            {
+                throw new CustomDataNullException(nameof(baseInfoId));
             }
 
             //写入数据库
@@ -271,6 +290,7 @@ namespace TaldaFen.Controllers.SC
         {
             if (model == null) { throw new CustomArgumentException("缺少复核参数"); }
             if (!AccountHandle.ValidationModuleHandle(projectId, moduleCode, RsTag.Review)) { throw new CustomAuthorityException(RsTag.Review); }
+            if (new DAL.SCData().GetProjectIdByInfoId(baseInfoId) != projectId) { throw new CustomDataNullException(nameof(baseInfoId)); }
             var dal = new DAL.SCData();
 
             var result = dal.ReView(baseInfoId, model);
@@ -301,7 +321,7 @@ namespace TaldaFen.Controllers.SC
         [ResponseType(typeof(returnOkModel<List<operationLogViewModel>>))]
         public IHttpActionResult OperationLog([FromUri]Guid projectId, [FromUri]Guid id)
         {
-            if (!AccountHandle.ValidationModuleHandle(projectId, moduleCode, RsTag.View)) { return Ok(ResponseHelper.NoAuthority()); }
+            if (!AccountHandle.ValidationModuleHandle(projectId, moduleCode, RsTag.View) || new DAL.SCData().GetProjectIdByInfoId(id) != projectId) { return Ok(ResponseHelper.NoAuthority()); }
             var model = OperationLogController.ModuleLogList(moduleCode, id);
             return Ok(model);
         }
@@ -318,6 +338,10 @@ namespace TaldaFen.Controllers.SC
             if (!AccountHandle.ValidationModuleHandle(projectId, moduleCode, RsTag.Edit))
             {
                 throw new CustomAuthorityException(RsTag.Edit);
+            }
+            if (new DAL.SCData().GetProjectIdByInfoId(baseInfoId) != projectId)
+            {
+                throw new CustomDataNullException(nameof(baseInfoId));
             }
 
             //写入数据库
@@ -355,6 +379,10 @@ namespace TaldaFen.Controllers.SC
             {
                 throw new CustomAuthorityException(RsTag.Edit);
             }
+            if (new DAL.SCData().GetProjectIdByInfoId(baseInfoId) != projectId)
+            {
+                throw new CustomDataNullException(nameof(baseInfoId));
+            }
             var dal = new DAL.SCData();
             dal.UpdateResult(baseInfoId, model);
             return Ok(ResponseHelper.Ok());
@@ -376,6 +404,10 @@ namespace TaldaFen.Controllers.SC
             if (!AccountHandle.ValidationModuleHandle(projectId, moduleCode, RsTag.View))
             {
                 throw new CustomAuthorityException(RsTag.View);
+            }
+            if (new DAL.SCData().GetProjectIdByInfoId(baseInfoId) != projectId)
+            {
+                throw new CustomDataNullException(nameof(baseInfoId));
             }
             var dal = new DAL.SCData();
             var data = dal.GetDataFlagAndReviewInfo(baseInfoId);
