@@ -55,10 +55,10 @@ namespace TaldaFen.Common
             //注册字体关系
             string dir = HttpContext.Current.Request.PhysicalApplicationPath;
             // Registers the font files under the family names that the CSS and the font factory
-            // use. The ",1" suffix selects a font by index inside the file. This needs a live
+            // use. The ",1" suffix selects a font by index inside the .ttc collection. This needs a live
             // HttpContext, so the helper can only be built within a request.
             FontFactory.RegisterFamily("宋体", "SimSun", Path.Combine(dir, "fonts", "simsun.ttc") + ",1");
-            FontFactory.RegisterFamily("黑体", "SimHei", Path.Combine(dir, "fonts", "simhei.ttf") + ",1");
+            FontFactory.RegisterFamily("黑体", "SimHei", Path.Combine(dir, "fonts", "simhei.ttf"));
         }
 
         /// <summary>
@@ -906,6 +906,8 @@ namespace TaldaFen.Common
                         
                         var html = System.Text.Encoding.UTF8.GetBytes(bodyBuilderList[i].ToString());
                         MemoryStream htmlMs = new MemoryStream(html);
+                        // The parser reads the CSS stream to its end and closes it, so each page gets a new one.
+                        cssMs = new MemoryStream(css);
                         //ParseXHtml的第三个参数是html文件，第四个参数是对应的CSS文件
                         XMLWorkerHelper.GetInstance().ParseXHtml(writer, demo, htmlMs, cssMs, System.Text.Encoding.UTF8, fontFactory);
                         htmlMs.Close();
@@ -1267,7 +1269,9 @@ namespace TaldaFen.Common
                 {
                     float posX = demo.PageSize.Width - marginLeft - marginRight;
                     int stampOffsetleft = 90;
-                    float posY = demo.PageSize.Height - 800;
+                    // The rotated page's long side is its width, so the stamps sit 42pt above the
+                    // bottom edge, as on the portrait records.
+                    float posY = demo.PageSize.Width - 800;
                     iTextSharp.text.Image testStampImage = null;
                     // Stamps are loaded and scaled once, then re-added on every page at the same
                     // absolute position.
@@ -1313,6 +1317,8 @@ namespace TaldaFen.Common
                         bodybuilder.Append(bodyBuilderList[i]);
                         bodybuilder.Append(sbodyBuilder);
                         MemoryStream htmlMs = new MemoryStream(System.Text.Encoding.UTF8.GetBytes(bodybuilder.ToString()));
+                        // The parser reads the CSS stream to its end and closes it, so each page gets a new one.
+                        cssMs = new MemoryStream(css);
                         // Fonts come from the CSS font-family names (SimSun, SimHei), which the font
                         // factory maps to the font files.
                         XMLWorkerHelper.GetInstance().ParseXHtml(writer, demo, htmlMs, cssMs, System.Text.Encoding.UTF8, new UnicodeFontFactory());
@@ -1596,6 +1602,8 @@ namespace TaldaFen.Common
                         bodybuilder.Append(sbodyBuilder);
                         MemoryStream htmlMs = new MemoryStream(System.Text.Encoding.UTF8.GetBytes(bodybuilder.ToString()));
 
+                        // The parser reads the CSS stream to its end and closes it, so each page gets a new one.
+                        cssMs = new MemoryStream(css);
                         XMLWorkerHelper.GetInstance().ParseXHtml(writer, demo, htmlMs, cssMs, System.Text.Encoding.UTF8, fontFactory);
                         htmlMs.Close();
 
@@ -1904,6 +1912,8 @@ namespace TaldaFen.Common
                             sb.Append(sbodyBuilder);
                         }
                         MemoryStream bodyMs = new MemoryStream(System.Text.Encoding.UTF8.GetBytes(sb.ToString()));
+                        // The parser reads the CSS stream to its end and closes it, so each page gets a new one.
+                        cssMs = new MemoryStream(css);
                         XMLWorkerHelper.GetInstance().ParseXHtml(writer, demo, bodyMs, cssMs, System.Text.Encoding.UTF8, fontFactory);
                         bodyMs.Close();
                         // A voided report gets the image on every page, placed 20pt in from the

@@ -25,9 +25,12 @@ namespace iTextSharp.tool.xml
         /// </summary>
         public void ParseXHtml(PdfWriter writer, Document doc, Stream inp, Stream inCssFile, Encoding charset, IFontProvider fontProvider)
         {
-            // The forms hand the same CSS stream in for every page, so it is read from its start each time.
-            inCssFile.Position = 0;
-            string css = new StreamReader(inCssFile, charset).ReadToEnd();
+            // As XMLWorker does, the CSS stream is read to its end and closed.
+            string css;
+            using (StreamReader cssReader = new StreamReader(inCssFile, charset))
+            {
+                css = cssReader.ReadToEnd();
+            }
             string html = new StreamReader(inp, charset).ReadToEnd();
             XhtmlLayout layout = new XhtmlLayout(css, fontProvider, doc.PageSize.Width - doc.LeftMargin - doc.RightMargin);
             foreach (IElement element in layout.Layout(html))

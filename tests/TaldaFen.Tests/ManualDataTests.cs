@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
+using System.Text.RegularExpressions;
 using Newtonsoft.Json.Linq;
 using Xunit;
 using static TaldaFen.Tests.Site;
@@ -211,13 +212,21 @@ namespace TaldaFen.Tests
             {
                 var first = Enter(site, kind, 61.75f);
                 var second = Enter(site, kind, 73.25f);
-                var one = PdfText(site.Raw(HttpMethod.Get, prefix + w.Work + "/" + first + "/PdfDoc"));
+                var response = site.Raw(HttpMethod.Get, prefix + w.Work + "/" + first + "/PdfDoc");
+                var one = PdfText(response);
                 Assert.Contains(w.SerialNo + kind, one);
                 Assert.Contains("61.75", one);
                 Assert.Contains("md" + w.R + "SG项目部", one);
+                // the tester's stamp lies on the page, the landscape YS page too
+                var layout = PdfText(response, "pdftohtml", "-xml -stdout -q {0} {0}");
+                var pageHeight = int.Parse(Regex.Match(layout, "<page [^>]*height=\"(\\d+)\"").Groups[1].Value);
+                Assert.Contains(Regex.Matches(layout, "<image top=\"(\\d+)\"").Cast<Match>(), m => int.Parse(m.Groups[1].Value) < pageHeight);
                 var both = PdfText(site.Raw(HttpMethod.Post, prefix + w.Work + "/PdfDoc", new[] { first, second }));
                 Assert.Contains("61.75", both);
                 Assert.Contains("73.25", both);
+                // seven records fill more than one page of each form (ED takes 4 a page, YS 6)
+                var seven = new[] { first, second }.Concat(Enumerable.Range(0, 5).Select(i => Enter(site, kind, 81.5f + i))).ToArray();
+                Assert.Contains("85.5", PdfText(site.Raw(HttpMethod.Post, prefix + w.Work + "/PdfDoc", seven)));
                 Assert.Equal(HttpStatusCode.BadRequest, site.Raw(HttpMethod.Post, prefix + w.Work + "/PdfDoc", "[]").StatusCode);
             }
         }

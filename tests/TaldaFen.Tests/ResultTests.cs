@@ -71,13 +71,13 @@ namespace TaldaFen.Tests
             }
         }
 
-        /// <summary>The writer enters K30 readings at DK012+360 and +380, an Evd and a K reading at +360; the verifier reviews them.</summary>
-        public void EnterData(string serialNo)
+        /// <summary>The writer enters K30 readings (215.5, 230, …) at DK012+360 and +380 unless other mileages (m) are given, an Evd and a K reading at +360; the verifier reviews them.</summary>
+        public void EnterData(string serialNo, int[] k30Mileages = null)
         {
             var ids = new List<string>();
             using (var w = As(Writer))
             {
-                foreach (var (m, real) in new[] { (12360, 215.5), (12380, 230) })
+                foreach (var (m, real) in (k30Mileages ?? new[] { 12360, 12380 }).Select((m, i) => (m, 215.5 + 14.5 * i)))
                     ids.Add("KSData/" + Work + "/" + Ok(w.Post("api/v1/KSData/" + Work, new { MachineId = "K3-01", SerialNo = serialNo, TestWay = 2, PointMileageFlag = "DK", PointMileage = m, Direction = "左", Layers = 2, TotalLayers = 5,
                         Position = "基床表层", TestHeight = 1.5, FillingThickness = 30, FillingStyle = "A组填料", FillingDiameter = 60, TestType = 3, StartTime = "2024-05-03T09:00:00", KdjDesign = 190, KdjReal = real, Result = 1,
                         Humidity = 45, Temperature = 22, K3SummaryData = new[] { new { Grade = 1, Press = 0.04, S1 = 0.3, S2 = 0.32, SAverage = 0.31 } } }))["dataKey"]);
@@ -344,6 +344,21 @@ namespace TaldaFen.Tests
                 Assert.Contains("[2]", (string)Ok(writer.Get("api/v1/TResult/" + w.Work + "/" + again + "/OperationLog")).Single()["oprationContent"]);
                 Ok(writer.Send(Patch, "api/v1/TResult/" + w.Work + "/" + again + "/Submit", new { personId = w.Ids[w.Verifier], message = "x" }));
                 Assert.Equal(2, Ok(writer.Get("api/v1/TResult/" + w.Work + "/" + again))["resultData"].Count());
+            }
+        }
+
+        [Fact]
+        public void ReportOfThirtyRowsPrintsOnTwoPages()
+        {
+            var plan = w.NewPlan();
+            w.EnterData(plan.serialNo, Enumerable.Range(12360, 30).ToArray());
+            using (var writer = As(w.Writer))
+            {
+                var report = "api/v1/TResult/" + w.Work + "/" + Ok(writer.Post("api/v1/TResult", w.Report(plan)))["dataKey"];
+                Ok(writer.Send(Patch, report + "/Submit", new { personId = w.Ids[w.Verifier], message = "请审核" }));
+                var text = PdfText(writer.Raw(HttpMethod.Get, report + "/PdfDoc"));
+                Assert.Contains("DK012+389左", text);
+                Assert.Equal(2, text.Split('\f').Count(page => page.Trim().Length > 0));
             }
         }
 
