@@ -76,13 +76,17 @@ namespace TaldaFen.Tests
                 site.Logon();
                 Assert.Contains("ADD", Ok(site.Get("api/v1/XMProject/Initialize"))["action"].Select(a => (string)a));
                 var code = ProjectCode();
-                var id = (string)Ok(site.Post("api/v1/XMProject", new { xmCode = code, xmShortName = "pa" + m.R, xmName = "pa项目" + m.R, xmSurvey = "概况", jcb = "jc1,jc2", sgb = "sg1", jlb = "jl1",
+                var id = (string)Ok(site.Post("api/v1/XMProject", new { xmCode = code, xmShortName = "pa" + m.R, xmName = "pa项目" + m.R, xmSurvey = "概况", jcb = "jc1,jc2,", sgb = "sg1", jlb = "jl1",
                     testList = new[] { new { buildTypeCode = "Q", testQuotaCode = "WZX", testModeCode = "DY", design = "", operationMode = 2 } } }))["dataKey"];
                 var info = Ok(site.Get("api/v1/XMProject/" + id));
                 Assert.Equal(new[] { "JC:JC1", "JC:JC2", "JL:JL1", "SG:SG1" }, info["bdList"].Select(b => b["bdTypeCode"] + ":" + b["bdCode"]));
                 Assert.Equal("低应变法", (string)info["testList"].Single()["testModeName"]);
                 Assert.NotEqual(Guid.Empty, (Guid)info["testList"].Single()["itemId"]);
                 Assert.Equal("桥梁基桩", (string)Ok(site.Get("api/v1/Business/" + id + "/Initialize"))["buildtype"].Single()["name"]);
+                // the code in lower case is the same code; a section code twice in one field is refused
+                Assert.Equal(-12, (int)site.Post("api/v1/XMProject", new { xmCode = code.ToLower(), xmShortName = "pz" + m.R, xmName = "pz项目" + m.R, jcb = "jc9", sgb = "sg9" })["code"]);
+                Assert.Equal(-12, (int)site.Post("api/v1/XMProject/BaseData", new { xmCode = code.ToLower(), xmShortName = "pz" + m.R, xmName = "pz项目" + m.R })["code"]);
+                Assert.Equal(-12, (int)site.Post("api/v1/XMProject", new { xmCode = ProjectCode(), xmShortName = "pz" + m.R, xmName = "pz项目" + m.R, jcb = "jc9,jc9", sgb = "sg9" })["code"]);
 
                 Ok(site.Put("api/v1/XMProject/" + id, new { xmCode = code, xmShortName = "pb" + m.R, xmName = "pa项目" + m.R, xmSurvey = "概况二" }));
                 Ok(site.Put("api/v1/XMProject/" + id + "/IsCompleted", new { }));
@@ -129,6 +133,10 @@ namespace TaldaFen.Tests
                 Assert.Empty(Ok(site.Get(path)));
                 Assert.Equal(HttpStatusCode.NotFound, site.Raw(HttpMethod.Delete, path + "/" + item).StatusCode);
                 Assert.Equal(6, Ok(site.Get("api/v1/XMProject/" + id + "/OperationLog")).Count());
+                // a quota entered without a design value, then edited with the others
+                Ok(site.Post(path, new { buildTypeCode = "T", testQuotaCode = "K30", testModeCode = "KS", operationMode = 1 }));
+                Ok(site.Put(path + "s", new[] { new { buildTypeCode = "T", testQuotaCode = "K30", testModeCode = "KS", design = "190", operationMode = 1 } }));
+                Assert.Equal("190", (string)Ok(site.Get(path)).Single()["design"]);
                 Ok(site.Delete("api/v1/XMProject/" + id + "/Delete"));
             }
         }

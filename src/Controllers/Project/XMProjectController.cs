@@ -67,7 +67,11 @@ namespace TaldaFen.Controllers.Project
             foreach (string str2 in str1.Split(chArray))
             {
                 string input = str2.Length > 20 ? str2.Substring(0, 20) : str2;
-                if (!suclist.Contains(input))
+                if (string.IsNullOrWhiteSpace(input))
+                {
+                    continue;
+                }
+                if (!suclist.Contains(input) && !stringList.Contains(input))
                 {
                     stringList.Add(input);
                 }
@@ -420,7 +424,7 @@ namespace TaldaFen.Controllers.Project
                     var plist = db.rstb_XMProject.Where(t => t.projectXMCode == entity.xmCode || t.projectXMName == entity.xmName.Trim() || t.projectXMShortName == entity.xmShortName.Trim()).ToList();
                     foreach (var item in plist)
                     {
-                        if (item.projectXMCode == entity.xmCode)
+                        if (item.projectXMCode == entity.xmCode.ToUpper())
                             return Ok(ResponseHelper.ErrorByCodeParam(ResponseCode.CodeEnum.数据已存在, "项目编码"));
                         if (item.projectXMName == entity.xmName)
                             return Ok(ResponseHelper.ErrorByCodeParam(ResponseCode.CodeEnum.数据已存在, "项目名称"));
@@ -545,7 +549,7 @@ namespace TaldaFen.Controllers.Project
                                     TestQuotaName = dict1[item.testQuotaCode],
                                     TestModeCode = item.testModeCode,
                                     TestModeName = dict2[item.testModeCode],
-                                    design = item.design,
+                                    design = (item.design == null ? "" : item.design),
                                     operationMode = item.operationMode
                                 });
                         }
@@ -607,7 +611,7 @@ namespace TaldaFen.Controllers.Project
                         .Where(t => t.projectXMCode == entity.xmCode || t.projectXMName == entity.xmName || t.projectXMShortName == entity.xmShortName).ToList();
                     foreach (var item in xmlist)
                     {
-                        if (item.projectXMCode == entity.xmCode)
+                        if (item.projectXMCode == entity.xmCode.ToUpper())
                             return Ok(ResponseHelper.ErrorByCodeParam(ResponseCode.CodeEnum.数据已存在, "项目编码"));
                         if (item.projectXMName == entity.xmName)
                             return Ok(ResponseHelper.ErrorByCodeParam(ResponseCode.CodeEnum.数据已存在, "项目名称"));
@@ -675,7 +679,7 @@ namespace TaldaFen.Controllers.Project
                        .Where(t => t.projectXMId != xmId && (t.projectXMCode == entity.xmCode || t.projectXMName == entity.xmName || t.projectXMShortName == entity.xmShortName)).ToList();
                     foreach (var item in xmlist)
                     {
-                        if (item.projectXMCode == entity.xmCode)
+                        if (item.projectXMCode == entity.xmCode.ToUpper())
                             return Ok(ResponseHelper.ErrorByCodeParam(ResponseCode.CodeEnum.数据已存在, "项目编码"));
                         if (item.projectXMName == entity.xmName)
                             return Ok(ResponseHelper.ErrorByCodeParam(ResponseCode.CodeEnum.数据已存在, "项目名称"));
@@ -998,7 +1002,7 @@ namespace TaldaFen.Controllers.Project
                         TestQuotaName = qdict[model.testQuotaCode],
                         TestModeCode = model.testModeCode,
                         TestModeName = mdict[model.testModeCode],
-                        design = model.design,
+                        design = (model.design == null ? "" : model.design),
                         operationMode = model.operationMode
                     };
                     db.rstb_XMBuildTestQuotaMode.InsertOnSubmit(cdata);
