@@ -454,6 +454,12 @@ namespace TaldaFen.Tests
                 Assert.Equal(5, history.Count());
                 Assert.Empty(site.Get($"api/v1/OperationLog/{history[3]["logId"]}/ListByLogId")["data"]);
                 Assert.Equal("AccountSecret", (string)site.Get($"api/v1/OperationLog/{history[2]["logId"]}/ListByLogId")["data"].Single()["fieldKey"]);
+                // a new code replaces the old one, and the account keeps its state under either code
+                Assert.Equal(0, (int)site.Put("api/v1/ApiTestCom", new { comId = user.ComId, accountCode = code + "n" })["code"]);
+                Assert.Equal(code + "n", (string)row()["accountCode"]);
+                Assert.Equal(0, (int)site.Send(Patch, $"api/v1/ApiTestCom/{code}n/Lock")["code"]);
+                Assert.Equal(0, (int)site.Put("api/v1/ApiTestCom", new { comId = user.ComId, accountCode = code })["code"]);
+                Assert.Equal(0, (int)row()["accountStatus"]);
 
                 Assert.Equal(0, (int)site.Delete("api/v1/ApiTestCom/" + code)["code"]);
                 Assert.Null((string)row()["accountCode"]);

@@ -219,6 +219,15 @@ namespace TaldaFen.Controllers.Sys
                     {
                         return Ok(ResponseHelper.Error(ResponseCode.CodeEnum.参数错误, "comId不存在"));
                     }
+                    // The account code is the account's key, so a new code replaces the account row
+                    // (keeping its secret and status) and becomes the company's code.
+                    if (!string.Equals(rsAccount.AccountId, model.accountCode, StringComparison.OrdinalIgnoreCase))
+                    {
+                        db.rsdata_Api_Accounts.DeleteOnSubmit(rsAccount);
+                        rsAccount = new rsdata_Api_Accounts { AccountId = model.accountCode, AccountSecret = rsAccount.AccountSecret, AccountStatus = rsAccount.AccountStatus };
+                        db.rsdata_Api_Accounts.InsertOnSubmit(rsAccount);
+                        comModel.comCode = model.accountCode;
+                    }
                     List<rstb_sysOperationLogDetails> details = new List<rstb_sysOperationLogDetails>();
                     if (!string.IsNullOrWhiteSpace(model.accountSecret))
                     {
