@@ -12,7 +12,7 @@ namespace TaldaFen.Utility
     /// JPG工具类:删除EXIF、按EXIF旋转、保存时修改质量
     ///关于Orientation：一般相机是没有变化的，通常是1，当方向混乱时才是2—8，需要翻转或者旋转 
     /// </summary>
-    public class JpgUtility
+    public class JpgUtility : IDisposable
     {
         private System.Drawing.Image imgData;
         /// <summary>
@@ -270,6 +270,7 @@ namespace TaldaFen.Utility
             g.Dispose();
 
             //保存图像引用
+            imgData.Dispose();
             imgData = bitmap;
         }
 
@@ -349,6 +350,14 @@ namespace TaldaFen.Utility
             
             stream.Read(data, 0, (int)stream.Length);
             return data;
+        }
+
+        /// <summary>
+        /// 释放图像，文件路径加载的图片文件随之解锁
+        /// </summary>
+        public void Dispose()
+        {
+            imgData.Dispose();
         }
 
         /// <summary>

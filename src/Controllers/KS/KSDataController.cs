@@ -272,9 +272,11 @@ namespace TaldaFen.Controllers.KS
             var upfile = dal.ScenePhoto(param);
             if (upfile.fileExt.Equals("jpg") && param.width > 10 && param.height > 10)
             {
-                var imageutil = new JpgUtility(upfile.fileData);
-                imageutil.ResizeImage(param.width, param.height, false);
-                upfile.fileData = imageutil.ImageToByteArray();
+                using (var imageutil = new JpgUtility(upfile.fileData))
+                {
+                    imageutil.ResizeImage(param.width, param.height, false);
+                    upfile.fileData = imageutil.ImageToByteArray();
+                }
             }
             var name = $"{upfile.fileName}.{upfile.fileExt}";
             return ResourceHelper.Download(name, upfile.fileData);
