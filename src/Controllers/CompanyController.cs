@@ -20,7 +20,7 @@ namespace TaldaFen.Controllers
     {
         private readonly static string moduleCode = "Company";
         private readonly static string tableName = "rstb_Company";
-        private readonly static string defaultPwd = "1234567";
+        private readonly static string defaultPwd = System.Configuration.ConfigurationManager.AppSettings["DefaultPassword"];
 
         /// <summary>
         /// 管理界面初始化

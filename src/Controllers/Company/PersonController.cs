@@ -22,7 +22,7 @@ namespace TaldaFen.Controllers.Company
     {
         private static readonly string moduleCode = "Person";
         private static readonly string tableName = "rstb_Person";
-        private static readonly string defaultPwd = "1234567";
+        private static readonly string defaultPwd = System.Configuration.ConfigurationManager.AppSettings["DefaultPassword"];
 
         /// <summary>
         /// 账户可分配的角色：系统管理组以外，有单位类型时限于同类型的角色组
