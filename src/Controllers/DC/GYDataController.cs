@@ -100,12 +100,12 @@ namespace TaldaFen.Controllers.DC
             {
                 throw new CustomAuthorityException(RsTag.View);
             }
-            if (new GYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+
+            var dal = new GYData();
+            if (dal.GetProjectIdByInfoId(baseInfoId) != projectId)
             {
                 throw new CustomDataNullException(nameof(baseInfoId));
             }
-
-            var dal = new GYData();
             DcDoc doc = dal.GetDataByInfoId(baseInfoId);
             if (doc == null)
             {
@@ -128,12 +128,12 @@ namespace TaldaFen.Controllers.DC
             {
                 throw new CustomAuthorityException(RsTag.View);
             }
-            if (new GYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+
+            var dal = new GYData();
+            if (dal.GetProjectIdByInfoId(baseInfoId) != projectId)
             {
                 throw new CustomDataNullException(nameof(baseInfoId));
             }
-
-            var dal = new GYData();
             GYTestDataReViewAndDataFlagMoreViewModel model = dal.GetDataFlagAndReviewInfo(baseInfoId);
             return Ok(ResponseHelper<GYTestDataReViewAndDataFlagMoreViewModel>.OkData(model));
         }
@@ -149,12 +149,12 @@ namespace TaldaFen.Controllers.DC
             {
                 return new HttpResponseMessage(HttpStatusCode.Forbidden);
             }
-            if (new GYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+
+            var dal = new GYData();
+            if (dal.GetProjectIdByInfoId(baseInfoId) != projectId)
             {
                 throw new CustomDataNullException(nameof(baseInfoId));
             }
-
-            var dal = new GYData();
             DcDoc doc = dal.GetDataByInfoId(baseInfoId);
             if (doc == null)
             {
@@ -184,12 +184,12 @@ namespace TaldaFen.Controllers.DC
             {
                 throw new CustomAuthorityException(RsTag.Review);
             }
-            if (new GYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+
+            var dal = new GYData();
+            if (dal.GetProjectIdByInfoId(baseInfoId) != projectId)
             {
                 throw new CustomDataNullException(nameof(baseInfoId));
             }
-
-            var dal = new GYData();
             bool isOk = dal.ReView(baseInfoId, model);
             if (isOk)
             {
@@ -243,12 +243,12 @@ namespace TaldaFen.Controllers.DC
             {
                 throw new CustomAuthorityException(RsTag.Edit);
             }
-            if (new GYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+
+            var dal = new GYData();
+            if (dal.GetProjectIdByInfoId(baseInfoId) != projectId)
             {
                 throw new CustomDataNullException(nameof(baseInfoId));
             }
-
-            var dal = new GYData();
             bool isOk = dal.SetIsValid(baseInfoId, model);
             if (isOk)
             {
@@ -272,11 +272,11 @@ namespace TaldaFen.Controllers.DC
             {
                 throw new CustomAuthorityException(RsTag.Edit);
             }
-            if (new GYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+            var dal = new GYData();
+            if (dal.GetProjectIdByInfoId(baseInfoId) != projectId)
             {
                 throw new CustomDataNullException(nameof(baseInfoId));
             }
-            var dal = new GYData();
             dal.UpdateResult(baseInfoId, model);
             return Ok(ResponseHelper.Ok());
         }

@@ -152,13 +152,13 @@ namespace TaldaFen.Controllers.JZ
             {
                 throw new CustomAuthorityException(RsTag.View);
             }
-            if (new JYData().GetProjectIdByInfoId(baseInfoId) != projectId)
-            {
-                throw new CustomDataNullException(nameof(baseInfoId));
-            }
 
             //简要信息
             JYData dao = new JYData();
+            if (dao.GetProjectIdByInfoId(baseInfoId) != projectId)
+            {
+                throw new CustomDataNullException(nameof(baseInfoId));
+            }
             JZDataLiteViewModel model = dao.GetLiteInfo(baseInfoId);
 
             if (model == null) throw new CustomDataNullException("baseInfoId");
@@ -186,13 +186,13 @@ namespace TaldaFen.Controllers.JZ
             {
                 throw new CustomAuthorityException(RsTag.View);
             }
-            if (new JYData().GetProjectIdByInfoId(model.baseInfoId) != model.projectId)
-            {
-                throw new CustomDataNullException(nameof(model.baseInfoId));
-            }
 
             //查询数据
             JYData dao = new JYData();
+            if (dao.GetProjectIdByInfoId(model.baseInfoId) != model.projectId)
+            {
+                throw new CustomDataNullException(nameof(model.baseInfoId));
+            }
             var data = dao.GetDetailsDataByInfoId(model.baseInfoId);
             if (data == null) throw new CustomDataNullException("baseInfoId");
 
@@ -246,13 +246,13 @@ namespace TaldaFen.Controllers.JZ
             {
                 return new HttpResponseMessage(HttpStatusCode.Unauthorized);
             }
-            if (new JYData().GetProjectIdByInfoId(model.baseInfoId) != model.projectId)
-            {
-                throw new CustomDataNullException(nameof(model.baseInfoId));
-            }
 
             //查询数据
             JYData dao = new JYData();
+            if (dao.GetProjectIdByInfoId(model.baseInfoId) != model.projectId)
+            {
+                throw new CustomDataNullException(nameof(model.baseInfoId));
+            }
             var data = dao.GetDetailsDataByInfoId(model.baseInfoId);
             if (data == null) return new HttpResponseMessage(HttpStatusCode.NotFound);
 
@@ -297,13 +297,13 @@ namespace TaldaFen.Controllers.JZ
             {
                 return new HttpResponseMessage(HttpStatusCode.Unauthorized);
             }
-            if (new JYData().GetProjectIdByInfoId(model.baseInfoId) != model.projectId)
-            {
-                throw new CustomDataNullException(nameof(model.baseInfoId));
-            }
 
             //查询数据
             JYData dao = new JYData();
+            if (dao.GetProjectIdByInfoId(model.baseInfoId) != model.projectId)
+            {
+                throw new CustomDataNullException(nameof(model.baseInfoId));
+            }
             var data = dao.GetDetailsDataByInfoId(model.baseInfoId);
             if (data == null) return new HttpResponseMessage(HttpStatusCode.NotFound);
 
@@ -348,13 +348,13 @@ namespace TaldaFen.Controllers.JZ
             {
                 return new HttpResponseMessage(HttpStatusCode.Unauthorized);
             }
-            if (new JYData().GetProjectIdByInfoId(model.baseInfoId) != model.projectId)
-            {
-                throw new CustomDataNullException(nameof(model.baseInfoId));
-            }
 
             //查询数据
             JYData dao = new JYData();
+            if (dao.GetProjectIdByInfoId(model.baseInfoId) != model.projectId)
+            {
+                throw new CustomDataNullException(nameof(model.baseInfoId));
+            }
             var data = dao.GetDetailsDataByInfoId(model.baseInfoId);
             if (data == null) return new HttpResponseMessage(HttpStatusCode.NotFound);
 
@@ -394,13 +394,13 @@ namespace TaldaFen.Controllers.JZ
             {
                 throw new CustomAuthorityException(RsTag.View);
             }
-            if (new JYData().GetProjectIdByInfoId(baseInfoId) != projectId)
-            {
-                throw new CustomDataNullException(nameof(baseInfoId));
-            }
 
             //查询数据
             JYData dao = new JYData();
+            if (dao.GetProjectIdByInfoId(baseInfoId) != projectId)
+            {
+                throw new CustomDataNullException(nameof(baseInfoId));
+            }
             var data = dao.GetDetailsDataByInfoId(baseInfoId);
             if (data == null) throw new CustomDataNullException("baseInfoId");
 
@@ -428,13 +428,13 @@ namespace TaldaFen.Controllers.JZ
             {
                 throw new CustomAuthorityException(RsTag.View);
             }
-            if (new JYData().GetProjectIdByInfoId(baseInfoId) != projectId)
-            {
-                throw new CustomDataNullException(nameof(baseInfoId));
-            }
 
             //查询数据
             JYData dao = new JYData();
+            if (dao.GetProjectIdByInfoId(baseInfoId) != projectId)
+            {
+                throw new CustomDataNullException(nameof(baseInfoId));
+            }
             var data = dao.GetDetailsDataByInfoId(baseInfoId);
             if (data == null) throw new CustomDataNullException("baseInfoId");
 
@@ -462,13 +462,13 @@ namespace TaldaFen.Controllers.JZ
             {
                 throw new CustomAuthorityException(RsTag.View);
             }
-            if (new JYData().GetProjectIdByInfoId(baseInfoId) != projectId)
-            {
-                throw new CustomDataNullException(nameof(baseInfoId));
-            }
 
             //查询数据
             JYData dao = new JYData();
+            if (dao.GetProjectIdByInfoId(baseInfoId) != projectId)
+            {
+                throw new CustomDataNullException(nameof(baseInfoId));
+            }
             var data = dao.GetDetailsDataByInfoId(baseInfoId);
             if (data == null) throw new CustomDataNullException("baseInfoId");
 
@@ -496,13 +496,13 @@ namespace TaldaFen.Controllers.JZ
             {
                 throw new CustomAuthorityException(RsTag.View);
             }
-            if (new JYData().GetProjectIdByInfoId(baseInfoId) != projectId)
-            {
-                throw new CustomDataNullException(nameof(baseInfoId));
-            }
 
             //查询数据
             JYData dao = new JYData();
+            if (dao.GetProjectIdByInfoId(baseInfoId) != projectId)
+            {
+                throw new CustomDataNullException(nameof(baseInfoId));
+            }
             var data = dao.GetDetailsDataByInfoId(baseInfoId);
             if (data == null) throw new CustomDataNullException("baseInfoId");
 
@@ -530,13 +530,13 @@ namespace TaldaFen.Controllers.JZ
             {
                 throw new CustomAuthorityException(RsTag.View);
             }
-            if (new JYData().GetProjectIdByInfoId(baseInfoId) != projectId)
-            {
-                throw new CustomDataNullException(nameof(baseInfoId));
-            }
 
             //查询数据
             JYData dao = new JYData();
+            if (dao.GetProjectIdByInfoId(baseInfoId) != projectId)
+            {
+                throw new CustomDataNullException(nameof(baseInfoId));
+            }
             var data = dao.GetDetailsDataByInfoId(baseInfoId);
             if (data == null) throw new CustomDataNullException("baseInfoId");
 
@@ -569,12 +569,12 @@ namespace TaldaFen.Controllers.JZ
             {
                 throw new CustomAuthorityException(RsTag.View);
             }
-            if (new JYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+
+            JYData dao = new JYData();
+            if (dao.GetProjectIdByInfoId(baseInfoId) != projectId)
             {
                 throw new CustomDataNullException(nameof(baseInfoId));
             }
-
-            JYData dao = new JYData();
             var view = dao.GetTestLogList(baseInfoId);
             return Ok(ResponseHelper<List<JZTestLogViewModel>>.OkData(view));
         }
@@ -599,13 +599,13 @@ namespace TaldaFen.Controllers.JZ
             {
                 throw new CustomAuthorityException(RsTag.View);
             }
-            if (new JYData().GetProjectIdByInfoId(baseInfoId) != projectId)
-            {
-                throw new CustomDataNullException(nameof(baseInfoId));
-            }
 
             //查询数据
             JYData dao = new JYData();
+            if (dao.GetProjectIdByInfoId(baseInfoId) != projectId)
+            {
+                throw new CustomDataNullException(nameof(baseInfoId));
+            }
             var data = dao.GetDataByInfoId(baseInfoId);
 
 
@@ -761,13 +761,13 @@ namespace TaldaFen.Controllers.JZ
             {
                 throw new CustomAuthorityException(RsTag.Browse);
             }
-            if (new JYData().GetProjectIdByInfoId(baseInfoId) != projectId)
-            {
-                throw new CustomDataNullException(nameof(baseInfoId));
-            }
 
             //查询数据
             JYData dao = new JYData();
+            if (dao.GetProjectIdByInfoId(baseInfoId) != projectId)
+            {
+                throw new CustomDataNullException(nameof(baseInfoId));
+            }
             var view = dao.GetResultLiteSourceTable(baseInfoId);
             return Ok(ResponseHelper<List<JZLiteSourceDataViewModel>>.OkData(view));
         }
@@ -797,13 +797,13 @@ namespace TaldaFen.Controllers.JZ
             {
                 return new HttpResponseMessage(HttpStatusCode.Unauthorized);
             }
-            if (new JYData().GetProjectIdByInfoId(model.baseInfoId) != model.projectId)
-            {
-                throw new CustomDataNullException(nameof(model.baseInfoId));
-            }
 
             //查询数据
             JYData dao = new JYData();
+            if (dao.GetProjectIdByInfoId(model.baseInfoId) != model.projectId)
+            {
+                throw new CustomDataNullException(nameof(model.baseInfoId));
+            }
             var data = dao.getResultDetailsDataByInfoId(model.baseInfoId);
             if (data == null) return new HttpResponseMessage(HttpStatusCode.NotFound);
 
@@ -848,13 +848,13 @@ namespace TaldaFen.Controllers.JZ
             {
                 return new HttpResponseMessage(HttpStatusCode.Unauthorized);
             }
-            if (new JYData().GetProjectIdByInfoId(model.baseInfoId) != model.projectId)
-            {
-                throw new CustomDataNullException(nameof(model.baseInfoId));
-            }
 
             //查询数据
             JYData dao = new JYData();
+            if (dao.GetProjectIdByInfoId(model.baseInfoId) != model.projectId)
+            {
+                throw new CustomDataNullException(nameof(model.baseInfoId));
+            }
             var data = dao.getResultDetailsDataByInfoId(model.baseInfoId);
             if (data == null) return new HttpResponseMessage(HttpStatusCode.NotFound);
 
@@ -893,13 +893,13 @@ namespace TaldaFen.Controllers.JZ
             {
                 throw new CustomAuthorityException(RsTag.Browse);
             }
-            if (new JYData().GetProjectIdByInfoId(baseInfoId) != projectId)
-            {
-                throw new CustomDataNullException(nameof(baseInfoId));
-            }
 
             //查询数据
             JYData dao = new JYData();
+            if (dao.GetProjectIdByInfoId(baseInfoId) != projectId)
+            {
+                throw new CustomDataNullException(nameof(baseInfoId));
+            }
             var data = dao.getResultDetailsDataByInfoId(baseInfoId);
             if (data == null) return NotFound();
 
@@ -989,13 +989,13 @@ namespace TaldaFen.Controllers.JZ
             {
                 throw new CustomAuthorityException(RsTag.View);
             }
-            if (new JYData().GetProjectIdByInfoId(baseInfoId) != projectId)
-            {
-                throw new CustomDataNullException(nameof(baseInfoId));
-            }
 
             //获取信息
             JYData dao = new JYData();
+            if (dao.GetProjectIdByInfoId(baseInfoId) != projectId)
+            {
+                throw new CustomDataNullException(nameof(baseInfoId));
+            }
             var view = dao.GetResultInfo(baseInfoId);
             return Ok(ResponseHelper<JZResultDataViewModel>.OkData(view));
         }

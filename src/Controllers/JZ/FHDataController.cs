@@ -127,12 +127,12 @@ namespace TaldaFen.Controllers.JZ
             {
                 throw new CustomAuthorityException(RsTag.View);
             }
-            if (new JYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+
+            JYData bll = new JYData();
+            if (bll.GetProjectIdByInfoId(baseInfoId) != projectId)
             {
                 throw new CustomDataNullException(nameof(baseInfoId));
             }
-
-            JYData bll = new JYData();
             var result = bll.GetLiteInfo(baseInfoId);
             if (result == null)
             {
@@ -165,12 +165,12 @@ namespace TaldaFen.Controllers.JZ
             {
                 throw new CustomAuthorityException(RsTag.View);
             }
-            if (new JYData().GetProjectIdByInfoId(model.baseInfoId) != model.projectId)
+
+            JYData bllData = new JYData();
+            if (bllData.GetProjectIdByInfoId(model.baseInfoId) != model.projectId)
             {
                 throw new CustomDataNullException(nameof(model.baseInfoId));
             }
-
-            JYData bllData = new JYData();
             var jyDoc = bllData.GetDetailsDataByInfoId(model.baseInfoId);
 
             if (jyDoc == null)
@@ -222,12 +222,12 @@ namespace TaldaFen.Controllers.JZ
             {
                 return new HttpResponseMessage(HttpStatusCode.Unauthorized);
             }
-            if (new JYData().GetProjectIdByInfoId(model.baseInfoId) != model.projectId)
+
+            JYData bllData = new JYData();
+            if (bllData.GetProjectIdByInfoId(model.baseInfoId) != model.projectId)
             {
                 throw new CustomDataNullException(nameof(model.baseInfoId));
             }
-
-            JYData bllData = new JYData();
             var jyDoc = bllData.GetDetailsDataByInfoId(model.baseInfoId);
             if (jyDoc == null)
             {
@@ -271,12 +271,12 @@ namespace TaldaFen.Controllers.JZ
             {
                 return new HttpResponseMessage(HttpStatusCode.Unauthorized);
             }
-            if (new JYData().GetProjectIdByInfoId(model.baseInfoId) != model.projectId)
+
+            JYData bllData = new JYData();
+            if (bllData.GetProjectIdByInfoId(model.baseInfoId) != model.projectId)
             {
                 throw new CustomDataNullException(nameof(model.baseInfoId));
             }
-
-            JYData bllData = new JYData();
             var jyDoc = bllData.GetDetailsDataByInfoId(model.baseInfoId);
             if (jyDoc == null)
             {
@@ -320,12 +320,12 @@ namespace TaldaFen.Controllers.JZ
             {
                 return new HttpResponseMessage(HttpStatusCode.Unauthorized);
             }
-            if (new JYData().GetProjectIdByInfoId(model.baseInfoId) != model.projectId)
+
+            JYData bllData = new JYData();
+            if (bllData.GetProjectIdByInfoId(model.baseInfoId) != model.projectId)
             {
                 throw new CustomDataNullException(nameof(model.baseInfoId));
             }
-
-            JYData bllData = new JYData();
             var jyDoc = bllData.GetDetailsDataByInfoId(model.baseInfoId);
             if (jyDoc == null)
             {
@@ -372,12 +372,12 @@ namespace TaldaFen.Controllers.JZ
             {
                 throw new CustomAuthorityException(RsTag.View);
             }
-            if (new JYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+
+            JYData bllData = new JYData();
+            if (bllData.GetProjectIdByInfoId(baseInfoId) != projectId)
             {
                 throw new CustomDataNullException(nameof(baseInfoId));
             }
-
-            JYData bllData = new JYData();
             var jyDoc = bllData.GetDetailsDataByInfoId(baseInfoId);
 
             if (jyDoc == null)
@@ -413,12 +413,12 @@ namespace TaldaFen.Controllers.JZ
             {
                 throw new CustomAuthorityException(RsTag.View);
             }
-            if (new JYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+
+            JYData bllData = new JYData();
+            if (bllData.GetProjectIdByInfoId(baseInfoId) != projectId)
             {
                 throw new CustomDataNullException(nameof(baseInfoId));
             }
-
-            JYData bllData = new JYData();
             var jyDoc = bllData.GetDetailsDataByInfoId(baseInfoId);
 
             if (jyDoc == null)
@@ -454,12 +454,12 @@ namespace TaldaFen.Controllers.JZ
             {
                 throw new CustomAuthorityException(RsTag.View);
             }
-            if (new JYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+
+            JYData bllData = new JYData();
+            if (bllData.GetProjectIdByInfoId(baseInfoId) != projectId)
             {
                 throw new CustomDataNullException(nameof(baseInfoId));
             }
-
-            JYData bllData = new JYData();
             var jyDoc = bllData.GetDetailsDataByInfoId(baseInfoId);
 
             if (jyDoc == null)
@@ -495,12 +495,12 @@ namespace TaldaFen.Controllers.JZ
             {
                 throw new CustomAuthorityException(RsTag.View);
             }
-            if (new JYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+
+            JYData bllData = new JYData();
+            if (bllData.GetProjectIdByInfoId(baseInfoId) != projectId)
             {
                 throw new CustomDataNullException(nameof(baseInfoId));
             }
-
-            JYData bllData = new JYData();
             var jyDoc = bllData.GetDetailsDataByInfoId(baseInfoId);
 
             if (jyDoc == null)
@@ -537,12 +537,12 @@ namespace TaldaFen.Controllers.JZ
             {
                 throw new CustomAuthorityException(RsTag.View);
             }
-            if (new JYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+
+            JYData bllData = new JYData();
+            if (bllData.GetProjectIdByInfoId(baseInfoId) != projectId)
             {
                 throw new CustomDataNullException(nameof(baseInfoId));
             }
-
-            JYData bllData = new JYData();
             var jyDoc = bllData.GetDetailsDataByInfoId(baseInfoId);
 
             if (jyDoc == null)
@@ -579,12 +579,12 @@ namespace TaldaFen.Controllers.JZ
             {
                 throw new CustomAuthorityException(RsTag.View);
             }
-            if (new JYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+
+            JYData bllData = new JYData();
+            if (bllData.GetProjectIdByInfoId(baseInfoId) != projectId)
             {
                 throw new CustomDataNullException(nameof(baseInfoId));
             }
-
-            JYData bllData = new JYData();
             var result = bllData.GetTestLogList(baseInfoId);
 
             return Ok(ResponseHelper<List<JZTestLogViewModel>>.OkData(result));
@@ -615,12 +615,12 @@ namespace TaldaFen.Controllers.JZ
             {
                 throw new CustomAuthorityException(RsTag.View);
             }
-            if (new JYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+
+            JYData bllData = new JYData();
+            if (bllData.GetProjectIdByInfoId(baseInfoId) != projectId)
             {
                 throw new CustomDataNullException(nameof(baseInfoId));
             }
-
-            JYData bllData = new JYData();
             var jyDoc = bllData.GetDataByInfoId(baseInfoId);
 
             var jyFileContent = jyDoc.MakeJycFile();
@@ -654,12 +654,12 @@ namespace TaldaFen.Controllers.JZ
             {
                 throw new CustomAuthorityException(RsTag.Edit);
             }
-            if (new JYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+
+            JYData bllData = new JYData();
+            if (bllData.GetProjectIdByInfoId(baseInfoId) != projectId)
             {
                 throw new CustomDataNullException(nameof(baseInfoId));
             }
-
-            JYData bllData = new JYData();
             bool success = bllData.SetIsValid(baseInfoId, model);
             if (success)
             {
@@ -699,12 +699,12 @@ namespace TaldaFen.Controllers.JZ
             {
                 throw new CustomAuthorityException(RsTag.Review);
             }
-            if (new JYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+
+            JYData bllData = new JYData();
+            if (bllData.GetProjectIdByInfoId(baseInfoId) != projectId)
             {
                 throw new CustomDataNullException(nameof(baseInfoId));
             }
-
-            JYData bllData = new JYData();
             bool success = bllData.ReView(baseInfoId, model);
             if (success)
             {
@@ -767,12 +767,12 @@ namespace TaldaFen.Controllers.JZ
             {
                 throw new CustomAuthorityException(RsTag.Browse);
             }
-            if (new JYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+
+            JYData bllData = new JYData();
+            if (bllData.GetProjectIdByInfoId(baseInfoId) != projectId)
             {
                 throw new CustomDataNullException(nameof(baseInfoId));
             }
-
-            JYData bllData = new JYData();
             var result = bllData.GetResultLiteSourceTable(baseInfoId);
             return Ok(ResponseHelper<List<JZLiteSourceDataViewModel>>.OkData(result));
         } // GetResultLiteSourceTable()
@@ -800,12 +800,12 @@ namespace TaldaFen.Controllers.JZ
             {
                 return new HttpResponseMessage(HttpStatusCode.Unauthorized);
             }
-            if (new JYData().GetProjectIdByInfoId(model.baseInfoId) != model.projectId)
+
+            JYData bllData = new JYData();
+            if (bllData.GetProjectIdByInfoId(model.baseInfoId) != model.projectId)
             {
                 throw new CustomDataNullException(nameof(model.baseInfoId));
             }
-
-            JYData bllData = new JYData();
             var jyDoc = bllData.getResultDetailsDataByInfoId(model.baseInfoId);
             if (jyDoc == null)
             {
@@ -850,12 +850,12 @@ namespace TaldaFen.Controllers.JZ
             {
                 return new HttpResponseMessage(HttpStatusCode.Unauthorized);
             }
-            if (new JYData().GetProjectIdByInfoId(model.baseInfoId) != model.projectId)
+
+            JYData bllData = new JYData();
+            if (bllData.GetProjectIdByInfoId(model.baseInfoId) != model.projectId)
             {
                 throw new CustomDataNullException(nameof(model.baseInfoId));
             }
-
-            JYData bllData = new JYData();
             var jyDoc = bllData.getResultDetailsDataByInfoId(model.baseInfoId);
             if (jyDoc == null)
             {
@@ -895,12 +895,12 @@ namespace TaldaFen.Controllers.JZ
             {
                 throw new CustomAuthorityException(RsTag.Browse);
             }
-            if (new JYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+
+            JYData bllData = new JYData();
+            if (bllData.GetProjectIdByInfoId(baseInfoId) != projectId)
             {
                 throw new CustomDataNullException(nameof(baseInfoId));
             }
-
-            JYData bllData = new JYData();
             var jyDoc = bllData.getResultDetailsDataByInfoId(baseInfoId);
             var table = jyDoc.MakeGatherTable();
             return Ok(ResponseHelper<DataTable>.OkData(table));
@@ -923,12 +923,12 @@ namespace TaldaFen.Controllers.JZ
             {
                 throw new CustomAuthorityException(RsTag.Edit);
             }
-            if (new JYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+
+            JYData bllData = new JYData();
+            if (bllData.GetProjectIdByInfoId(baseInfoId) != projectId)
             {
                 throw new CustomDataNullException(nameof(baseInfoId));
             }
-
-            JYData bllData = new JYData();
             bllData.UpdateResultSourceData(baseInfoId, model);
             return Ok(ResponseHelper.Ok());
         }
@@ -950,12 +950,12 @@ namespace TaldaFen.Controllers.JZ
             {
                 throw new CustomAuthorityException(RsTag.Edit);
             }
-            if (new JYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+
+            JYData bllData = new JYData();
+            if (bllData.GetProjectIdByInfoId(baseInfoId) != projectId)
             {
                 throw new CustomDataNullException(nameof(baseInfoId));
             }
-
-            JYData bllData = new JYData();
             bllData.UpdateResult(baseInfoId, model);
             return Ok(ResponseHelper.Ok());
         }
@@ -977,12 +977,12 @@ namespace TaldaFen.Controllers.JZ
             {
                 throw new CustomAuthorityException(RsTag.View);
             }
-            if (new JYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+
+            JYData bllData = new JYData();
+            if (bllData.GetProjectIdByInfoId(baseInfoId) != projectId)
             {
                 throw new CustomDataNullException(nameof(baseInfoId));
             }
-
-            JYData bllData = new JYData();
             var result = bllData.GetResultInfo(baseInfoId);
             return Ok(ResponseHelper<JZResultDataViewModel>.OkData(result));
         }

@@ -111,11 +111,11 @@ namespace TaldaFen.Controllers.JZ
             {
                 throw new CustomAuthorityException(RsTag.View);
             }
-            if (new JYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+            var dal = new JYData();
+            if (dal.GetProjectIdByInfoId(baseInfoId) != projectId)
             {
                 throw new CustomDataNullException(nameof(baseInfoId));
             }
-            var dal = new JYData();
             var info = dal.GetLiteInfo(baseInfoId);
             if (info == null)
             {
@@ -145,11 +145,11 @@ namespace TaldaFen.Controllers.JZ
             {
                 throw new CustomAuthorityException(RsTag.View);
             }
-            if (new JYData().GetProjectIdByInfoId(model.baseInfoId) != model.projectId)
+            var dal = new JYData();
+            if (dal.GetProjectIdByInfoId(model.baseInfoId) != model.projectId)
             {
                 throw new CustomDataNullException(nameof(model.baseInfoId));
             }
-            var dal = new JYData();
             JyDoc doc = dal.GetDetailsDataByInfoId(model.baseInfoId);
             if (doc == null)
             {
@@ -195,11 +195,11 @@ namespace TaldaFen.Controllers.JZ
             {
                 return new HttpResponseMessage(HttpStatusCode.Unauthorized);
             }
-            if (new JYData().GetProjectIdByInfoId(model.baseInfoId) != model.projectId)
+            var dal = new JYData();
+            if (dal.GetProjectIdByInfoId(model.baseInfoId) != model.projectId)
             {
                 throw new CustomDataNullException(nameof(model.baseInfoId));
             }
-            var dal = new JYData();
             JyDoc doc = dal.GetDetailsDataByInfoId(model.baseInfoId);
             if (doc == null)
             {
@@ -239,11 +239,11 @@ namespace TaldaFen.Controllers.JZ
             {
                 return new HttpResponseMessage(HttpStatusCode.Unauthorized);
             }
-            if (new JYData().GetProjectIdByInfoId(model.baseInfoId) != model.projectId)
+            var dal = new JYData();
+            if (dal.GetProjectIdByInfoId(model.baseInfoId) != model.projectId)
             {
                 throw new CustomDataNullException(nameof(model.baseInfoId));
             }
-            var dal = new JYData();
             JyDoc doc = dal.GetDetailsDataByInfoId(model.baseInfoId);
             if (doc == null)
             {
@@ -283,11 +283,11 @@ namespace TaldaFen.Controllers.JZ
             {
                 return new HttpResponseMessage(HttpStatusCode.Unauthorized);
             }
-            if (new JYData().GetProjectIdByInfoId(model.baseInfoId) != model.projectId)
+            var dal = new JYData();
+            if (dal.GetProjectIdByInfoId(model.baseInfoId) != model.projectId)
             {
                 throw new CustomDataNullException(nameof(model.baseInfoId));
             }
-            var dal = new JYData();
             JyDoc doc = dal.GetDetailsDataByInfoId(model.baseInfoId);
             if (doc == null)
             {
@@ -322,11 +322,11 @@ namespace TaldaFen.Controllers.JZ
             {
                 throw new CustomAuthorityException(RsTag.View);
             }
-            if (new JYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+            var dal = new JYData();
+            if (dal.GetProjectIdByInfoId(baseInfoId) != projectId)
             {
                 throw new CustomDataNullException(nameof(baseInfoId));
             }
-            var dal = new JYData();
             JyDoc doc = dal.GetDetailsDataByInfoId(baseInfoId);
             if (doc == null)
             {
@@ -351,11 +351,11 @@ namespace TaldaFen.Controllers.JZ
             {
                 throw new CustomAuthorityException(RsTag.View);
             }
-            if (new JYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+            var dal = new JYData();
+            if (dal.GetProjectIdByInfoId(baseInfoId) != projectId)
             {
                 throw new CustomDataNullException(nameof(baseInfoId));
             }
-            var dal = new JYData();
             JyDoc doc = dal.GetDetailsDataByInfoId(baseInfoId);
             if (doc == null)
             {
@@ -380,11 +380,11 @@ namespace TaldaFen.Controllers.JZ
             {
                 throw new CustomAuthorityException(RsTag.View);
             }
-            if (new JYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+            var dal = new JYData();
+            if (dal.GetProjectIdByInfoId(baseInfoId) != projectId)
             {
                 throw new CustomDataNullException(nameof(baseInfoId));
             }
-            var dal = new JYData();
             JyDoc doc = dal.GetDetailsDataByInfoId(baseInfoId);
             if (doc == null)
             {
@@ -409,11 +409,11 @@ namespace TaldaFen.Controllers.JZ
             {
                 throw new CustomAuthorityException(RsTag.View);
             }
-            if (new JYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+            var dal = new JYData();
+            if (dal.GetProjectIdByInfoId(baseInfoId) != projectId)
             {
                 throw new CustomDataNullException(nameof(baseInfoId));
             }
-            var dal = new JYData();
             JyDoc doc = dal.GetDetailsDataByInfoId(baseInfoId);
             if (doc == null)
             {
@@ -438,11 +438,11 @@ namespace TaldaFen.Controllers.JZ
             {
                 throw new CustomAuthorityException(RsTag.View);
             }
-            if (new JYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+            var dal = new JYData();
+            if (dal.GetProjectIdByInfoId(baseInfoId) != projectId)
             {
                 throw new CustomDataNullException(nameof(baseInfoId));
             }
-            var dal = new JYData();
             JyDoc doc = dal.GetDetailsDataByInfoId(baseInfoId);
             if (doc == null)
             {
@@ -474,11 +474,11 @@ namespace TaldaFen.Controllers.JZ
             {
                 throw new CustomAuthorityException(RsTag.View);
             }
-            if (new JYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+            var dal = new JYData();
+            if (dal.GetProjectIdByInfoId(baseInfoId) != projectId)
             {
                 throw new CustomDataNullException(nameof(baseInfoId));
             }
-            var dal = new JYData();
             List<JZTestLogViewModel> logs = dal.GetTestLogList(baseInfoId);
             return Ok(ResponseHelper<List<JZTestLogViewModel>>.OkData(logs));
         }
@@ -504,11 +504,11 @@ namespace TaldaFen.Controllers.JZ
             {
                 throw new CustomAuthorityException(RsTag.View);
             }
-            if (new JYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+            var dal = new DAL.JYData();
+            if (dal.GetProjectIdByInfoId(baseInfoId) != projectId)
             {
                 throw new CustomDataNullException(nameof(baseInfoId));
             }
-            var dal = new DAL.JYData();
             JyDoc doc = dal.GetDataByInfoId(baseInfoId);
             byte[] content = doc.MakeJycFile();
             var fileName = String.Format("{0}.jy", baseInfoId);
@@ -535,11 +535,11 @@ namespace TaldaFen.Controllers.JZ
             {
                 throw new CustomAuthorityException(RsTag.Edit);
             }
-            if (new JYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+            var dal = new JYData();
+            if (dal.GetProjectIdByInfoId(baseInfoId) != projectId)
             {
                 throw new CustomDataNullException(nameof(baseInfoId));
             }
-            var dal = new JYData();
             var flag = dal.SetIsValid(baseInfoId, model);
             if (flag)
             {
@@ -573,11 +573,11 @@ namespace TaldaFen.Controllers.JZ
             {
                 throw new CustomAuthorityException(RsTag.Review);
             }
-            if (new JYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+            var dal = new JYData();
+            if (dal.GetProjectIdByInfoId(baseInfoId) != projectId)
             {
                 throw new CustomDataNullException(nameof(baseInfoId));
             }
-            var dal = new JYData();
             var flag = dal.ReView(baseInfoId, model);
             if (flag)
             {
@@ -622,11 +622,11 @@ namespace TaldaFen.Controllers.JZ
             {
                 throw new CustomAuthorityException(RsTag.Browse);
             }
-            if (new JYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+            var dal = new JYData();
+            if (dal.GetProjectIdByInfoId(baseInfoId) != projectId)
             {
                 throw new CustomDataNullException(nameof(baseInfoId));
             }
-            var dal = new JYData();
             List<JZLiteSourceDataViewModel> testdata = dal.GetResultLiteSourceTable(baseInfoId);
             return Ok(ResponseHelper<List<JZLiteSourceDataViewModel>>.OkData(testdata));
         }
@@ -651,11 +651,11 @@ namespace TaldaFen.Controllers.JZ
             {
                 return new HttpResponseMessage(HttpStatusCode.Unauthorized);
             }
-            if (new JYData().GetProjectIdByInfoId(model.baseInfoId) != model.projectId)
+            var dal = new JYData();
+            if (dal.GetProjectIdByInfoId(model.baseInfoId) != model.projectId)
             {
                 throw new CustomDataNullException(nameof(model.baseInfoId));
             }
-            var dal = new JYData();
             JyDoc doc = dal.getResultDetailsDataByInfoId(model.baseInfoId);
             if (doc == null)
             {
@@ -694,11 +694,11 @@ namespace TaldaFen.Controllers.JZ
             {
                 return new HttpResponseMessage(HttpStatusCode.Unauthorized);
             }
-            if (new JYData().GetProjectIdByInfoId(model.baseInfoId) != model.projectId)
+            var dal = new JYData();
+            if (dal.GetProjectIdByInfoId(model.baseInfoId) != model.projectId)
             {
                 throw new CustomDataNullException(nameof(model.baseInfoId));
             }
-            var dal = new JYData();
             JyDoc doc = dal.getResultDetailsDataByInfoId(model.baseInfoId);
             if (doc == null)
             {
@@ -728,11 +728,11 @@ namespace TaldaFen.Controllers.JZ
             {
                 throw new CustomAuthorityException(RsTag.Browse);
             }
-            if (new JYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+            var dal = new JYData();
+            if (dal.GetProjectIdByInfoId(baseInfoId) != projectId)
             {
                 throw new CustomDataNullException(nameof(baseInfoId));
             }
-            var dal = new JYData();
 
             JyDoc doc = dal.getResultDetailsDataByInfoId(baseInfoId);
             var result = doc.MakeGatherTable();
@@ -746,11 +746,11 @@ namespace TaldaFen.Controllers.JZ
             {
                 throw new CustomAuthorityException(RsTag.Edit);
             }
-            if (new JYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+            var dal = new JYData();
+            if (dal.GetProjectIdByInfoId(baseInfoId) != projectId)
             {
                 throw new CustomDataNullException(nameof(baseInfoId));
             }
-            var dal = new JYData();
             dal.UpdateResultSourceData(baseInfoId, model);
             return Ok(ResponseHelper.Ok());
         }
@@ -763,11 +763,11 @@ namespace TaldaFen.Controllers.JZ
             {
                 throw new CustomAuthorityException(RsTag.Edit);
             }
-            if (new JYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+            var dal = new JYData();
+            if (dal.GetProjectIdByInfoId(baseInfoId) != projectId)
             {
                 throw new CustomDataNullException(nameof(baseInfoId));
             }
-            var dal = new JYData();
             dal.UpdateResult(baseInfoId, model);
             return Ok(ResponseHelper.Ok());
         }
@@ -780,11 +780,11 @@ namespace TaldaFen.Controllers.JZ
             {
                 throw new CustomAuthorityException(RsTag.View);
             }
-            if (new JYData().GetProjectIdByInfoId(baseInfoId) != projectId)
+            var dal = new JYData();
+            if (dal.GetProjectIdByInfoId(baseInfoId) != projectId)
             {
                 throw new CustomDataNullException(nameof(baseInfoId));
             }
-            var dal = new JYData();
             JZResultDataViewModel testdata = dal.GetResultInfo(baseInfoId);
             return Ok(ResponseHelper<JZResultDataViewModel>.OkData(testdata));
         }

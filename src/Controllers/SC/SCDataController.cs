@@ -132,9 +132,9 @@ namespace TaldaFen.Controllers.SC
             if (projectId == Guid.Empty) { throw new CustomArgumentException("projectId"); }
             if (baseInfoId == Guid.Empty) { throw new CustomArgumentException("baseInfoId"); }
             if (!AccountHandle.ValidationModuleHandle(projectId, moduleCode, RsTag.View)) { throw new CustomAuthorityException(RsTag.View); }
-            if (new DAL.SCData().GetProjectIdByInfoId(baseInfoId) != projectId) { throw new CustomDataNullException(nameof(baseInfoId)); }
             //获取波列
             var dal = new TaldaFen.DAL.SCData();
+            if (dal.GetProjectIdByInfoId(baseInfoId) != projectId) { throw new CustomDataNullException(nameof(baseInfoId)); }
             SbDoc sbDoc = dal.GetScDoc(baseInfoId);
             string jsonString = sbDoc.ToJson();
             return Ok(ResponseHelper.OkData(jsonString));
@@ -154,12 +154,12 @@ namespace TaldaFen.Controllers.SC
             {
                 return new HttpResponseMessage() { StatusCode = HttpStatusCode.Unauthorized };
             }
-            if (new DAL.SCData().GetProjectIdByInfoId(baseInfoId) != projectId)
+            //获取波列
+            var dal = new DAL.SCData();
+            if (dal.GetProjectIdByInfoId(baseInfoId) != projectId)
             {
                 throw new CustomDataNullException(nameof(baseInfoId));
             }
-            //获取波列
-            var dal = new DAL.SCData();
             SbDoc sbDoc = dal.GetScDoc(baseInfoId);
 
             if (sectionIndex < 0 || sectionIndex >= sbDoc.SectionCount)
@@ -196,12 +196,12 @@ namespace TaldaFen.Controllers.SC
             {
                 return new HttpResponseMessage() { StatusCode = HttpStatusCode.Unauthorized };
             }
-            if (new DAL.SCData().GetProjectIdByInfoId(baseInfoId) != projectId)
+            //获取波列
+            var dal = new DAL.SCData();
+            if (dal.GetProjectIdByInfoId(baseInfoId) != projectId)
             {
                 throw new CustomDataNullException(nameof(baseInfoId));
             }
-            //获取波列
-            var dal = new DAL.SCData();
             SbDoc sbDoc = dal.GetScDoc(baseInfoId);
 
             if (sectionIndex < 0 || sectionIndex >= sbDoc.SectionCount)
@@ -229,11 +229,11 @@ namespace TaldaFen.Controllers.SC
             {
                 return new HttpResponseMessage() { StatusCode = HttpStatusCode.Unauthorized };
             }
-            if (new DAL.SCData().GetProjectIdByInfoId(baseInfoId) != projectId)
+            DAL.SCData dal = new DAL.SCData();
+            if (dal.GetProjectIdByInfoId(baseInfoId) != projectId)
             {
                 throw new CustomDataNullException(nameof(baseInfoId));
             }
-            DAL.SCData dal = new DAL.SCData();
             //获取波列
             SbDoc sbDoc = dal.GetScDoc(baseInfoId);
             //将数据转换为sbe格式
@@ -258,13 +258,13 @@ namespace TaldaFen.Controllers.SC
             {
                 throw new CustomAuthorityException(RsTag.Edit);
             }
-            if (new DAL.SCData().GetProjectIdByInfoId(baseInfoId) != projectId)
-            {
-                throw new CustomDataNullException(nameof(baseInfoId));
-            }
 
             //写入数据库
             var dal = new DAL.SCData();
+            if (dal.GetProjectIdByInfoId(baseInfoId) != projectId)
+            {
+                throw new CustomDataNullException(nameof(baseInfoId));
+            }
             var result = dal.SetIsValid(baseInfoId, model);
 
             //18/3/6增加操作日志记录
@@ -290,8 +290,8 @@ namespace TaldaFen.Controllers.SC
         {
             if (model == null) { throw new CustomArgumentException("缺少复核参数"); }
             if (!AccountHandle.ValidationModuleHandle(projectId, moduleCode, RsTag.Review)) { throw new CustomAuthorityException(RsTag.Review); }
-            if (new DAL.SCData().GetProjectIdByInfoId(baseInfoId) != projectId) { throw new CustomDataNullException(nameof(baseInfoId)); }
             var dal = new DAL.SCData();
+            if (dal.GetProjectIdByInfoId(baseInfoId) != projectId) { throw new CustomDataNullException(nameof(baseInfoId)); }
 
             var result = dal.ReView(baseInfoId, model);
 
@@ -339,13 +339,13 @@ namespace TaldaFen.Controllers.SC
             {
                 throw new CustomAuthorityException(RsTag.Edit);
             }
-            if (new DAL.SCData().GetProjectIdByInfoId(baseInfoId) != projectId)
-            {
-                throw new CustomDataNullException(nameof(baseInfoId));
-            }
 
             //写入数据库
             var dal = new DAL.SCData();
+            if (dal.GetProjectIdByInfoId(baseInfoId) != projectId)
+            {
+                throw new CustomDataNullException(nameof(baseInfoId));
+            }
             var result = dal.UPdateSectionData(baseInfoId, model);
 
             //18/3/6增加操作日志记录
@@ -379,11 +379,11 @@ namespace TaldaFen.Controllers.SC
             {
                 throw new CustomAuthorityException(RsTag.Edit);
             }
-            if (new DAL.SCData().GetProjectIdByInfoId(baseInfoId) != projectId)
+            var dal = new DAL.SCData();
+            if (dal.GetProjectIdByInfoId(baseInfoId) != projectId)
             {
                 throw new CustomDataNullException(nameof(baseInfoId));
             }
-            var dal = new DAL.SCData();
             dal.UpdateResult(baseInfoId, model);
             return Ok(ResponseHelper.Ok());
         }
@@ -405,11 +405,11 @@ namespace TaldaFen.Controllers.SC
             {
                 throw new CustomAuthorityException(RsTag.View);
             }
-            if (new DAL.SCData().GetProjectIdByInfoId(baseInfoId) != projectId)
+            var dal = new DAL.SCData();
+            if (dal.GetProjectIdByInfoId(baseInfoId) != projectId)
             {
                 throw new CustomDataNullException(nameof(baseInfoId));
             }
-            var dal = new DAL.SCData();
             var data = dal.GetDataFlagAndReviewInfo(baseInfoId);
             return Ok(ResponseHelper<TestDataReViewAndDataFlagMoreViewModel>.OkData(data));
         }
